@@ -1,0 +1,161 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using TS_500PC.Properties;
+
+namespace TS_500PC
+{
+	/// <summary>
+	/// Dialog for entering the device's address and port; the buttons have no handlers attached
+	/// here.
+	/// </summary>
+	public class frmSelectMachine : Form
+	{
+		#region 初期化
+
+		/// <summary>
+		/// 初期化
+		/// </summary>
+		public frmSelectMachine()
+		{
+			this.InitializeComponent();
+		}
+		#endregion
+
+		#region icontainerコンポーネント-デザイナによって生成される破棄
+
+		protected override void Dispose(bool disposing)
+		{
+			// components may stay null when the designer added nothing that needs it, so the check
+			// avoids a null call.
+			if (disposing && (this.components != null)) {
+				this.components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		#endregion
+
+		private void InitializeComponent()
+		{
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TS_500PC.frmSelectMachine));
+			this.btnLogin = new System.Windows.Forms.Button();
+			this.lblServerName = new System.Windows.Forms.Label();
+			this.lblPassword = new System.Windows.Forms.Label();
+			this.txtPassword = new System.Windows.Forms.TextBox();
+			this.lblMessage = new System.Windows.Forms.Label();
+			this.button1 = new System.Windows.Forms.Button();
+			this.iptxbIpAdr = new TS_500PC.Controls.UCIPTextBox();
+			this.SuspendLayout();
+			//
+			//btnLogin
+			//
+			this.btnLogin.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			this.btnLogin.Location = new System.Drawing.Point(56, 126);
+			this.btnLogin.Name = "btnLogin";
+			this.btnLogin.Size = new System.Drawing.Size(99, 24);
+			this.btnLogin.TabIndex = 14;
+			this.btnLogin.Text = "接続";
+			this.btnLogin.UseVisualStyleBackColor = true;
+			//
+			//lblServerName
+			//
+			this.lblServerName.AutoSize = true;
+			this.lblServerName.Location = new System.Drawing.Point(26, 54);
+			this.lblServerName.Name = "lblServerName";
+			this.lblServerName.Size = new System.Drawing.Size(41, 12);
+			this.lblServerName.TabIndex = 9;
+			this.lblServerName.Text = "接続先";
+			//
+			//lblPassword
+			//
+			this.lblPassword.AutoSize = true;
+			this.lblPassword.Location = new System.Drawing.Point(26, 87);
+			this.lblPassword.Name = "lblPassword";
+			this.lblPassword.Size = new System.Drawing.Size(57, 12);
+			this.lblPassword.TabIndex = 2;
+			this.lblPassword.Text = "ポート番号";
+			//
+			//txtPassword
+			//
+			this.txtPassword.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.txtPassword.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(128));
+			this.txtPassword.Location = new System.Drawing.Point(90, 84);
+			this.txtPassword.MaxLength = 20;
+			this.txtPassword.Name = "txtPassword";
+			this.txtPassword.ShortcutsEnabled = false;
+			this.txtPassword.Size = new System.Drawing.Size(75, 19);
+			this.txtPassword.TabIndex = 3;
+			//
+			//lblMessage
+			//
+			this.lblMessage.AutoSize = true;
+			this.lblMessage.Location = new System.Drawing.Point(12, 21);
+			this.lblMessage.Name = "lblMessage";
+			this.lblMessage.Size = new System.Drawing.Size(133, 12);
+			this.lblMessage.TabIndex = 8;
+			this.lblMessage.Text = "接続先を入力してください。";
+			//
+			//button1
+			//
+			this.button1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			this.button1.Location = new System.Drawing.Point(161, 126);
+			this.button1.Name = "button1";
+			this.button1.Size = new System.Drawing.Size(99, 24);
+			this.button1.TabIndex = 15;
+			this.button1.Text = "キャンセル";
+			this.button1.UseVisualStyleBackColor = true;
+			//
+			//iptxbIpAdr
+			//
+			this.iptxbIpAdr.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+			this.iptxbIpAdr.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.iptxbIpAdr.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.iptxbIpAdr.ImeMode = System.Windows.Forms.ImeMode.Disable;
+			this.iptxbIpAdr.Location = new System.Drawing.Point(90, 48);
+			this.iptxbIpAdr.Name = "iptxbIpAdr";
+			this.iptxbIpAdr.Size = new System.Drawing.Size(170, 18);
+			this.iptxbIpAdr.TabIndex = 16;
+			//
+			//frmSelectMachine
+			//
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6.0f, 12.0f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(274, 162);
+			this.Controls.Add(this.iptxbIpAdr);
+			this.Controls.Add(this.lblPassword);
+			this.Controls.Add(this.txtPassword);
+			this.Controls.Add(this.button1);
+			this.Controls.Add(this.btnLogin);
+			this.Controls.Add(this.lblServerName);
+			this.Controls.Add(this.lblMessage);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
+			this.MaximizeBox = false;
+			this.MaximumSize = new System.Drawing.Size(290, 200);
+			this.MinimizeBox = false;
+			this.MinimumSize = new System.Drawing.Size(290, 200);
+			this.Name = "frmSelectMachine";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "接続先装置";
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+		private System.ComponentModel.IContainer components;
+		private System.Windows.Forms.Button btnLogin;
+		private System.Windows.Forms.Label lblServerName;
+		private System.Windows.Forms.Label lblPassword;
+		private System.Windows.Forms.TextBox txtPassword;
+		private System.Windows.Forms.Label lblMessage;
+		private System.Windows.Forms.Button button1;
+		#region IPアドレス
+
+		/// <summary>
+		/// The address entry box; it is disposed through Controls, not through components.
+		/// </summary>
+		private TS_500PC.Controls.UCIPTextBox iptxbIpAdr;
+		#endregion
+
+	}
+}
