@@ -120,7 +120,7 @@ namespace TS_500PC_MAG
 
             if (ProgramBase._stAutoAccount.AutoAccount)
             {
-                if (ProgramBase._stAutoAccount.AutoStartMode == AutoAccountMode.AUTO_ACCOUNT_HOUR)
+                if (ProgramBase._stAutoAccount.AutoStartMode == AutoAccountMode.Time)
                 {
                     //開始時刻
                     start = new DateTime(now.Year, now.Month, now.Day, now.Hour, ProgramBase._stAutoAccount.AutoStartTimeMinute, 0);
@@ -132,7 +132,7 @@ namespace TS_500PC_MAG
                     //開始時（分）ならTS-500PC.exeを起動する
                     if (now.Minute == start.Minute)
                     {
-                        if (ProgramBase.ExecuteOtherApplication(ref errCode, true, "TS-500PC.exe", ProgramBase.MakeFullPath("TS-500PC.exe")) == true)
+                        if (ProgramBase.ExecuteOtherApplication(ref errCode, true, ProgramBase.MakeFullPath("TS-500PC.exe"), string.Empty) == true)
                         {
                             ProgramBase.WriteTextLog(LogType.SYSTEM_LOG, (int)SYS_LOG.TS500_ON, 0, "TS-500PC起動（時集計）");
                         }
@@ -142,7 +142,7 @@ namespace TS_500PC_MAG
                         }
                     }
                 }
-                else if (ProgramBase._stAutoAccount.AutoStartMode == AutoAccountMode.AUTO_ACCOUNT_DAY)
+                else if (ProgramBase._stAutoAccount.AutoStartMode == AutoAccountMode.Day)
                 {
                     //開始時刻
                     start = new DateTime(now.Year, now.Month, now.Day, ProgramBase._stAutoAccount.AutoStartTimeHour, ProgramBase._stAutoAccount.AutoStartTimeMinute, 0);
@@ -152,7 +152,7 @@ namespace TS_500PC_MAG
                     //開始時（時＋分）なら起動
                     if (now.Hour == start.Hour && now.Minute == start.Minute)
                     {
-                        if (ProgramBase.ExecuteOtherApplication(ref errCode, true, "TS-500PC.exe", ProgramBase.MakeFullPath("TS-500PC.exe")) == true)
+                        if (ProgramBase.ExecuteOtherApplication(ref errCode, true, ProgramBase.MakeFullPath("TS-500PC.exe"), string.Empty) == true)
                         {
                             ProgramBase.WriteTextLog(LogType.SYSTEM_LOG, (int)SYS_LOG.TS500_ON, 0, "TS-500PC起動（日集計）");
                         }
@@ -193,7 +193,7 @@ namespace TS_500PC_MAG
                     //開始時（曜日＋時＋分）なら起動
                     if ((int)now.DayOfWeek == iWeek && now.Hour == start.Hour && now.Minute == start.Minute)
                     {
-                        if (ProgramBase.ExecuteOtherApplication(ref errCode, true, "TS-500PC.exe", ProgramBase.MakeFullPath("TS-500PC.exe")) == true)
+                        if (ProgramBase.ExecuteOtherApplication(ref errCode, true, ProgramBase.MakeFullPath("TS-500PC.exe"), string.Empty) == true)
                         {
                             ProgramBase.WriteTextLog(LogType.SYSTEM_LOG, (int)SYS_LOG.TS500_ON, 0, string.Format("TS-500PC起動（週集計）({0})", errCode));
                         }

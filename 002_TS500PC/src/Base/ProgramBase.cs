@@ -1969,7 +1969,7 @@ namespace TS_500PC.Base
             // overload, and the timestamp is taken here rather than when the event happened.
             stEventLog tEventLog = new stEventLog();
             tEventLog.LogDateTime = DateTime.Now;
-            tEventLog.Type = (short)type;
+            tEventLog.Type = type;
             tEventLog.Code = code;
             tEventLog.SubCode = 0x00000000;
             tEventLog.Message = message;

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Runtime.Remoting;
 using System.Runtime.Serialization.Formatters;
-using System.Security.AccessControl;
-using System.Security.Principal;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 
@@ -50,24 +48,14 @@ namespace TS_500PC.Logic
             // Low filter level lets only basic types cross the channel; reading and setting the
             // bool flag needs nothing more.
             sinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
-            // The descriptor grants access to the current user's SID only, so other accounts
-            // cannot open the named pipe.
-            var serverChannel = new IpcServerChannel(properties, sinkProvider, CreateCurrentUserSecurityDescriptor());
-            ChannelServices.RegisterChannel(serverChannel, true);
+            // Mono has no overload that takes a security descriptor, and its IPC channel (a unix
+            // socket) cannot be registered as secured, so the platform's default access applies.
+            var serverChannel = new IpcServerChannel(properties, sinkProvider);
+            ChannelServices.RegisterChannel(serverChannel, false);
 
             // 2.Objectを公開する
             RemoteObject = new IpcRemoteObject();
             RemotingServices.Marshal(RemoteObject, "RegUp", typeof(IpcRemoteObject));
-        }
-
-        private static CommonSecurityDescriptor CreateCurrentUserSecurityDescriptor()
-        {
-            var dacl = new DiscretionaryAcl(false, false, 1);
-            // An access mask of -1 sets every bit, giving this user full rights.
-            dacl.AddAccess(AccessControlType.Allow, WindowsIdentity.GetCurrent().User, -1, InheritanceFlags.None, PropagationFlags.None);
-            return new CommonSecurityDescriptor(false, false,
-                ControlFlags.GroupDefaulted | ControlFlags.OwnerDefaulted | ControlFlags.DiscretionaryAclPresent,
-                null, null, null, dacl);
         }
     }
 
@@ -84,7 +72,7 @@ namespace TS_500PC.Logic
         public CIpcClicent()
         {
             var clientChannel = new IpcClientChannel();
-            ChannelServices.RegisterChannel(clientChannel, true);
+            ChannelServices.RegisterChannel(clientChannel, false);
 
             // GetObject only builds a proxy; a missing server shows up on first member access, not
             // here.
