@@ -85,7 +85,7 @@ namespace Tests
         }
 
         [Fact]
-        public void RegUp_SetByAClient_MakesTheRunningHelperReload()
+        public void RunningHelper_RefusesASecondStart_AndReloadsWhenAClientSetsRegUp()
         {
             TestData.FreshDatabase();
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TS-500PC-MAG.exe");
@@ -103,6 +103,8 @@ namespace Tests
                         catch (Exception) when (sw.Elapsed.TotalSeconds < 20) { Thread.Sleep(200); }
                     }
                     Assert.True(remote.RegUp);
+                    // A second start is refused while this helper runs.
+                    Assert.False((bool)TestData.Call(typeof(frmMain).Assembly.GetType("TS_500PC_MAG.Program"), "LockInstanceFile"));
                     // The helper re-reads the settings within a second and then clears the flag.
                     sw.Restart();
                     while (remote.RegUp && sw.Elapsed.TotalSeconds < 3) Thread.Sleep(100);

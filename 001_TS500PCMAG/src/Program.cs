@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -10,6 +11,7 @@ namespace TS_500PC_MAG
         private readonly static string _ApplicationTitle = APP_TITLE_TEXT_CLI;
 
 		static Mutex _mutex;
+		static FileStream _lockFile;
 
         [STAThread]
         private static void Main()
@@ -35,7 +37,9 @@ namespace TS_500PC_MAG
 			}
 
 			// ミューテックスの所有権を要求する
-			if (!_mutex.WaitOne(0, false))
+			// Mono's named mutexes do not reach other processes, so a lock on a file in the temp
+			// folder is taken as well.
+			if (!_mutex.WaitOne(0, false) || !LockInstanceFile())
 			{
 				// 多重起動で起動できない
 				MessageBox.Show("既に起動しています。", _ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -47,6 +51,21 @@ namespace TS_500PC_MAG
             // Must run before any window is created, so it comes before the form is constructed.
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new frmMain());
+        }
+
+        /// <summary>Takes the lock that a running helper holds until it exits.</summary>
+        private static bool LockInstanceFile()
+        {
+            try
+            {
+                _lockFile = new FileStream(Path.Combine(Path.GetTempPath(), "TS-500 MAG.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                _lockFile.Lock(0, 1);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
     }
 }
