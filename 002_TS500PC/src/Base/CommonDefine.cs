@@ -63,6 +63,13 @@ namespace TS_500PC.Base
         Status31, Status32, Status33, Status34, Status35, Status36,
     }
 
+    /// <summary>ログインしている利用者(Security の User1 / User2)</summary>
+    public enum LoginUserMode
+    {
+        User1 = 1,
+        User2 = 2,
+    }
+
     /// <summary>ログのメッセージID</summary>
     public enum MessageId
     {
@@ -171,7 +178,7 @@ namespace TS_500PC.Base
     {
         public int DebugLevel;
         public DateTime LastAccessTime;
-        public string LoginUser;
+        public LoginUserMode LoginUser;
         public bool LoginStatus;
     }
 
