@@ -206,7 +206,7 @@ namespace TS_500PC.Logic
                                     });
                                     // With the four post-increments pos has advanced by 4, and
                                     // this adds 8 more, so one step slot spans 12 bytes. Inside
-                                    // the slot, hour and minute come from slot offsets 3 and 5,
+                                    // the slot, hour and minute come from slot offsets 3 and 4,
                                     // and the channel from the Int32 at slot offset 8 (4 + pos,
                                     // after pos has moved 4). For example, a slot at 66000 reads
                                     // the channel from bytes 66008 to 66011. End time is not
@@ -272,17 +272,16 @@ namespace TS_500PC.Logic
                         // 日課パターン
                         for (int pos = 0; pos < CmpData.Length; pos += 80)
                         {
-                            // Each pattern record is 80 bytes. After the two id bytes it holds the
-                            // name and the PBS name, 40 bytes each. The two flags are read at
-                            // record offsets 82 and 83, which lie past the 80-byte stride, inside
-                            // the next record. The loop needs at least 84 bytes from the record
-                            // start, so a short final record throws and fails the import.
+                            // Each pattern record is 84 bytes: the four pos++ below add 4 to the
+                            // 80 of the loop header. After the two id bytes it holds the name and
+                            // the PBS name, 40 bytes each (NUL-padded), then the two flags at record
+                            // offsets 82 and 83. A short final record throws and fails the import.
                             DayPatternTbl.Add(new T_DAYPATTERN()
                             {
                                 GroupId       = CmpData[pos++],
                                 PatternId     = CmpData[pos ++],
-                                PatternName = Encoding.GetEncoding("Shift_JIS").GetString(CmpData, pos, 40),
-                                PatternNamePBS = Encoding.GetEncoding("Shift_JIS").GetString(CmpData, pos + 40, 40),
+                                PatternName = Encoding.GetEncoding("Shift_JIS").GetString(CmpData, pos, 40).TrimEnd('\0'),
+                                PatternNamePBS = Encoding.GetEncoding("Shift_JIS").GetString(CmpData, pos + 40, 40).TrimEnd('\0'),
                                 StepFlag    = CmpData[80 + pos++],
                                 UseFlag     = CmpData[80 + pos++],
                             });
@@ -338,16 +337,15 @@ namespace TS_500PC.Logic
                             // 祝日
                             for (int pos = 0; pos < CmpData.Length; pos += 40)
                             {
-                                // The stride is 40 bytes, but the record reads 3 bytes plus a
-                                // 40-byte name plus 3 pattern bytes at record offsets 43 to 45.
-                                // Those reads run into the following record. The last record needs
-                                // 46 bytes from its start or it throws.
+                                // Each record is 46 bytes (40 in the loop header plus the six
+                                // pos++): 3 bytes, a 40-byte name, then 3 pattern bytes at record
+                                // offsets 43 to 45. A short last record throws.
                                 HolidayTbl.Add(new T_HOLIDAY()
                                 {
                                     Category = CmpData[pos++],
                                     Month = CmpData[pos++],
                                     Day = CmpData[pos++],
-                                    Name = Encoding.GetEncoding("Shift_JIS").GetString(CmpData, pos, 40),
+                                    Name = Encoding.GetEncoding("Shift_JIS").GetString(CmpData, pos, 40).TrimEnd('\0'),
                                     NationalHolidayPattern = CmpData[40 + pos++],
                                     MondayPattern = CmpData[40 + pos++],
                                     SundayPattern = CmpData[40 + pos++],
@@ -405,10 +403,10 @@ namespace TS_500PC.Logic
                             // 年間スケジュール
                             for (int pos = 0; pos < CmpData.Length; pos += 40)
                             {
-                                // Nine one-byte fields are followed by a 40-byte comment starting
-                                // at record offset 9, while the stride is 40. The final record
-                                // therefore needs 49 bytes from its start. Year is stored as the
-                                // raw byte here, unlike the calendar, which adds 2000.
+                                // Each record is 49 bytes (40 in the loop header plus the nine
+                                // pos++): nine one-byte fields, then a 40-byte comment at record
+                                // offset 9. Year is stored as the raw byte here, unlike the
+                                // calendar, which adds 2000.
                                 YearTbl.Add(new T_YEAR()
                                 {
                                     GroupId = CmpData[pos++],
@@ -420,7 +418,7 @@ namespace TS_500PC.Logic
                                     WeekNum = CmpData[pos++],
                                     Week = CmpData[pos++],
                                     PatternId = CmpData[pos++],
-                                    Comment = Encoding.GetEncoding("Shift_JIS").GetString(CmpData, pos, 40)
+                                    Comment = Encoding.GetEncoding("Shift_JIS").GetString(CmpData, pos, 40).TrimEnd('\0')
                                 });
                             }
                         }

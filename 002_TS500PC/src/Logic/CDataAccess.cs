@@ -406,7 +406,7 @@ namespace TS_500PC.Logic
 
                 if (!cDbLine.ReadGroupTbl(ref GrpTbl))
                 {
-                    this._ErrorMessage = "設定読み込みに失敗しました({0})";
+                    this._ErrorMessage = String.Format("設定読み込みに失敗しました({0})", cDbLine.ErrorMessage);
                     return false;
                 }
 

@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using TS_500PC.Base;
+using TS_500PC.Database;
+using TS_500PC.Entities;
+using TS_500PC.Logic;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>CDataAccess: exchange files written from the database and read back into a fresh one.</summary>
+    public class DataAccessTests
+    {
+        private static readonly Type DataAccess = typeof(CSettingLogic).Assembly.GetType("TS_500PC.Logic.CDataAccess");
+        private readonly string _Folder = Path.Combine(TestData.ConfigHome, "usb" + Guid.NewGuid().ToString("N"));
+        private object _Access;
+
+        /// <summary>
+        /// Names no ProgramBase member itself: Mono sets up ProgramBase's paths when it compiles a method that names them,
+        /// and they must come after TestData has pointed XDG_CONFIG_HOME at the test folder.
+        /// </summary>
+        public DataAccessTests()
+        {
+            Directory.CreateDirectory(_Folder);
+            Setup();
+        }
+
+        private void Setup()
+        {
+            TestData.FreshDatabase();
+            Assert.True(new CSettingLogic().ReadInitSelect(ref ProgramBase._stInitSelect));
+            _Access = Activator.CreateInstance(DataAccess);
+        }
+
+        /// <summary>Calls the CDataAccess method of that name and argument count; ref arguments come back in args.</summary>
+        private bool Run(string method, params object[] args)
+        {
+            MethodInfo m = DataAccess.GetMethods().Single(x => x.Name == method && x.GetParameters().Length == args.Length);
+            return (bool)m.Invoke(_Access, args);
+        }
+
+        private string Error => (string)DataAccess.GetProperty("ErrorMessage").GetValue(_Access);
+
+        private static string Rows(string sql)
+        {
+            DataTable table = null;
+            using (CSqLite db = new CSqLite())
+            {
+                Assert.True(db.Open() && db.ExecFill(sql, ref table), db.ErrorMessage);
+            }
+            return string.Join("\n", table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+        }
+
+        private static string Local(string path) => CSqLite.LocalPath(path);
+
+        /// <summary>A sound file with the device's 64-byte header for channel ch: PCM 16 kHz, DataSize bytes.</summary>
+        private static void WaveFile(string path, ushort ch, uint dataSize)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (var bw = new BinaryWriter(File.Create(path)))
+            {
+                bw.Write(0UL); bw.Write(1U); bw.Write(1U); bw.Write(dataSize); bw.Write(0U); bw.Write(0UL);
+                bw.Write((byte)0x01); bw.Write((byte)1); bw.Write(ch); bw.Write(new byte[4]); bw.Write(0UL); bw.Write((ushort)0);
+                bw.Write(new byte[14 + dataSize]);
+            }
+        }
+
+        private static List<stExportMes> AllChannels(List<T_MESSAGE> mes)
+        {
+            return mes.Select(x => x.MessageChannelId).Distinct().Select(ch => new stExportMes { MesCh = ch, MesCheck = true }).ToList();
+        }
+
+        [Fact]
+        public void SettingsWrittenToAFolderReadBackIntoAFreshDatabase()
+        {
+            TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'MachineName' THEN '試験機' WHEN 'ReservationTime' THEN '45' " +
+                "WHEN 'NtpIpAddress' THEN '10.0.0.5' WHEN 'TrapIpAddress1' THEN '10.0.0.6' WHEN 'TrapIpAddress2' THEN '10.0.0.7' " +
+                "WHEN 'NtpHour' THEN '12' WHEN 'Timer' THEN '1' ELSE KeyValue END");
+            TestData.Sql("UPDATE t_Line SET GroupId = 2, BellCount = 5, OpeMessage = 7 WHERE LineId IN (3, 4)");
+            string settings = Rows("SELECT * FROM t_Setting ORDER BY Section, KeyName"), lines = Rows("SELECT * FROM t_Line ORDER BY LineId");
+            Assert.True(Run("InitSetExport", _Folder), Error);
+
+            TestData.FreshDatabase();
+            Assert.True(Run("InitSetImport", _Folder, false), Error);
+            Assert.Equal(settings, Rows("SELECT * FROM t_Setting ORDER BY Section, KeyName"));
+            Assert.Equal(lines, Rows("SELECT * FROM t_Line ORDER BY LineId"));
+        }
+
+        [Fact]
+        public void SettingOutOfRangeIsRefused()
+        {
+            TestData.Sql("UPDATE t_Setting SET KeyValue = '999' WHERE KeyName = 'ReservationTime'");
+            Assert.True(Run("InitSetExport", _Folder), Error);
+            TestData.Sql("UPDATE t_Setting SET KeyValue = '30' WHERE KeyName = 'ReservationTime'");
+
+            Assert.False(Run("InitSetImport", _Folder, false));
+            Assert.Contains("入力範囲外のデータがあります。（初期）予約登録時間(999)", Error);
+            Assert.Equal("30", Rows("SELECT KeyValue FROM t_Setting WHERE KeyName = 'ReservationTime'"));
+        }
+
+        private void MakeSchedule()
+        {
+            TestData.Sql("INSERT INTO t_DayPattern VALUES (1, 1, '平日', 'へいじつ', 1, 1), (2, 2, '休日', '', 0, 0)");
+            TestData.Sql("INSERT INTO t_DayStep VALUES (1, 1, 9, 0, 0, 0, 5), (1, 1, 12, 30, 0, 0, 6), (2, 2, 8, 15, 0, 0, 1)");
+            TestData.Sql("INSERT INTO t_Holiday VALUES (0, 1, 1, '元日', 2, 3, 4), (1, 1, 21, '成人の日', 2, 3, 4), (2, 3, 0, '春分の日', 2, 3, 4)");
+            TestData.Sql("INSERT INTO t_Year VALUES (1, 1, 2, 0, 0, 0, 0, 1, 1, '日曜'), (2, 4, 1, 30, 5, 3, 0, 0, 2, '')");
+        }
+
+        [Fact]
+        public void ScheduleWrittenToAFolderReadBackIntoAFreshDatabase()
+        {
+            MakeSchedule();
+            Assert.True(Run("ScheduleSetExport", _Folder), Error);
+            string[] tables = { "t_Calendar", "t_DayStep", "t_DayPattern", "t_Holiday", "t_Year" };
+            string[] before = tables.Select(t => Rows("SELECT * FROM " + t + " ORDER BY 1, 2, 3, 4")).ToArray();
+            // Group 1's pattern is in use, so its calendar was made: Sundays from the yearly schedule, New Year's Day from the holidays.
+            Assert.Contains("1|" + (DateTime.Now.Year + 1) + "|1|1|", before[0]);
+
+            TestData.FreshDatabase();
+            Assert.True(Run("ScheduleSetImport", _Folder, false), Error);
+            Assert.Equal(before, tables.Select(t => Rows("SELECT * FROM " + t + " ORDER BY 1, 2, 3, 4")).ToArray());
+        }
+
+        [Fact]
+        public void DamagedOrOtherModeScheduleIsRefused()
+        {
+            MakeSchedule();
+            Assert.True(Run("ScheduleSetExport", _Folder), Error);
+            string file = Path.Combine(_Folder, "SCHEDULE", "ts500dpa.bin");
+            byte[] data = File.ReadAllBytes(file);
+            data[70]++;
+            File.WriteAllBytes(file, data);
+            Assert.False(Run("ScheduleSetImport", _Folder, false));
+            Assert.Contains("チェックサムが一致しません", Error);
+
+            Assert.True(Run("ScheduleSetExport", _Folder), Error);
+            ProgramBase._stInitSelect.ActMode = ActionMode.TS500B_Basic;
+            Assert.False(Run("ScheduleSetImport", _Folder, false));
+            Assert.Contains("動作モードが異なります", Error);
+        }
+
+        [Fact]
+        public void MessagesAndTheirSoundsReadBackIntoAFreshDatabase()
+        {
+            TestData.Sql("UPDATE t_Message SET MessageChannelName = 'お知らせ', RecordLength = 1234, ViewColor = 16711630, UseFlag = 1, ExistFlag = 1, Format = 1 WHERE MessageId = 5");
+            WaveFile(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin"), 5, 1234);
+            List<T_MESSAGE> mes = new List<T_MESSAGE>();
+            Assert.True(new CDbTable_Message().ReadMessageTbl(ref mes));
+            string before = Rows("SELECT * FROM t_Message ORDER BY MessageId");
+            Assert.True(Run("MessageSetExport", _Folder, mes, AllChannels(mes), mes.Count, true), Error);
+            Assert.True(File.Exists(Path.Combine(_Folder, "MESSAGE", "ch005.bin")));
+
+            TestData.FreshDatabase();
+            Directory.Delete(Local(ProgramBase._RegPath + "\\MESSAGE"), true);
+            Directory.CreateDirectory(Local(ProgramBase._RegPath + "\\MESSAGE"));
+            mes = new List<T_MESSAGE>();
+            Assert.True(new CDbTable_Message().ReadMessageTbl(ref mes));
+            object[] args = { _Folder, AllChannels(mes), mes.Count, true, mes, false, true, true };
+            Assert.True(Run("MessageSetImport", args), Error);
+            Assert.Equal(before, Rows("SELECT * FROM t_Message ORDER BY MessageId"));
+            Assert.True(File.Exists(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin")));
+        }
+
+        [Fact]
+        public void SaveToFolderClearsStaleFilesFirst()
+        {
+            TestData.Sql("UPDATE t_Message SET ExistFlag = 1 WHERE MessageId = 5");
+            List<T_MESSAGE> mes = new List<T_MESSAGE>();
+            Assert.True(new CDbTable_Message().ReadMessageTbl(ref mes));
+            string target = Path.Combine(_Folder, "MESSAGE");
+            WaveFile(Path.Combine(target, "ch005.bin"), 5, 10);
+            WaveFile(Path.Combine(target, "ch007.bin"), 7, 10);
+            File.WriteAllText(Path.Combine(target, "ts500mes.bin"), "");
+
+            TestData.Call(_Access, "DeleteExportFile", mes, target, false, false, false, true);
+            Assert.Equal(new[] { "ch005.bin", "ts500mes.bin" }, Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(x => x));
+            TestData.Call(_Access, "DeleteFileSave", Path.Combine(target, "ch005.bin"));
+            TestData.Call(_Access, "DeleteFileSave", target);
+            Assert.False(Directory.Exists(target));
+        }
+
+        [Fact]
+        public void EmergencyMessageIsDeletedWithItsSounds()
+        {
+            TestData.Sql("UPDATE t_Message SET RecordLength = 50, ExistFlag = 1 WHERE MessageId IN (201, 330)");
+            string reg = Local(ProgramBase._RegPath + "\\MESSAGE\\ch330.bin"), work = Local(ProgramBase._FtpWorkPath + "\\TS-500_TAK\\MESSAGE\\ch330.bin");
+            WaveFile(reg, 330, 50);
+            WaveFile(work, 330, 50);
+            List<T_MESSAGE> mes = new List<T_MESSAGE>();
+            Assert.True(new CDbTable_Message().ReadMessageTbl(ref mes));
+
+            Assert.True(Run("DelMesChDb", mes, true), Error);
+            Assert.False(File.Exists(reg) || File.Exists(work));
+            Assert.Equal("201|50|1\n330|0|0", Rows("SELECT MessageId, RecordLength, ExistFlag FROM t_Message WHERE MessageId IN (201, 330)"));
+        }
+    }
+}
