@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Windows.Forms;
 using Common.Database;
 using TS_500PC.Base;
 using TS_500PC.Database;
@@ -20,8 +24,8 @@ namespace Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
         }
 
-        public static string DbPath => CSqLite.LocalPath(ProgramBase._DataBaseFilePath);
-        public static string LogPath => CSqLite.LocalPath(ProgramBase._PcLogPath + "\\TS500PC");
+        public static string DbPath => ProgramBase.LocalPath(ProgramBase._DataBaseFilePath);
+        public static string LogPath => ProgramBase.LocalPath(ProgramBase._PcLogPath + "\\TS500PC");
 
         /// <summary>A new database made from the shipped schema.</summary>
         public static void FreshDatabase()
@@ -48,6 +52,35 @@ namespace Tests
             Type type = target as Type ?? target.GetType();
             return type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
                 .Invoke(target is Type ? null : target, args);
+        }
+
+        /// <summary>Runs the action and answers every message box it shows with its default button; returns their texts.</summary>
+        public static List<string> AnswerMessageBoxes(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        texts.Add((string)Field(box.GetType(), "msgbox_text").GetValue(box));
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        /// <summary>A process registers one IPC client channel; tests that start another client drop the earlier one.</summary>
+        public static void UnregisterIpcChannels()
+        {
+            foreach (IChannel channel in ChannelServices.RegisteredChannels)
+            {
+                ChannelServices.UnregisterChannel(channel);
+            }
         }
 
         public static FieldInfo Field(Type type, string name)

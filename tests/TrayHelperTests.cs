@@ -95,6 +95,7 @@ namespace Tests
             {
                 try
                 {
+                    TestData.UnregisterIpcChannels();
                     IpcRemoteObject remote = new CIpcClicent().RemoteObject;
                     Stopwatch sw = Stopwatch.StartNew();
                     while (true)

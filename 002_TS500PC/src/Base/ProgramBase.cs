@@ -2182,6 +2182,14 @@ namespace TS_500PC.Base
         }
         
         /// <summary>
+        /// パスの区切り文字(\)を実行環境の区切り文字にする(ネイティブライブラリやシェルへ渡すパス用)
+        /// </summary>
+        public static string LocalPath(string path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>
         /// ユーザーログイン画面へわたす引数
         /// </summary>
         /// <param name="bNewSet"></param>

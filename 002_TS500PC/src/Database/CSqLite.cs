@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
-using System.IO;
 using TS_500PC.Base;
 
 namespace TS_500PC.Database
@@ -25,16 +24,10 @@ namespace TS_500PC.Database
         public SQLiteConnection Conn { get; private set; }
         public string ErrorMessage { get; private set; } = string.Empty;
 
-        /// <summary>パスの区切り文字(\)をこの環境の区切り文字にする</summary>
-        public static string LocalPath(string path)
-        {
-            return path.Replace('\\', Path.DirectorySeparatorChar);
-        }
-
         /// <summary>既定のデータベース(ProgramBase._DataBaseFilePath)を開く</summary>
         public bool Open()
         {
-            return Open(string.Format("Data Source={0}", LocalPath(ProgramBase._DataBaseFilePath)));
+            return Open(string.Format("Data Source={0}", ProgramBase.LocalPath(ProgramBase._DataBaseFilePath)));
         }
 
         public bool Open(string connectionString)

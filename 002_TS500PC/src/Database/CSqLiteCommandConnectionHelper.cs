@@ -12,7 +12,7 @@ namespace Common.Database
         /// </summary>
         public static void Initialise()
         {
-            string path = CSqLite.LocalPath(ProgramBase._DataBaseFilePath);
+            string path = ProgramBase.LocalPath(ProgramBase._DataBaseFilePath);
             if (File.Exists(path))
             {
                 return;

@@ -2,7 +2,7 @@ using System.Configuration;
 
 namespace TS_500PC.Properties
 {
-    /// <summary>ユーザー設定(user.config): 保存・エクスポート・ダウンロード先フォルダの履歴</summary>
+    /// <summary>ユーザー設定(user.config): 保存・エクスポート・ダウンロード先フォルダの履歴、サービスモード</summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
         private static Settings defaultInstance = (Settings)Synchronized(new Settings());
@@ -34,6 +34,14 @@ namespace TS_500PC.Properties
         {
             get { return (string)this["FileDownloadPathHistory"]; }
             set { this["FileDownloadPathHistory"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool ServiceMode
+        {
+            get { return (bool)this["ServiceMode"]; }
+            set { this["ServiceMode"] = value; }
         }
     }
 }
