@@ -188,4 +188,11 @@ namespace TS_500PC.Base
         public int MesCh;
         public bool MesCheck;
     }
+
+    /// <summary>確認画面(frmCheckData)に並べる1行: 種別と内容</summary>
+    public struct stErrorMes
+    {
+        public string Type;
+        public string ErrorMes;
+    }
 }
