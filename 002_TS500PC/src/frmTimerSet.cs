@@ -568,15 +568,15 @@ namespace TS_500PC
                     {
                         this.Invoke(new System.Action(() => { this.lblResponseStatus.Text = "応答セット中"; }));
                         this.Invoke(new System.Action(() => { this.lblTimerStatus.Text = "タイマー解除中"; }));
-                        _TimerMode = true;
-                        _ResponseMode = false;
+                        _TimerMode = false;
+                        _ResponseMode = true;
                     }
                     else if (ResponseRes == 3)
                     {
                         this.Invoke(new System.Action(() => { this.lblResponseStatus.Text = "応答解除中"; }));
                         this.Invoke(new System.Action(() => { this.lblTimerStatus.Text = "タイマー応答中"; }));
-                        _TimerMode = false;
-                        _ResponseMode = true;
+                        _TimerMode = true;
+                        _ResponseMode = false;
                     }
                     else if (ResponseRes == 4)
                     {
