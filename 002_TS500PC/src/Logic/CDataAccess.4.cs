@@ -320,16 +320,22 @@ namespace TS_500PC.Logic
                 case 13: stSet.Overwrite = Value; break;
                 case 14: stSet.CorrectionWay = Value; break;
                 case 15: stSet.MakeTime = Value; break;
-                case 16: stSet.NtpIpAddress = Value; break;
+                case 16: stSet.NtpIpAddress = IpAddress(Value); break;
                 case 17: stSet.NtpHour = int.Parse(Value); break;
                 case 18: stSet.NtpMinute = int.Parse(Value); break;
                 case 19: stSet.SnmpTrap = Value; break;
-                case 20: stSet.TrapIpAddress1 = Value; break;
-                case 21: stSet.TrapIpAddress2 = Value; break;
+                case 20: stSet.TrapIpAddress1 = IpAddress(Value); break;
+                case 21: stSet.TrapIpAddress2 = IpAddress(Value); break;
                 case 22: stSet.TrapPort = int.Parse(Value); break;
                 case 23: stSet.PollingPort = int.Parse(Value); break;
                 case 24: stSet.Community = Value; break;
             }
+        }
+
+        /// <summary>WriteSetting が空の IP アドレスに書く 0.0.0.0 を空に戻す</summary>
+        private static string IpAddress(string Value)
+        {
+            return Value == "0.0.0.0" ? string.Empty : Value;
         }
 
         /// <summary>ts500lin.bin の1行: [t_Group] の 1～10 はグループ番号(t_Group のまま)、続く行は回線ごとの LINE_ITEMS</summary>
