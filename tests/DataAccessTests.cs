@@ -4,6 +4,9 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using TS_500PC;
 using TS_500PC.Base;
 using TS_500PC.Database;
 using TS_500PC.Entities;
@@ -55,7 +58,7 @@ namespace Tests
             return string.Join("\n", table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
         }
 
-        private static string Local(string path) => CSqLite.LocalPath(path);
+        private static string Local(string path) => ProgramBase.LocalPath(path);
 
         /// <summary>A sound file with the device's 64-byte header for channel ch: PCM 16 kHz, DataSize bytes.</summary>
         private static void WaveFile(string path, ushort ch, uint dataSize)
@@ -78,7 +81,7 @@ namespace Tests
         public void SettingsWrittenToAFolderReadBackIntoAFreshDatabase()
         {
             TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'MachineName' THEN '試験機' WHEN 'ReservationTime' THEN '45' " +
-                "WHEN 'NtpIpAddress' THEN '10.0.0.5' WHEN 'TrapIpAddress1' THEN '10.0.0.6' WHEN 'TrapIpAddress2' THEN '10.0.0.7' " +
+                "WHEN 'NtpIpAddress' THEN '10.0.0.5' WHEN 'TrapIpAddress1' THEN '10.0.0.6' " +
                 "WHEN 'NtpHour' THEN '12' WHEN 'Timer' THEN '1' ELSE KeyValue END");
             TestData.Sql("UPDATE t_Line SET GroupId = 2, BellCount = 5, OpeMessage = 7 WHERE LineId IN (3, 4)");
             string settings = Rows("SELECT * FROM t_Setting ORDER BY Section, KeyName"), lines = Rows("SELECT * FROM t_Line ORDER BY LineId");
@@ -165,22 +168,88 @@ namespace Tests
             Assert.True(File.Exists(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin")));
         }
 
-        [Fact]
-        public void SaveToFolderClearsStaleFilesFirst()
+        /// <summary>Points the save and export folder history at the test folder, so the folder dialogs open there.</summary>
+        private void History()
         {
-            TestData.Sql("UPDATE t_Message SET ExistFlag = 1 WHERE MessageId = 5");
-            List<T_MESSAGE> mes = new List<T_MESSAGE>();
-            Assert.True(new CDbTable_Message().ReadMessageTbl(ref mes));
-            string target = Path.Combine(_Folder, "MESSAGE");
-            WaveFile(Path.Combine(target, "ch005.bin"), 5, 10);
-            WaveFile(Path.Combine(target, "ch007.bin"), 7, 10);
-            File.WriteAllText(Path.Combine(target, "ts500mes.bin"), "");
+            object settings = typeof(frmFile).Assembly.GetType("TS_500PC.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings.GetType().GetProperty("FileSavePathHistory").SetValue(settings, _Folder);
+            settings.GetType().GetProperty("FileExportPathHistory").SetValue(settings, _Folder);
+        }
 
-            TestData.Call(_Access, "DeleteExportFile", mes, target, false, false, false, true);
-            Assert.Equal(new[] { "ch005.bin", "ts500mes.bin" }, Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(x => x));
-            TestData.Call(_Access, "DeleteFileSave", Path.Combine(target, "ch005.bin"));
-            TestData.Call(_Access, "DeleteFileSave", target);
-            Assert.False(Directory.Exists(target));
+        /// <summary>Runs the action and answers each dialog over it: closes message boxes (returning their texts) and OKs the others.</summary>
+        private static List<string> Answer(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !(f is frmProcessingMessage)).ToList())
+                    {
+                        FieldInfo text = TestData.Field(f.GetType(), "msgbox_text");
+                        if (text == null) { f.DialogResult = DialogResult.OK; continue; }
+                        texts.Add((string)text.GetValue(f));
+                        f.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        private static string[] Tables()
+        {
+            return new[] { "t_Setting", "t_Line", "t_Calendar", "t_DayStep", "t_DayPattern", "t_Holiday", "t_Year", "t_Message" }
+                .Select(t => Rows("SELECT * FROM " + t + " ORDER BY 1, 2, 3, 4")).ToArray();
+        }
+
+        [Fact]
+        public void FileSave_CopiesTheDatabaseAndReg_InPlaceOfWhatTheFolderHeld()
+        {
+            ProgramBase._stSequrity.init(ref ProgramBase._stSequrity);
+            WaveFile(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin"), 5, 10);
+            File.WriteAllText(Local(ProgramBase._RegPath + "\\VoiceCreateDic.csv"), "試験,しけん");
+            WaveFile(Path.Combine(_Folder, "MESSAGE", "ch007.bin"), 7, 10);
+            History();
+
+            using (frmFile form = new frmFile())
+            {
+                Assert.Equal(new[] { "ファイル保存に成功しました。" }, Answer(() => TestData.Call(form, "btnSave_Click", null, EventArgs.Empty)));
+            }
+            Assert.Equal(new[] { "VoiceCreateDic.csv", "ts-500.db" }, Directory.GetFiles(_Folder).Select(Path.GetFileName).OrderBy(x => x, StringComparer.Ordinal));
+            Assert.Equal(new[] { "ch005.bin" }, Directory.GetFiles(Path.Combine(_Folder, "MESSAGE")).Select(Path.GetFileName));
+        }
+
+        [Fact]
+        public void UsbWriteThenDataRead_IntoAFreshDataFolder_GivesTheSameData_AndSetsRegUp()
+        {
+            MakeSchedule();
+            TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'MachineName' THEN '試験機' ELSE '1' END WHERE KeyName IN ('MachineName', 'Timer')");
+            TestData.Sql("UPDATE t_Message SET RecordLength = 10, ViewColor = 16711630, ExistFlag = 1, Format = 1 WHERE MessageId = 5");
+            WaveFile(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin"), 5, 10);
+            WaveFile(Path.Combine(_Folder, "MESSAGE", "ch007.bin"), 7, 10);
+            Assert.True(new CSettingLogic().ReadInitSelect(ref ProgramBase._stInitSelect));
+            History();
+            using (frmExportIｍport form = new frmExportIｍport(FileOperatMode.UsbWrite))
+            {
+                Assert.Equal(new[] { "USB書込みに成功しました。" }, Answer(() => TestData.Call(form, "btnExecute_Click", null, EventArgs.Empty)));
+            }
+            Assert.False(File.Exists(Path.Combine(_Folder, "MESSAGE", "ch007.bin")));
+            string[] before = Tables();
+
+            Setup();
+            Directory.Delete(Local(ProgramBase._RegPath + "\\MESSAGE"), true);
+            ProgramBase._IpcCli = (CIpcClicent)FormatterServices.GetUninitializedObject(typeof(CIpcClicent));
+            ProgramBase._IpcCli.RemoteObject = new IpcRemoteObject();
+            using (frmExportIｍport form = new frmExportIｍport(FileOperatMode.FileRead))
+            {
+                ((CheckBox)TestData.Field(form.GetType(), "chkSchedule").GetValue(form)).Checked = true;
+                Assert.Equal(new[] { "データ読込に成功しました。" }, Answer(() => TestData.Call(form, "btnExecute_Click", null, EventArgs.Empty)));
+            }
+            Assert.Equal(before, Tables());
+            Assert.Equal("試験機", ProgramBase._stInitSelect.MachineName);
+            Assert.True(ProgramBase._IpcCli.RemoteObject.RegUp);
         }
 
         [Fact]

@@ -22,6 +22,8 @@ namespace Tests
         static TestData()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
+            // user.config (the folder histories the forms save) goes under XDG_DATA_HOME
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", ConfigHome);
         }
 
         public static string DbPath => ProgramBase.LocalPath(ProgramBase._DataBaseFilePath);

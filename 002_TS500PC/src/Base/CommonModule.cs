@@ -1,3 +1,4 @@
-// CDataAccess.cs / CDataAccess.2.cs が using する名前空間。ここに属する型はまだ無い。
+// using されているが、属する型がまだ無い名前空間(CDataAccess.cs / CDataAccess.2.cs / frmFile.cs)
 namespace TS_500PC.Base.CommonModule { }
 namespace TS_500PC.Base.Comm { }
+namespace TS_500PC.Share { }
