@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>CDataAccess: exchange files written from the database and read back into a fresh one.</summary>
+    /// <summary>Data write and read through a folder: CDataAccess's exchange files, frmFile's save and frmExportIｍport.</summary>
     public class DataAccessTests
     {
         private static readonly Type DataAccess = typeof(CSettingLogic).Assembly.GetType("TS_500PC.Logic.CDataAccess");
