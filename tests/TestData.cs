@@ -12,6 +12,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace Tests
 {
     /// <summary>Each test run keeps its data folders (Reg, Log, Work) under a fresh XDG_CONFIG_HOME.</summary>
@@ -19,7 +25,12 @@ namespace Tests
     {
         public static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "ts500-tests-" + Guid.NewGuid().ToString("N"));
 
-        static TestData()
+        /// <summary>
+        /// Runs when the test assembly loads: Mono may run ProgramBase's static constructor, which fixes the
+        /// data paths, as soon as it compiles a test that names ProgramBase, before any test code runs.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void SetDataFolders()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
             // user.config (the folder histories the forms save) goes under XDG_DATA_HOME

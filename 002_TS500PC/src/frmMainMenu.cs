@@ -26,6 +26,7 @@ namespace TS_500PC
             pnlMenu.Padding = new Padding(20, 10, 20, 10);
             Controls.Add(pnlMenu);
 
+            AddButton("btnFile", "データ書込み", (s, e) => ShowDialogOf(new frmFile()));
             AddButton("btnDataRead", "データ読込", (s, e) => ShowDialogOf(new frmExportIｍport(FileOperatMode.FileRead)));
             AddButton("btnTimerSet", "応答/タイマー", (s, e) => ShowDialogOf(new frmTimerSet()));
             AddButton("btnSelectMachine", "接続先装置", (s, e) => ShowDialogOf(new frmSelectMachine()));
