@@ -100,6 +100,22 @@ namespace Tests
         }
 
         [Fact]
+        public void DeviceWrite_WithoutTheEarlierFiles_StillMakesTheFoldersAndSendsTheRest()
+        {
+            foreach (string dir in new[] { "SETTEI", "MESSAGE" })
+            {
+                if (Directory.Exists(Path.Combine(_Device.Root, dir))) Directory.Delete(Path.Combine(_Device.Root, dir), true);
+            }
+            string written = NewFolder("partial");
+            Fill(written, "SETTEI", new[] { "ts500lin.bin" });
+            Fill(written, "MESSAGE", new[] { "ts500mes.bin" });
+            CFtpLogic ftp = Ftp();
+            Assert.True(ftp.FtpSetUpload(written, new List<T_MESSAGE>(), Channels(), true, false, true), ftp.ErrorMessage);
+            Assert.True(File.Exists(Path.Combine(_Device.Root, "SETTEI", "ts500lin.bin")));
+            Assert.True(File.Exists(Path.Combine(_Device.Root, "MESSAGE", "ts500mes.bin")));
+        }
+
+        [Fact]
         public void DeviceRead_WithAFileMissingOnTheDevice_IsReportedNotASuccess()
         {
             Fill(_Device.Root, "SETTEI", Settei.Take(3));

@@ -15,6 +15,7 @@ namespace TS_500PC
     /// <summary>
     /// データ書込み/読込み(クラス名の「ｍ」は全角、frmFile の呼び出しのとおり)。
     /// USB書込み(UsbWrite)は選んだフォルダへ受け渡しファイルを書き出し、データ読込(FileRead / UsbRead)は選んだフォルダから取り込む。
+    /// 装置書込み(MachineWrite)は作業フォルダへ書き出して装置へ FTP で送り、装置読込(MachineRead)は装置から作業フォルダへ受け取って取り込む。
     /// </summary>
     public class frmExportIｍport : frmWinProcBase
     {
@@ -24,17 +25,18 @@ namespace TS_500PC
         private readonly CheckBox chkMessage = new CheckBox { Name = "chkMessage", Text = "メッセージ", Checked = true };
         private readonly RadioButton rdbFile = new RadioButton { Name = "rdbFile", Text = "ファイル(SETTEI)から読込" };
         private readonly RadioButton rdbUsb = new RadioButton { Name = "rdbUsb", Text = "USB(SYUKEI)から読込" };
+        private readonly RadioButton rdbMachine = new RadioButton { Name = "rdbMachine", Text = "装置から読込" };
 
         public frmExportIｍport(FileOperatMode Mode)
         {
             _Mode = Mode;
-            bool Read = Mode == FileOperatMode.FileRead || Mode == FileOperatMode.UsbRead;
+            bool Read = Mode == FileOperatMode.FileRead || Mode == FileOperatMode.UsbRead || Mode == FileOperatMode.MachineRead;
             Text = Mode == FileOperatMode.UsbWrite ? "USB書込み" : Read ? "データ読込" : Mode == FileOperatMode.MachineWrite ? "装置書込み" : "装置読込";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(300, Read ? 230 : 170);
+            ClientSize = new Size(300, Read ? 256 : 170);
 
             GroupBox grpData = new GroupBox { Text = "対象データ", Bounds = new Rectangle(12, 8, 276, 110) };
             chkInitSet.Bounds = new Rectangle(16, 22, 240, 24);
@@ -46,34 +48,38 @@ namespace TS_500PC
             {
                 rdbFile.Bounds = new Rectangle(16, 124, 270, 24);
                 rdbUsb.Bounds = new Rectangle(16, 150, 270, 24);
-                rdbFile.Checked = Mode != FileOperatMode.UsbRead;
+                rdbMachine.Bounds = new Rectangle(16, 176, 270, 24);
+                rdbFile.Checked = Mode == FileOperatMode.FileRead;
                 rdbUsb.Checked = Mode == FileOperatMode.UsbRead;
-                Controls.AddRange(new Control[] { rdbFile, rdbUsb });
+                rdbMachine.Checked = Mode == FileOperatMode.MachineRead;
+                Controls.AddRange(new Control[] { rdbFile, rdbUsb, rdbMachine });
             }
 
-            // 装置との書込み/読込み(MachineWrite / MachineRead)はここでは実行しない
-            Button btnExecute = new Button { Name = "btnExecute", Text = Read ? "読込み" : "書込み", Bounds = new Rectangle(82, ClientSize.Height - 42, 100, 30),
-                Enabled = Read || Mode == FileOperatMode.UsbWrite };
+            Button btnExecute = new Button { Name = "btnExecute", Text = Read ? "読込み" : "書込み", Bounds = new Rectangle(82, ClientSize.Height - 42, 100, 30) };
             Button btnClose = new Button { Name = "btnClose", Text = "閉じる", Bounds = new Rectangle(188, ClientSize.Height - 42, 100, 30), DialogResult = DialogResult.Cancel };
             btnExecute.Click += btnExecute_Click;
             CancelButton = btnClose;
             Controls.AddRange(new Control[] { btnExecute, btnClose });
         }
 
-        /// <summary>書込み/読込みボタン: フォルダを選び、処理中メッセージを出して実行し、結果を知らせる。</summary>
+        /// <summary>
+        /// 書込み/読込みボタン: フォルダを選び(装置とは作業フォルダを使う)、処理中メッセージを出して実行し、結果を知らせる。
+        /// </summary>
         private void btnExecute_Click(object sender, EventArgs e)
         {
             FileOperatMode Mode = _Mode;
-            if (Mode == FileOperatMode.FileRead || Mode == FileOperatMode.UsbRead)
+            if (Mode == FileOperatMode.FileRead || Mode == FileOperatMode.UsbRead || Mode == FileOperatMode.MachineRead)
             {
-                Mode = rdbUsb.Checked ? FileOperatMode.UsbRead : FileOperatMode.FileRead;
+                Mode = rdbUsb.Checked ? FileOperatMode.UsbRead : rdbMachine.Checked ? FileOperatMode.MachineRead : FileOperatMode.FileRead;
             }
-            string Folder = string.Empty;
-            if (ProgramBase.SetFileSaveFileName(ref Folder, Mode) != DialogResult.OK)
+            bool Machine = Mode == FileOperatMode.MachineWrite || Mode == FileOperatMode.MachineRead;
+            bool Write = Mode == FileOperatMode.UsbWrite || Mode == FileOperatMode.MachineWrite;
+            string Folder = ProgramBase._FtpWorkPath;
+            if (!Machine && ProgramBase.SetFileSaveFileName(ref Folder, Mode) != DialogResult.OK)
             {
                 return;
             }
-            if (Mode == FileOperatMode.UsbWrite && !CheckMessage(Mode))
+            if (Write && !CheckMessage(Mode))
             {
                 return;
             }
@@ -82,20 +88,31 @@ namespace TS_500PC
             stSetting stSet = new stSetting();
             stInitSelect stSel = new stInitSelect();
             bool Result = false;
+            string FtpError = null;
             ProgramBase.ShowProcessingMessage(() =>
             {
-                Result = Mode == FileOperatMode.UsbWrite ? Export(Logic, Folder) : Import(Logic, Folder, Mode == FileOperatMode.UsbRead, ref stSet, ref stSel);
+                if (Mode == FileOperatMode.MachineRead)
+                {
+                    Logic.DeleteFileSave(string.Format("{0}\\{1}", Folder, "MESSAGE"));
+                    Result = Transfer(false, Folder, ref FtpError) && Import(Logic, Folder, false, ref stSet, ref stSel);
+                }
+                else
+                {
+                    Result = Write ? Export(Logic, Folder) && (!Machine || Transfer(true, Folder, ref FtpError))
+                                   : Import(Logic, Folder, Mode == FileOperatMode.UsbRead, ref stSet, ref stSel);
+                }
             }, "しばらくお待ちください。");
 
-            string Name = Mode == FileOperatMode.UsbWrite ? "USB書込み" : "データ読込";
+            string Name = Mode == FileOperatMode.UsbWrite ? "USB書込み" : Mode == FileOperatMode.MachineWrite ? "装置書込み" : Mode == FileOperatMode.MachineRead ? "装置読込" : "データ読込";
             if (!Result)
             {
-                ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("{0}に失敗しました。{1}", Name, Logic.ErrorMessage));
-                MessageBox.Show(string.Format("{0}に失敗しました。\n{1}", Name, Logic.ErrorMessage), ProgramBase.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                string Error = FtpError ?? Logic.ErrorMessage;
+                ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("{0}に失敗しました。{1}", Name, Error));
+                MessageBox.Show(string.Format("{0}に失敗しました。\n{1}", Name, Error), ProgramBase.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            if (Mode != FileOperatMode.UsbWrite && chkInitSet.Checked)
+            if (!Write && chkInitSet.Checked)
             {
                 // 読み込んだ設定を画面の設定に反映し、トレイ常駐プログラムに設定変更を知らせる
                 CSettingLogic SetLogic = new CSettingLogic();
@@ -111,8 +128,11 @@ namespace TS_500PC
                     ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("設定変更の通知に失敗しました。{0}", ex.Message));
                 }
             }
-            Settings.Default.FileExportPathHistory = Folder;
-            Settings.Default.Save();
+            if (!Machine)
+            {
+                Settings.Default.FileExportPathHistory = Folder;
+                Settings.Default.Save();
+            }
             ProgramBase.WriteTextLog(LogType.INFO, 1, 0, string.Format("{0}に成功しました。", Name));
             MessageBox.Show(string.Format("{0}に成功しました。", Name), ProgramBase.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
@@ -186,6 +206,36 @@ namespace TS_500PC
                 return Logic.MessageSetImport(Folder, MesCheck, MesCheck.Count, true, ref MesTbl, AllCheck, true, true);
             }
             return true;
+        }
+
+        /// <summary>
+        /// 装置との FTP 転送。書込みは作業フォルダの受け渡しファイルを装置の SETTEI / SCHEDULE / MESSAGE へ送る。
+        /// 読込みはそれらを作業フォルダへ受け取る(音声ファイルは装置の MESSAGE にあるチャンネルのもの)。
+        /// </summary>
+        private bool Transfer(bool Upload, string Folder, ref string Error)
+        {
+            List<T_MESSAGE> MesTbl = new List<T_MESSAGE>();
+            new CDbTable_Message().ReadMessageTbl(ref MesTbl);
+            List<stExportMes> MesCheck = AllChannels(MesTbl);
+            CFtpLogic Ftp = new CFtpLogic(string.Empty, string.Empty);
+            Ftp = new CFtpLogic(Ftp.AccountName, Ftp.Password);
+            bool Result;
+            if (Upload)
+            {
+                Result = Ftp.FtpSetUpload(Folder, MesTbl, MesCheck, chkInitSet.Checked, chkSchedule.Checked, chkMessage.Checked);
+            }
+            else
+            {
+                string List = string.Empty;
+                CChannelLogic ChLogic = new CChannelLogic();
+                if (chkMessage.Checked && Ftp.FtpGetList("MESSAGE", ref List))
+                {
+                    MesCheck = MesCheck.Where(x => List.Contains(ChLogic.GetWaveFile(x.MesCh))).ToList();
+                }
+                Result = Ftp.FtpSetDownload(Folder, MesCheck, chkInitSet.Checked, chkSchedule.Checked, chkMessage.Checked);
+            }
+            Error = Result ? null : Ftp.ErrorMessage;
+            return Result;
         }
 
         /// <summary>メッセージテーブルの全チャンネルを選択にする</summary>
