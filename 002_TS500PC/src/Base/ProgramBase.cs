@@ -286,6 +286,13 @@ namespace TS_500PC.Base
         /// <summary>デバックログコード</summary>
         public const int LOG_CODE_DEBUG         = 0x00100000;
 
+        /// <summary>エラーコード(ログのコード)</summary>
+        public enum ErrorCode
+        {
+            /// <summary>設定ファイル(user.config)にアクセスできない</summary>
+            ConfigFileCouldNotBeAccessed = LOG_CODE_WARNING,
+        }
+
         #endregion
 
         #region TCP/IP CONSTANT DEFINE

@@ -5,6 +5,13 @@ namespace TS_500PC.SoundLogic
     /// <summary>サウンド・メッセージ共通処理</summary>
     public static partial class CCommonLogic
     {
+        /// <summary>話者(音声ファイルヘッダの WashaFlag、t_Message.Washa のビット。1 = 日本語)</summary>
+        public enum Washa : uint
+        {
+            Washa_Z = 0x01,     // 日本語
+            Washa_Nina = 0x02,  // 英語
+        }
+
         /// <summary>
         /// 動作モードでのチャンネル番号を t_Message の MessageId にする。
         /// F仕様: 情報メッセージ 1～30 → 151～、固定案内 80 → 310、終了案内 90 → 320。

@@ -91,6 +91,22 @@ namespace TS_500PC.SoundLogic
             }
         }
 
+        /// <summary>独自ヘッダ 64 バイト(CSoundFileRead.ReadPrivateHeader が読む並び)を作る</summary>
+        public byte[] GetPrivateFileHeader()
+        {
+            byte[] bytes = new byte[PrivateFileHeaderLength];
+            GCHandle handle = GCHandle.Alloc(bytes, GCHandleType.Pinned);
+            try
+            {
+                Marshal.StructureToPtr(_Header, handle.AddrOfPinnedObject(), false);
+            }
+            finally
+            {
+                handle.Free();
+            }
+            return bytes;
+        }
+
         /// <summary>独自ヘッダの形式・データ長から WAV(RIFF) ヘッダ 44 バイトを作る</summary>
         public byte[] GetWaveFileHeader()
         {
