@@ -73,7 +73,7 @@ namespace SoundApp
             int msgChId = 0;
 
             //データが選択されているか確認
-            if (dgvChannel.SelectedRows.Count == 0)
+            if (this.GetSelectedDataGridView().SelectedRows.Count == 0)
             {
                 CMessageDialog.ShowMessageDialog(CMessageDialog.DialogMessage.DeleteChannel_NotSelected, this.Text);
                 return;
@@ -82,8 +82,7 @@ namespace SoundApp
             bool SoundFileExist = false;
             bool UsedChannelExist = false;
 
-            // Rows are read from whichever grid is active, but the empty check above only looks at
-            // dgvChannel, so selections on the tab grids pass that check on their own.
+            // Rows are read from whichever grid is active, the same grid the empty check above looks at.
             DataGridView dgv = this.GetSelectedDataGridView();
             foreach (DataGridViewRow row in dgv.SelectedRows)
             {
