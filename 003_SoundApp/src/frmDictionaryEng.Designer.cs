@@ -173,32 +173,32 @@ namespace SoundApp
             // 
             // textWord
             // 
-            this.textWord.CopyMode = TS_500PC.Controls.UCTextBox.COPY_PASTE_MODE.DEFAULT;
+            this.textWord.CopyMode = TS_500PC.Controls.UCTextBox.COPY_PASTE_MODE.ON;
             this.textWord.DefaultValue = "";
             this.textWord.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.textWord.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.textWord.InputMode = TS_500PC.Controls.UCTextBox.INPUT_MODE.CUSTOM;
+            this.textWord.InputMode = TS_500PC.Controls.UCTextBox.INPUT_MODE.OptionCharOnly;
             this.textWord.Location = new System.Drawing.Point(50, 43);
             this.textWord.MaxLength = 30;
             this.textWord.Name = "textWord";
             this.textWord.OptionCharAdd = "0123456789 \',.?:ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz";
             this.textWord.OptionCharDelete = "";
-            this.textWord.PasteMode = TS_500PC.Controls.UCTextBox.COPY_PASTE_MODE.DEFAULT;
+            this.textWord.PasteMode = TS_500PC.Controls.UCTextBox.COPY_PASTE_MODE.ON;
             this.textWord.Size = new System.Drawing.Size(200, 19);
             this.textWord.TabIndex = 3;
             // 
             // textPronun
             // 
-            this.textPronun.CopyMode = TS_500PC.Controls.UCTextBox.COPY_PASTE_MODE.DEFAULT;
+            this.textPronun.CopyMode = TS_500PC.Controls.UCTextBox.COPY_PASTE_MODE.ON;
             this.textPronun.DefaultValue = "";
             this.textPronun.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.textPronun.InputMode = TS_500PC.Controls.UCTextBox.INPUT_MODE.CUSTOM;
+            this.textPronun.InputMode = TS_500PC.Controls.UCTextBox.INPUT_MODE.OptionCharOnly;
             this.textPronun.Location = new System.Drawing.Point(50, 68);
             this.textPronun.MaxLength = 30;
             this.textPronun.Name = "textPronun";
             this.textPronun.OptionCharAdd = "ABCDEFGHIJKLMNOPQRSTUVWXYZ abcdefghijklmnopqrstuvwxyz";
             this.textPronun.OptionCharDelete = "";
-            this.textPronun.PasteMode = TS_500PC.Controls.UCTextBox.COPY_PASTE_MODE.DEFAULT;
+            this.textPronun.PasteMode = TS_500PC.Controls.UCTextBox.COPY_PASTE_MODE.ON;
             this.textPronun.Size = new System.Drawing.Size(200, 19);
             this.textPronun.TabIndex = 5;
             // 
