@@ -34,7 +34,10 @@ namespace TS_500PC.Database
         {
             try
             {
-                Conn = new SQLiteConnection(connectionString);
+                // ネイティブの SQLite に渡すファイル名の区切り文字(\)を実行環境のものにする
+                SQLiteConnectionStringBuilder builder = new SQLiteConnectionStringBuilder(connectionString);
+                builder.DataSource = ProgramBase.LocalPath(builder.DataSource);
+                Conn = new SQLiteConnection(builder.ConnectionString);
                 Conn.Open();
                 return true;
             }
