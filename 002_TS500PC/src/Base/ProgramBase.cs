@@ -2910,6 +2910,10 @@ namespace TS_500PC.Base
                     }
                 }
             }
+            catch (PlatformNotSupportedException)
+            {
+                //--アクセス権(ACL)の無い実行環境(Mono)では拒否されないものとする
+            }
             catch (Exception ex)
             {
                 //--エラーの場合
