@@ -158,7 +158,6 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(_Folder, "MESSAGE", "ch005.bin")));
 
             TestData.FreshDatabase();
-            Directory.Delete(Local(ProgramBase._RegPath + "\\MESSAGE"), true);
             Directory.CreateDirectory(Local(ProgramBase._RegPath + "\\MESSAGE"));
             mes = new List<T_MESSAGE>();
             Assert.True(new CDbTable_Message().ReadMessageTbl(ref mes));
@@ -239,7 +238,6 @@ namespace Tests
             string[] before = Tables();
 
             Setup();
-            Directory.Delete(Local(ProgramBase._RegPath + "\\MESSAGE"), true);
             ProgramBase._IpcCli = (CIpcClicent)FormatterServices.GetUninitializedObject(typeof(CIpcClicent));
             ProgramBase._IpcCli.RemoteObject = new IpcRemoteObject();
             using (frmExportIｍport form = new frmExportIｍport(FileOperatMode.FileRead))

@@ -40,10 +40,12 @@ namespace Tests
         public static string DbPath => ProgramBase.LocalPath(ProgramBase._DataBaseFilePath);
         public static string LogPath => ProgramBase.LocalPath(ProgramBase._PcLogPath + "\\TS500PC");
 
-        /// <summary>A new database made from the shipped schema.</summary>
+        /// <summary>A new database made from the shipped schema, with no channel sound files beside it.</summary>
         public static void FreshDatabase()
         {
             if (File.Exists(DbPath)) File.Delete(DbPath);
+            string sounds = ProgramBase.LocalPath(ProgramBase._RegPath + "\\MESSAGE");
+            if (Directory.Exists(sounds)) Directory.Delete(sounds, true);
             CSqLiteCommandConnectionHelper.Initialise();
         }
 
