@@ -67,7 +67,10 @@ namespace Tests
                 .Invoke(target is Type ? null : target, args);
         }
 
-        /// <summary>Runs the action and answers every message box it shows with its default button; returns their texts.</summary>
+        /// <summary>
+        /// Runs the action and answers every message box it shows with its default button (returns their texts);
+        /// a progress dialog that has finished is closed with its button.
+        /// </summary>
         public static List<string> AnswerMessageBoxes(Action action)
         {
             List<string> texts = new List<string>();
@@ -79,6 +82,11 @@ namespace Tests
                     {
                         texts.Add((string)Field(box.GetType(), "msgbox_text").GetValue(box));
                         box.Close();
+                    }
+                    foreach (SoundApp.frmProgressDialog dialog in Application.OpenForms.OfType<SoundApp.frmProgressDialog>().ToList())
+                    {
+                        Button button = (Button)Field(typeof(SoundApp.frmProgressDialog), "btnCancel").GetValue(dialog);
+                        if (button.Text == "閉じる") button.PerformClick();
                     }
                 };
                 timer.Start();

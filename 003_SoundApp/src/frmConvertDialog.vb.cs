@@ -99,7 +99,7 @@ namespace SoundApp
 
 			if (OriginFormat.FormatId == CWaveHeader.FormatId.PCM)
 			{
-				if (ConvertFormat.FormatId == CWaveHeader.FormatId.PCM || ConvertFormat.FormatId == CWaveHeader.FormatId.ULAW)
+				if (ConvertFormat.FormatId == CWaveHeader.FormatId.PCM || ConvertFormat.FormatId == CWaveHeader.FormatId.MU_LAW)
 				{
 					if ((!ConvertPCM(ref output_data)))
 					{
@@ -113,9 +113,9 @@ namespace SoundApp
 					return;
 				}
 			}
-			else if (OriginFormat.FormatId == CWaveHeader.FormatId.ULAW)
+			else if (OriginFormat.FormatId == CWaveHeader.FormatId.MU_LAW)
 			{
-				if (ConvertFormat.FormatId == CWaveHeader.FormatId.ULAW)
+				if (ConvertFormat.FormatId == CWaveHeader.FormatId.MU_LAW)
 				{
 					if ((!ConvertULawtoULaw(ref output_data)))
 					{
@@ -164,7 +164,7 @@ namespace SoundApp
 
 			FileWriter.Close();
 
-			if ((!e.Cancelled))
+			if ((!e.Cancelled) && e.Error == null)
 			{
 				Progress = 100;
 				Message = "変換が終了しました。";
@@ -219,12 +219,12 @@ namespace SoundApp
 
 				if ((int)OriginFormat.ChannelNum == 1)
 				{
-					AD = (CCommonLogic.PCMToDouble(buffer, (int)(data_counter % 28800000u)));
+					AD = ReadSample(buffer, (int)(data_counter % 28800000u));
 				}
 				else
 				{
 					// Stereo is mixed down to mono by averaging the first two channels.
-					AD = (CCommonLogic.PCMToDouble(buffer, (int)(data_counter % 28800000u)) + CCommonLogic.PCMToDouble(buffer, (int)(data_counter % 28800000u + origin_byte_per_sample))) / 2;
+					AD = (ReadSample(buffer, (int)(data_counter % 28800000u)) + ReadSample(buffer, (int)(data_counter % 28800000u + origin_byte_per_sample))) / 2;
 				}
 
 				// ch counts filter repetitions, not channels.
@@ -245,7 +245,7 @@ namespace SoundApp
 									output_data[OutputLength % output_data.Length + cnt] = output_buffer[cnt];
 								}
 								break;
-							case CWaveHeader.FormatId.ULAW:
+							case CWaveHeader.FormatId.MU_LAW:
 								output_data[OutputLength % output_data.Length] = CCommonLogic.PCMToULaw(output_value);
 								break;
 						}
@@ -290,6 +290,16 @@ namespace SoundApp
 			FileWriter.Close();
 
 			return true;
+		}
+
+		// 8bit PCM は符号なし(中心 128)なので、16bit と同じ大きさの値にする
+		private double ReadSample(byte[] buffer, int offset)
+		{
+			if (OriginFormat.BitPerSample == CWaveHeader.BitPerSample.B8)
+			{
+				return (buffer[offset] - 128) * 256;
+			}
+			return CCommonLogic.PCMToDouble(buffer, offset);
 		}
 
 		private bool ConvertULawtoULaw(ref byte[] output_data)

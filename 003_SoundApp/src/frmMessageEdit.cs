@@ -66,6 +66,10 @@ namespace SoundApp
         {
             switch (func)
             {
+                case CSoundMenu.SoundFunc.Func_Record:
+                    return new frmRecord();
+                case CSoundMenu.SoundFunc.Func_SoundImport:
+                    return new frmSoundImport();
                 case CSoundMenu.SoundFunc.Func_ChannelDelete:
                     return new frmChannelDelete();
                 case CSoundMenu.SoundFunc.Func_Mixing:

@@ -37,7 +37,7 @@ namespace SoundApp
             this.Player = new CSoundPlay();
             // The recorder is fixed to mono in the format set just above. The channel list later
             // stores the same Format value as an int.
-            this.Recorder = new CSoundRecord(this.Format, CWaveHeader.ChannelNum.Channel_Mono);
+            this.Recorder = new CSoundRecord(this.Format, CWaveHeader.ChannelNum.MONORAL);
             this.labPlayTime.Text = "  00:00";
             this.labTotalTime.Text = "  00:00";
             this.slcLeve.Value = 0;
@@ -63,6 +63,10 @@ namespace SoundApp
                 // partial take is saved to the channel's wave file and the channel list is updated
                 // rather than discarded.
                 this.btnRecord_Click(sender, e);
+            }
+            if (this.Recorder.Monitoring)
+            {
+                this.Recorder.Stop(null, 0);
             }
         }
 

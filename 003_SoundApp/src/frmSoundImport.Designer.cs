@@ -40,10 +40,10 @@ namespace SoundApp
             // 
             // SoundPlayCmp
             // 
-            this.SoundPlayCmp.BitPerSample = TS_500PC.SoundLogic.CWaveHeader.BitPerSample.SAMPLING_8BIT;
-            this.SoundPlayCmp.ChannelNum = TS_500PC.SoundLogic.CWaveHeader.ChannelNum.CHANNEL_MONO;
-            this.SoundPlayCmp.FormatId = TS_500PC.SoundLogic.CWaveHeader.FormatId.WAVE_FORMAT_MULAW;
-            this.SoundPlayCmp.Freaquency = TS_500PC.SoundLogic.CWaveHeader.Frequency.FREQ_8K;
+            this.SoundPlayCmp.BitPerSample = TS_500PC.SoundLogic.CWaveHeader.BitPerSample.B8;
+            this.SoundPlayCmp.ChannelNum = TS_500PC.SoundLogic.CWaveHeader.ChannelNum.MONORAL;
+            this.SoundPlayCmp.FormatId = TS_500PC.SoundLogic.CWaveHeader.FormatId.MU_LAW;
+            this.SoundPlayCmp.Freaquency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
             this.SoundPlayCmp.Location = new System.Drawing.Point(392, 119);
             this.SoundPlayCmp.MessageChannel = 0;
             this.SoundPlayCmp.Name = "SoundPlayCmp";

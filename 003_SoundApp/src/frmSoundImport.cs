@@ -154,10 +154,10 @@ namespace SoundApp
                 btnChannelSave.Enabled = false;
 
                 // 変換フォーマット (μ-law - サンプリング8K - モノラル - 8bit)
-                ConvertFormat.FormatId = CWaveHeader.FormatId.WAVE_FORMAT_MULAW;
-                ConvertFormat.ChannelNum = CWaveHeader.ChannelNum.CHANNEL_MONO;
-                ConvertFormat.Frequency = CWaveHeader.Frequency.FREQ_8K;
-                ConvertFormat.BitPerSample = CWaveHeader.BitPerSample.SAMPLING_8BIT;
+                ConvertFormat.FormatId = CWaveHeader.FormatId.MU_LAW;
+                ConvertFormat.ChannelNum = CWaveHeader.ChannelNum.MONORAL;
+                ConvertFormat.Frequency = CWaveHeader.Frequency.F8;
+                ConvertFormat.BitPerSample = CWaveHeader.BitPerSample.B8;
 
                 // 変換中ダイアログ表示
                 frmConvertDialog dlg = new frmConvertDialog(textFile.Text, ConvertFormat,

@@ -28,10 +28,11 @@ namespace TS_500PC.SoundLogic
             return Find(channel).UseFlag;
         }
 
-        /// <summary>音声ファイル有無フラグ(ファイルがあれば 1)</summary>
+        /// <summary>音声ファイル有無フラグ(ファイルがあれば 1。一覧に無いチャンネル(選択なし)は 0)</summary>
         public int GetExistFlag(int channel)
         {
-            return Find(channel).ExistFlag;
+            T_MESSAGE mes = MesTbl.FirstOrDefault(x => x.MessageChannelId == channel);
+            return mes == null ? 0 : mes.ExistFlag;
         }
 
         /// <summary>音声合成フラグ(音声合成で作ったファイルなら 1)</summary>

@@ -53,10 +53,10 @@ namespace SoundApp.SoundLogic
         {
             switch (fs)
             {
-                case CWaveHeader.Frequency.FS_8000: IIRFactor = IIR_8K; break;
-                case CWaveHeader.Frequency.FS_16000: IIRFactor = IIR_16K; break;
-                case CWaveHeader.Frequency.FS_22050: IIRFactor = IIR_22K; break;
-                case CWaveHeader.Frequency.FS_44100: IIRFactor = IIR_44K; break;
+                case CWaveHeader.Frequency.F8: IIRFactor = IIR_8K; break;
+                case CWaveHeader.Frequency.F16: IIRFactor = IIR_16K; break;
+                case CWaveHeader.Frequency.F22: IIRFactor = IIR_22K; break;
+                case CWaveHeader.Frequency.F44: IIRFactor = IIR_44K; break;
             }
             IIR_UN1 = new IIR_FILTER_UN(0, 0);
             IIR_UN2 = new IIR_FILTER_UN(0, 0);
