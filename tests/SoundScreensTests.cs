@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>SoundApp's sound screens: 音声取込 with its conversion, 録音再生 and the play control over the sound-card stand-in.</summary>
-    public class SoundScreensTests
+    public partial class SoundScreensTests
     {
         private static readonly CDefines.FORMAT_INFO ULaw8k = new CDefines.FORMAT_INFO
         {

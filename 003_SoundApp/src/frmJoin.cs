@@ -49,7 +49,7 @@ namespace SoundApp
 
             VCLogic = new CVoiceCreateLogic();
             // The joined clip is saved in µ-law, the same format the three players are set to.
-            base.Format = CWaveHeader.FormatFlag.FormatFlagUlaw;
+            base.Format = CWaveHeader.FormatFlag.MU_LAW8;
             PlayCmp1.WaveFile = "";
             PlayCmp1.SetFileInfo();
             PlayCmp2.WaveFile = "";
@@ -327,7 +327,9 @@ namespace SoundApp
                                         int totalReadBytes = 0;
                                         while (totalReadBytes < _Info1.SoundDataLength)
                                         {
-                                            numberOfBytesRead = inFile.Read(bytes, 0, bytes.Length);
+                                            // Reads stop at the data length, so what follows the audio (a synthesized
+                                            // channel's sentence) is not copied.
+                                            numberOfBytesRead = inFile.Read(bytes, 0, (int)Math.Min(bytes.Length, _Info1.SoundDataLength - totalReadBytes));
                                             outFile.Write(bytes, 0, numberOfBytesRead);
                                             totalReadBytes += bytes.Length;
                                         }
@@ -340,7 +342,7 @@ namespace SoundApp
                                         int totalReadBytes = 0;
                                         while (totalReadBytes < _Info2.SoundDataLength)
                                         {
-                                            numberOfBytesRead = inFile.Read(bytes, 0, bytes.Length);
+                                            numberOfBytesRead = inFile.Read(bytes, 0, (int)Math.Min(bytes.Length, _Info2.SoundDataLength - totalReadBytes));
                                             outFile.Write(bytes, 0, numberOfBytesRead);
                                             totalReadBytes += bytes.Length;
                                         }
@@ -435,7 +437,7 @@ namespace SoundApp
                                                          CDefines.SoundDirectory + ChLogic.GetWaveFile(_SelectedChannelId),
                                                          _SelectedChannelId,
                                                          Format,
-                                                         CWaveHeader.ObnovikFlag.録音なし,
+                                                         CWaveHeader.ObnovikFlag.NONE,
                                                          _WashaFlag,
                                                          ""))
                     {

@@ -236,10 +236,13 @@ namespace SoundApp
             dgv.Rows.Clear();
             foreach (T_MESSAGE mes in list)
             {
-                int row = dgv.Rows.Add(mes.MessageChannelId,
+                // 値は行を一覧に入れる前に入れる(Mono の Rows.Add(値) は各セルで CellValueChanged を起こす)
+                DataGridViewRow row = new DataGridViewRow();
+                row.CreateCells(dgv, mes.MessageChannelId,
                     mes.ObnovikFlag == 1 ? CDefines.StrObnovikFlagTrue : CDefines.StrObnovikFlagFalse,
                     mes.MessageChannelName, GetTimeText(mes));
-                dgv.Rows[row].DefaultCellStyle.BackColor = Color.FromArgb(255, Color.FromArgb(mes.ViewColor));
+                row.DefaultCellStyle.BackColor = Color.FromArgb(255, Color.FromArgb(mes.ViewColor));
+                dgv.Rows.Add(row);
             }
             if (selected.Length > 0 && selected.Max() < dgv.Rows.Count)
             {
