@@ -40,10 +40,12 @@ namespace Tests
         public static string DbPath => ProgramBase.LocalPath(ProgramBase._DataBaseFilePath);
         public static string LogPath => ProgramBase.LocalPath(ProgramBase._PcLogPath + "\\TS500PC");
 
-        /// <summary>A new database made from the shipped schema.</summary>
+        /// <summary>A new database made from the shipped schema, with no channel sound files beside it.</summary>
         public static void FreshDatabase()
         {
             if (File.Exists(DbPath)) File.Delete(DbPath);
+            string sounds = ProgramBase.LocalPath(ProgramBase._RegPath + "\\MESSAGE");
+            if (Directory.Exists(sounds)) Directory.Delete(sounds, true);
             CSqLiteCommandConnectionHelper.Initialise();
         }
 
@@ -67,7 +69,10 @@ namespace Tests
                 .Invoke(target is Type ? null : target, args);
         }
 
-        /// <summary>Runs the action and answers every message box it shows with its default button; returns their texts.</summary>
+        /// <summary>
+        /// Runs the action and answers every message box it shows with its default button (returns their texts);
+        /// a progress dialog that has finished is closed with its button.
+        /// </summary>
         public static List<string> AnswerMessageBoxes(Action action)
         {
             List<string> texts = new List<string>();
@@ -79,6 +84,11 @@ namespace Tests
                     {
                         texts.Add((string)Field(box.GetType(), "msgbox_text").GetValue(box));
                         box.Close();
+                    }
+                    foreach (SoundApp.frmProgressDialog dialog in Application.OpenForms.OfType<SoundApp.frmProgressDialog>().ToList())
+                    {
+                        Button button = (Button)Field(typeof(SoundApp.frmProgressDialog), "btnCancel").GetValue(dialog);
+                        if (button.Text == "閉じる") button.PerformClick();
                     }
                 };
                 timer.Start();
