@@ -44,6 +44,7 @@ namespace SoundApp
             this.grpWord = new System.Windows.Forms.GroupBox();
             this.labPlay = new System.Windows.Forms.Label();
             this.btnPlay = new System.Windows.Forms.Button();
+            this.btnKatakana = new System.Windows.Forms.Button();
             this.timSound = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.dgvWord)).BeginInit();
             this.grpWord.SuspendLayout();
@@ -232,6 +233,7 @@ namespace SoundApp
             this.grpWord.Controls.Add(this.labWord);
             this.grpWord.Controls.Add(this.labPronun);
             this.grpWord.Controls.Add(this.textPronun);
+            this.grpWord.Controls.Add(this.btnKatakana);
             this.grpWord.Location = new System.Drawing.Point(377, 32);
             this.grpWord.Name = "grpWord";
             this.grpWord.Size = new System.Drawing.Size(260, 158);
@@ -263,6 +265,16 @@ namespace SoundApp
             this.btnPlay.TabIndex = 6;
             this.btnPlay.UseVisualStyleBackColor = true;
             this.btnPlay.Click += new System.EventHandler(this.btnPlay_Click);
+            // 
+            // btnKatakana
+            // 
+            this.btnKatakana.Location = new System.Drawing.Point(156, 100);
+            this.btnKatakana.Name = "btnKatakana";
+            this.btnKatakana.Size = new System.Drawing.Size(95, 23);
+            this.btnKatakana.TabIndex = 8;
+            this.btnKatakana.Text = "カタカナ入力";
+            this.btnKatakana.UseVisualStyleBackColor = true;
+            this.btnKatakana.Click += new System.EventHandler(this.btnKatakana_Click);
             // 
             // timSound
             // 
@@ -311,6 +323,7 @@ namespace SoundApp
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.GroupBox grpWord;
         private System.Windows.Forms.Button btnPlay;
+        private System.Windows.Forms.Button btnKatakana;
         private System.Windows.Forms.Timer timSound;
         private System.Windows.Forms.Label labPlay;
         private System.Windows.Forms.DataGridViewTextBoxColumn colNumber;

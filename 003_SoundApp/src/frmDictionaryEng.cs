@@ -257,7 +257,7 @@ namespace SoundApp
                 // 確認ダイアログ
                 if (CMessageDialog.ShowMessageDialog(CMessageDialog.DialogMessage.Dictionary_ExistSameWordEng, strWord, this.Text) == DialogResult.Yes)
                 {
-                    this.DicLogicEng.UpdateWord(strWord, this.textPronun.Text, CDictionaryLogicEng.EnglishDictionaryCategory.User.ToString(), "");
+                    this.DicLogicEng.UpdateWord(strWord, this.textPronun.Text, CDictionaryLogicEng.EnglishDictionaryCategory.a.ToString(), "");
                     this.Updated = true;       // 辞書更新判定
 
                     ShowWordList(DicLogicEng.WordList);
@@ -281,7 +281,7 @@ namespace SoundApp
                 // 空白行なら新規登録
                 if (dgvWord.Rows[idx].Cells[(int)WordList.WORD].Value == null && dgvWord.Rows[idx].Cells[(int)WordList.PRONUM].Value == null)
                 {
-                    this.DicLogicEng.AddWord(strWord, this.textPronun.Text, CDictionaryLogicEng.EnglishDictionaryCategory.User.ToString(), "");
+                    this.DicLogicEng.AddWord(strWord, this.textPronun.Text, CDictionaryLogicEng.EnglishDictionaryCategory.a.ToString(), "");
                     this.Updated = true;       // 辞書更新判定
 
                     ShowWordList(this.DicLogicEng.WordList);
@@ -293,7 +293,7 @@ namespace SoundApp
                     {
                         // The selected row index is passed as the WordList index, which relies on
                         // row order matching list order.
-                        this.DicLogicEng.UpdateWord(dgvWord.SelectedRows[0].Index, strWord, this.textPronun.Text, CDictionaryLogicEng.EnglishDictionaryCategory.User.ToString(), "");
+                        this.DicLogicEng.UpdateWord(dgvWord.SelectedRows[0].Index, strWord, this.textPronun.Text, CDictionaryLogicEng.EnglishDictionaryCategory.a.ToString(), "");
                         this.Updated = true;       // 辞書更新判定
 
                         ShowWordList(this.DicLogicEng.WordList);
@@ -343,13 +343,13 @@ namespace SoundApp
                     CDictionaryLogicEng TmpDicLogicEng = new CDictionaryLogicEng();
                     // The preview builds a one-word dictionary written to a temporary file, so the
                     // user's main dictionary is neither changed nor saved.
-                    TmpDicLogicEng.AddWord(textWord.Text, textPronun.Text, CDictionaryLogicEng.EnglishDictionaryCategory.User.ToString(), "");
+                    TmpDicLogicEng.AddWord(textWord.Text, textPronun.Text, CDictionaryLogicEng.EnglishDictionaryCategory.a.ToString(), "");
 
                     // ユーザ辞書一時ファイルの作成・音声の一時ファイルを作成・ロードユーザ辞書・再生・アンロードユーザ辞書
                     // 作成できなければエラー
                     if (TmpDicLogicEng.WriteDictionaryFile(CDefines.DictionaryFileEngTmp) == false ||
-                        VCLogicEng.LoadUserDictionary(CDefines.DictionaryFileEngTmp, (int)CVoiceCreateLogicEng.EnglishDictionaryNum.Tmp) == false ||
-                        VCLogicEng.CreateVoiceToRawFile(textWord.Text, CDefines.TempVoiceFile, Format, Talker, (int)CVoiceCreateLogicEng.EnglishDictionaryNum.Tmp) == false)
+                        VCLogicEng.LoadUserDictionary(CDefines.DictionaryFileEngTmp, CDefines.DictionaryIndexEngTmp) == false ||
+                        VCLogicEng.CreateVoiceToRawFile(textWord.Text, CDefines.TempVoiceFile, Format, Talker, CDefines.DictionaryIndexEngTmp) == false)
                     {
                         CMessageDialog.ShowMessageDialog(CMessageDialog.DialogMessage.VoiceCreate_VoiceCreateError, TmpDicLogicEng.ErrorMessage + VCLogicEng.ErrorMessage, Text);
                     }
@@ -373,7 +373,7 @@ namespace SoundApp
                     }
                     // The temporary dictionary slot is unloaded whether synthesis succeeded or
                     // failed.
-                    VCLogicEng.UnloadUserDictionary((int)CVoiceCreateLogicEng.EnglishDictionaryNum.Tmp);
+                    VCLogicEng.UnloadUserDictionary(CDefines.DictionaryIndexEngTmp);
                 }
                 // The timer is started even when input validation fails. It stops itself at its
                 // first tick where Playing is false.
@@ -382,6 +382,21 @@ namespace SoundApp
             else // 再生中なら停止
             {
                 this.Player.Stop();
+            }
+        }
+
+        /// <summary>
+        /// カタカナ入力ボタンクリック処理(カタカナから変換した発音記号を読みにする)
+        /// </summary>
+        private void btnKatakana_Click(object sender, EventArgs e)
+        {
+            using (frmKatakanaEng dlg = new frmKatakanaEng())
+            {
+                dlg.ShowDialog(this);
+                if (dlg.Updated)
+                {
+                    this.textPronun.Text = dlg.PhoneticSymbols;
+                }
             }
         }
 

@@ -66,6 +66,8 @@ namespace SoundApp
         {
             switch (func)
             {
+                case CSoundMenu.SoundFunc.Func_VoiceCreate:
+                    return new frmVoiceCreate();
                 case CSoundMenu.SoundFunc.Func_Record:
                     return new frmRecord();
                 case CSoundMenu.SoundFunc.Func_SoundImport:

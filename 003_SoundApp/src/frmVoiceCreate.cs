@@ -63,7 +63,7 @@ namespace SoundApp
             VCLogicEng = new CVoiceCreateLogicEng(VCLogic.VtmlTagList, VCLogic.CopyTagList);
 
             Washa = 0;
-            Format = CWaveHeader.FormatFlag.TALKER_NUM1;
+            Format = CWaveHeader.FormatFlag.MU_LAW8;
             ChannelSpeechText = string.Empty;
             //設定ファイル読み込み
             if (!VCLogicJpn.ReadSetting() | !VCLogicEng.ReadSetting())
@@ -133,12 +133,12 @@ namespace SoundApp
             try
             {
                 bool ret;
-                ret = this.VCLogicJpn.LoadVoiceText(Talker.Talker_nozomi, @".\VoiceDB", "<voicetext-license-japanese>");
+                ret = this.VCLogicJpn.LoadVoiceText(Talker.Risa, @".\VoiceDB", "<voicetext-license-japanese>");
                 // EngEnable is set in InitWashaCombo from whether the English talker folder
                 // exists, so the English engine is loaded only when that folder is present.
                 if (this.EngEnable)
                 {
-                    ret = ret && this.VCLogicEng.LoadVoiceText(Talker.Talker_ashley, @".\VoiceDB", "<readspeaker-license-english>"); ;
+                    ret = ret && this.VCLogicEng.LoadVoiceText(Talker.Ashley, @".\VoiceDB", "<readspeaker-license-english>"); ;
                 }
                 // If an exception is thrown, e.Result is never set. The completed handler then
                 // casts a null Result to bool, which throws inside its try, so neither the error
@@ -170,10 +170,10 @@ namespace SoundApp
                 {
                     // The parameters are applied only after a successful load, because
                     // SetVoiceTextParam works on an engine that is already loaded.
-                    VCLogicJpn.SetVoiceTextParam(Talker.Talker_nozomi);
+                    VCLogicJpn.SetVoiceTextParam(Talker.Risa);
                     if (this.EngEnable)
                     {
-                        VCLogicEng.SetVoiceTextParam(Talker.Talker_ashley);
+                        VCLogicEng.SetVoiceTextParam(Talker.Ashley);
                     }
                     bool ret = false;
                     // A dictionary that fails to load is deleted. The next start then finds no
@@ -260,6 +260,12 @@ namespace SoundApp
         {
             try
             {
+                // Mono clears the grids' selection while the closed screen is disposed. That is no
+                // change of channel, so it must not ask about the edited text.
+                if (this.Disposing)
+                {
+                    return;
+                }
                 // WASHA_CHANGE_COMMENT marks that the voice was switched while a channel's text
                 // was loaded, which cleared the editor. Comparing it to the editor text would
                 // always differ, so the "voice changed" prompt is shown only while the editor is
@@ -444,7 +450,7 @@ namespace SoundApp
                             // The English engine is given the talker and a mode of 2, while the
                             // Japanese engine uses its own talker. Both write to TempVoiceFile in
                             // the current Format.
-                            if ((Language == VT_LANGUAGE.LANG_ENGLISH ? !VCLogicEng.CreateVoiceToRawFile(speechText, TempVoiceFile, Format, GetObnovikTalker((uint)Washa), 2) :
+                            if ((Language == VT_LANGUAGE.ENG ? !VCLogicEng.CreateVoiceToRawFile(speechText, TempVoiceFile, Format, GetObnovikTalker((uint)Washa), 2) :
                                 !VCLogicJpn.CreateVoiceToRawFile(speechText, TempVoiceFile, Format)))
                             {
                                 this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -497,7 +503,7 @@ namespace SoundApp
                                         // 1 values mark the channel as set and as Obnovik-made; the
                                         // selection handler checks that Obnovik flag.
                                         ChLogic.UpdateChannelList(SelectedChannelId,
-                                            (Language == VT_LANGUAGE.LANG_ENGLISH ? VCLogicEng.CreateLength : VCLogicJpn.CreateLength),
+                                            (Language == VT_LANGUAGE.ENG ? VCLogicEng.CreateLength : VCLogicJpn.CreateLength),
                                             1, 1, (int)Format, (uint)Washa);
 
                                         UpdateMessageTbl();
@@ -560,12 +566,12 @@ namespace SoundApp
                     {
                         // Old accent tags in the range are removed before the new one is added, so
                         // each character has at most one accent level.
-                        VCLogic.DeleteTag(VTML_TagSet.TAG_ACCENT, start, end);
+                        VCLogic.DeleteTag(VTML_TagSet.Accent, start, end);
                         // Middle is the default accent, so choosing it only removes tags and adds
                         // none.
                         if (accentLevel != AccentLevel.Middle)//標準は設定しない
                         {
-                            VCLogic.AddTag(VTML_TagSet.TAG_ACCENT, (int)accentLevel, start, end, PauseTypeList.None);
+                            VCLogic.AddTag(VTML_TagSet.Accent, (int)accentLevel, start, end, PauseTypeList.NOT_PAUSE);
                         }
                         this.tbhSpeechText.DrawTagPicture(VCLogic.VtmlTagList);
                         this.SoundPlayCmp.TimeBarReset(false);
@@ -605,17 +611,17 @@ namespace SoundApp
                     {
                         for (int index = start; index <= end; index++)
                         {
-                            VCLogic.DeleteTag(VTML_TagSet.TAG_PAUSE, index, -1);
+                            VCLogic.DeleteTag(VTML_TagSet.Pause, index, -1);
                         }
                     }
                     else
                     {
                         // Pause tags sit at a single position, given by -1 as the end. The old
                         // pause there is removed first, so a position never holds two pauses.
-                        VCLogic.DeleteTag(VTML_TagSet.TAG_PAUSE, start, -1);
+                        VCLogic.DeleteTag(VTML_TagSet.Pause, start, -1);
                         if (length != 0)
                         {
-                            VCLogic.AddTag(VTML_TagSet.TAG_PAUSE, length, start, -1, type);
+                            VCLogic.AddTag(VTML_TagSet.Pause, length, start, -1, type);
                         }
                     }
                     this.tbhSpeechText.DrawTagPicture(VCLogic.VtmlTagList);
@@ -650,7 +656,7 @@ namespace SoundApp
                 }
                 if (!string.IsNullOrEmpty(this.tbhSpeechText.SpeechText))
                 {
-                    if (ShowMessageDialog(DialogMessage.VoiceCreate_TalkerChange, Language == VT_LANGUAGE.LANG_ENGLISH ? "英語" : "日本語", Text) == DialogResult.No)
+                    if (ShowMessageDialog(DialogMessage.VoiceCreate_TalkerChange, Language == VT_LANGUAGE.ENG ? "英語" : "日本語", Text) == DialogResult.No)
                     {
                         // On No, the previous voice is set back. The check above then makes that
                         // re-entry return at once.
@@ -812,7 +818,7 @@ namespace SoundApp
                     //音声データ作成
                     if (ObnovikLibraryStatus())
                     {
-                        if ((Language == VT_LANGUAGE.LANG_ENGLISH ? !VCLogicEng.CreateVoiceToRawFile(speechText, TempVoiceFile, Format, GetObnovikTalker((uint)Washa), 2) :
+                        if ((Language == VT_LANGUAGE.ENG ? !VCLogicEng.CreateVoiceToRawFile(speechText, TempVoiceFile, Format, GetObnovikTalker((uint)Washa), 2) :
                             !VCLogicJpn.CreateVoiceToRawFile(speechText, TempVoiceFile, Format)))
                         {
                             this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -1029,7 +1035,7 @@ namespace SoundApp
                 ChangeWasha();
                 // Settings, dictionaries and pause times are kept per language, so the dialog
                 // edits the table of the active voice.
-                IVoiceCreateLogic targetVCLogic = Language == VT_LANGUAGE.LANG_ENGLISH ? VCLogicEng : (IVoiceCreateLogic)VCLogicJpn;
+                IVoiceCreateLogic targetVCLogic = Language == VT_LANGUAGE.ENG ? VCLogicEng : (IVoiceCreateLogic)VCLogicJpn;
                 using (frmVoiceCreateSetting frmVCS = new frmVoiceCreateSetting(this.Language))
                 {
                     frmVCS.SetTbl = targetVCLogic.GetSetTbl;
@@ -1061,7 +1067,7 @@ namespace SoundApp
                 ChangeWasha();
                 if (ObnovikLibraryStatus())
                 {
-                    if (Language == VT_LANGUAGE.LANG_ENGLISH)
+                    if (Language == VT_LANGUAGE.ENG)
                     {
                         var dlg = new frmDictionaryEng(VCLogicEng, GetObnovikTalker((uint)Washa), Format);
                         dlg.ShowDialog();
@@ -1404,13 +1410,13 @@ namespace SoundApp
 
                     // The engine parameters are applied again from the new settings for each
                     // loaded talker.
-                    VCLogicJpn.SetVoiceTextParam(Talker.Talker_nozomi);
+                    VCLogicJpn.SetVoiceTextParam(Talker.Risa);
                     if (this.EngEnable)
                     {
-                        VCLogicEng.SetVoiceTextParam(Talker.Talker_ashley);
+                        VCLogicEng.SetVoiceTextParam(Talker.Ashley);
                     }
                 }
-                if (Language == VT_LANGUAGE.LANG_ENGLISH)
+                if (Language == VT_LANGUAGE.ENG)
                 {
                     VCLogicEng.UpdatePauseTime();
                 }
@@ -1441,7 +1447,7 @@ namespace SoundApp
         {
             // Only the table of the active language is written, and its parameters are then
             // applied to the engine for the current voice.
-            IVoiceCreateLogic target = Language == VT_LANGUAGE.LANG_ENGLISH ? VCLogicEng : (IVoiceCreateLogic)VCLogicJpn;
+            IVoiceCreateLogic target = Language == VT_LANGUAGE.ENG ? VCLogicEng : (IVoiceCreateLogic)VCLogicJpn;
             if (!target.WriteSetting())
             {
                 ShowMessageDialog(DialogMessage.VoiceCreate_VoiceCreateSettingWriteError, VCLogicErrorMessage(), Text);
@@ -1463,7 +1469,7 @@ namespace SoundApp
 
             // English is offered in the combo either way. EngEnable only controls whether the
             // English engine is loaded and used.
-            EngEnable = Directory.Exists(string.Format(TALKER_LIB_PATH, @".\VoiceDB", Talker.Talker_ashley));
+            EngEnable = Directory.Exists(string.Format(TALKER_LIB_PATH, @".\VoiceDB", Talker.Ashley));
 
             this.cmbWasha.Items.Clear();
             this.cmbWasha.DataSource = dt;
@@ -1482,11 +1488,11 @@ namespace SoundApp
         /// <returns>true:使用可能, false:ライセンスなし</returns>
         private bool ObnovikLibraryStatus()
         {
-            if (Language == VT_LANGUAGE.LANG_ENGLISH)
+            if (Language == VT_LANGUAGE.ENG)
             {
                 // EngEnable is cleared when the English folder is missing. After the first
                 // failure, English stays unusable until the form is opened again.
-                if (!EngEnable || !Directory.Exists(string.Format(TALKER_LIB_PATH, @".\VoiceDB", Talker.Talker_ashley)))
+                if (!EngEnable || !Directory.Exists(string.Format(TALKER_LIB_PATH, @".\VoiceDB", Talker.Ashley)))
                 {
                     EngEnable = false;
                     this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -1496,7 +1502,7 @@ namespace SoundApp
             }
             else
             {
-                if (!Directory.Exists(string.Format(TALKER_LIB_PATH, @".\VoiceDB", Talker.Talker_nozomi)))
+                if (!Directory.Exists(string.Format(TALKER_LIB_PATH, @".\VoiceDB", Talker.Risa)))
                 {
                     this.Cursor = System.Windows.Forms.Cursors.Default;
                     ShowMessageDialog(DialogMessage.VoiceCreate_ObnovikLibraryUnlicensed, "日本語", this.Text);
@@ -1514,7 +1520,7 @@ namespace SoundApp
         private VT_LANGUAGE WashaToLanguage(Washa washa)
         {
             // Only Washa_Nina gives English. Any other value counts as Japanese.
-            return washa == Washa.Washa_Nina ? VT_LANGUAGE.LANG_ENGLISH : VT_LANGUAGE.LANG_JAPANESE;
+            return washa == Washa.Washa_Nina ? VT_LANGUAGE.ENG : VT_LANGUAGE.JPN;
         }
 
         /// <summary>
@@ -1560,7 +1566,7 @@ namespace SoundApp
             // Pause lengths come from the active language's settings table under the keys spelled
             // as shown. First throws if a key is missing, and int.Parse throws if the value is not
             // a number.
-            var sets = Language == VT_LANGUAGE.LANG_ENGLISH ? VCLogicEng.SetTbl : VCLogicJpn.SetTbl;
+            var sets = Language == VT_LANGUAGE.ENG ? VCLogicEng.SetTbl : VCLogicJpn.SetTbl;
             switch (cmbIndex)
             {
                 case 0: return int.Parse(sets.Where(x => x.KeyName == "PouseLong").Select(x => x.KeyValue).First());
@@ -1595,9 +1601,9 @@ namespace SoundApp
             Language = WashaToLanguage(this.Washa);
             // Each language has its own sentence list file. The dialogs open whichever one this
             // sets.
-            SentenceFile = Language == VT_LANGUAGE.LANG_ENGLISH ? SentenceFileEng : CDefines.SentenceFile;
+            SentenceFile = Language == VT_LANGUAGE.ENG ? SentenceFileEng : CDefines.SentenceFile;
 
-            this.cmbAccent.Enabled = Language == VT_LANGUAGE.LANG_ENGLISH ? false : true;
+            this.cmbAccent.Enabled = Language == VT_LANGUAGE.ENG ? false : true;
         }
 
 
@@ -1636,13 +1642,15 @@ namespace SoundApp
             this.btnReadSentence.Enabled = true;
             this.btnReadTemplate.Enabled = true;
             this.btnSaveSentence.Enabled = true;
-            this.btnChannelSave.Enabled = true;
-            this.btnSetting.Enabled = true;
-            this.btnDictionary.Enabled = true;
+            // 割付, 詳細設定 and 辞書 follow the play control, which is enabled only once the engines
+            // have loaded, so they stay disabled after a failed load.
+            this.btnChannelSave.Enabled = this.SoundPlayCmp.Enabled;
+            this.btnSetting.Enabled = this.SoundPlayCmp.Enabled;
+            this.btnDictionary.Enabled = this.SoundPlayCmp.Enabled;
             this.btnSettingSave.Enabled = true;
             this.btnSettingRead.Enabled = true;
             // Accent stays off for English, even when everything else is enabled again.
-            this.cmbAccent.Enabled = Language == VT_LANGUAGE.LANG_ENGLISH ? false : true;
+            this.cmbAccent.Enabled = Language == VT_LANGUAGE.ENG ? false : true;
             this.cmbPause.Enabled = true;
             this.cmbWasha.Enabled = true;
             this.cmbChannel.Enabled = true;

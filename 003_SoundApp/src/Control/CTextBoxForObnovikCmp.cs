@@ -2088,7 +2088,7 @@ namespace SoundApp.Control
                 // Only accent start tags are drawn in this first pass. Strengths 3, 4, 7 and 8 set
                 // the pen, and any other value reuses the pen from the previous tag, which starts
                 // black and 3 px wide.
-                if (w.Tag == CTagListElement.VTML_TagSet.VTML_Accent && w.Type == CTagListElement.VTML_TagType.VTML_StartTag)
+                if (w.Tag == CTagListElement.VTML_TagSet.Accent && w.Type == CTagListElement.VTML_TagType.Start)
                 {
                     switch (w.Value)    // 強調度
                     {
@@ -2175,7 +2175,7 @@ namespace SoundApp.Control
                 p.Color = SetPenColor(w.Tag);
 
                 // ポーズ
-                if (w.Tag == CTagListElement.VTML_TagSet.VTML_Pause)
+                if (w.Tag == CTagListElement.VTML_TagSet.Pause)
                 {
                     Image png;
 
@@ -2201,7 +2201,7 @@ namespace SoundApp.Control
                     // Only alone pause tags are drawn. The image is placed at the gap before the
                     // character at the insert column, shifted left by 4 px in full-width mode and
                     // 5 px in half-width mode.
-                    if (w.Type == CTagListElement.VTML_TagType.VTML_AloneTag)
+                    if (w.Type == CTagListElement.VTML_TagType.Single)
                     {
                         // 挿入位置が見つかるまで各行の発音文章の長さを加算
                         sum = 0;
@@ -2303,28 +2303,28 @@ namespace SoundApp.Control
             // Maps each tag kind to a pen colour. Any other value gets black.
             switch (tagset)
             {
-                case CTagListElement.VTML_TagSet.VTML_Accent:
+                case CTagListElement.VTML_TagSet.Accent:
                     return this.AccentColor;
 
-                case CTagListElement.VTML_TagSet.VTML_Phoneme:
+                case CTagListElement.VTML_TagSet.Phoneme:
                     return this.PhonemeColor;
 
-                case CTagListElement.VTML_TagSet.VTML_Pitch:
+                case CTagListElement.VTML_TagSet.Pitch:
                     return this.PitchColor;
 
-                case CTagListElement.VTML_TagSet.VTML_Sayas:
+                case CTagListElement.VTML_TagSet.SayAs:
                     return this.SayasColor;
 
-                case CTagListElement.VTML_TagSet.VTML_Speed:
+                case CTagListElement.VTML_TagSet.Speed:
                     return this.SpeedColor;
 
-                case CTagListElement.VTML_TagSet.VTML_Sub:
+                case CTagListElement.VTML_TagSet.Sub:
                     return this.SubColor;
 
-                case CTagListElement.VTML_TagSet.VTML_Volume:
+                case CTagListElement.VTML_TagSet.Volume:
                     return this.VolumeColor;
 
-                case CTagListElement.VTML_TagSet.VTML_Pause:
+                case CTagListElement.VTML_TagSet.Pause:
                     return this.PauseColor;
 
                 default:

@@ -365,7 +365,7 @@ namespace SoundApp.SoundLogic
             }
 
             //**文書長書き込み
-            byte[] sound_align = CCommonLogic.NonSoundAlignment((uint)this.CreateLength, CWaveHeader.FormatFlagToFormatId(format), CWaveHeader.ChannelNum.Mono, CWaveHeader.FormatFlagToFs(format), CWaveHeader.FormatFlagToBPS(format));
+            byte[] sound_align = CCommonLogic.NonSoundAlignment((uint)this.CreateLength, CWaveHeader.FormatFlagToFormatId(format), CWaveHeader.ChannelNum.MONORAL, CWaveHeader.FormatFlagToFs(format), CWaveHeader.FormatFlagToBPS(format));
             output_file.Write(sound_align, 0, sound_align.Length);
             this.CreateLength += sound_align.Length;
 
@@ -426,8 +426,8 @@ namespace SoundApp.SoundLogic
             )
         {
 
-            int ch_num = (int)CWaveHeader.ChannelNum.Mono;
-            CWaveHeader.Frequency frequency = CWaveHeader.Frequency.F8000Hz;
+            int ch_num = (int)CWaveHeader.ChannelNum.MONORAL;
+            CWaveHeader.Frequency frequency = CWaveHeader.Frequency.F8;
             CWaveHeader.BitPerSample bits_per_sample = CWaveHeader.BitPerSample.B8;
 
 
@@ -438,7 +438,7 @@ namespace SoundApp.SoundLogic
             //**音声プライベートファイルヘッダ書き込み
             //ヘッダ作成
             CWaveHeader w_header = new CWaveHeader(CWaveHeader.GetProdactName(washa), (uint)input_file.Length,
-                                    CWaveHeader.FormatFlag.G711, CWaveHeader.ChannelType.ObnovikRawFile, channel, CWaveHeader.ChannelNum.Mono,
+                                    CWaveHeader.FormatFlag.MU_LAW8, CWaveHeader.ChannelType.ObnovikRawFile, channel, CWaveHeader.ChannelNum.MONORAL,
                                     CWaveHeader.ProtectFlag.EnableMinPro, obnovikFlag, CWaveHeader.CreateFlag.Private, washa);
             byte[] header = w_header.GetPrivateFileHeader();
 
@@ -482,7 +482,7 @@ namespace SoundApp.SoundLogic
                     // -1 marks a format the buffer API does not support here. Only PCM_8K and G711
                     // map to real codes.
                     return -1;
-                case CWaveHeader.FormatFlag.PCM_8K:
+                case CWaveHeader.FormatFlag.PCM8:
                     return 0;
                 case CWaveHeader.FormatFlag.PCM_8K_A:
                     return -1;
@@ -490,9 +490,9 @@ namespace SoundApp.SoundLogic
                     return -1;
                 case CWaveHeader.FormatFlag.ADPCM_8K_4:
                     return -1;
-                case CWaveHeader.FormatFlag.G711:
+                case CWaveHeader.FormatFlag.MU_LAW8:
                     return 2;
-                case CWaveHeader.FormatFlag.PCM_16K:
+                case CWaveHeader.FormatFlag.PCM16:
                     return -1;
                 case CWaveHeader.FormatFlag.PCM_16K_A:
                     return -1;
@@ -518,7 +518,7 @@ namespace SoundApp.SoundLogic
                     // The file API uses different codes from the buffer API for the same formats.
                     // Here PCM_8K is 4 and G711 is 8, and everything else is -1.
                     return -1;
-                case CWaveHeader.FormatFlag.PCM_8K:
+                case CWaveHeader.FormatFlag.PCM8:
                     return 4;
                 case CWaveHeader.FormatFlag.PCM_8K_A:
                     return -1;
@@ -526,9 +526,9 @@ namespace SoundApp.SoundLogic
                     return -1;
                 case CWaveHeader.FormatFlag.ADPCM_8K_4:
                     return -1;
-                case CWaveHeader.FormatFlag.G711:
+                case CWaveHeader.FormatFlag.MU_LAW8:
                     return 8;
-                case CWaveHeader.FormatFlag.PCM_16K:
+                case CWaveHeader.FormatFlag.PCM16:
                     return -1;
                 case CWaveHeader.FormatFlag.PCM_16K_A:
                     return -1;

@@ -367,7 +367,7 @@ namespace SoundApp.SoundLogic
                     // The padding length is worked out from the audio bytes written so far and the
                     // format's rate and sample width, so CreateLength must hold the full generated
                     // length at this point.
-                    byte[] non_sound = CCommonLogic.NonSoundAlignment((uint)this.CreateLength, CWaveHeader.FormatFlagToFormatId(format), CWaveHeader.ChannelNum.MONO, CWaveHeader.FormatFlagToFs(format), CWaveHeader.FormatFlagToBPS(format)); //生成音声の末尾にダミー音声を付加する
+                    byte[] non_sound = CCommonLogic.NonSoundAlignment((uint)this.CreateLength, CWaveHeader.FormatFlagToFormatId(format), CWaveHeader.ChannelNum.MONORAL, CWaveHeader.FormatFlagToFs(format), CWaveHeader.FormatFlagToBPS(format)); //生成音声の末尾にダミー音声を付加する
 
                     fs.Write(non_sound, 0, non_sound.Length); //生成音声の末尾にダミー音声を付加する
                     // After this, CreateLength counts both the speech and the padding.
@@ -443,7 +443,7 @@ namespace SoundApp.SoundLogic
                     // including the wave ones, gives -1.
                     api_fmt = -1;
                     break;
-                case CWaveHeader.FormatFlag.Raw8kWin:
+                case CWaveHeader.FormatFlag.PCM8:
                     api_fmt = 0;
                     break;
                 case CWaveHeader.FormatFlag.Wave8k:
@@ -452,7 +452,7 @@ namespace SoundApp.SoundLogic
                 case CWaveHeader.FormatFlag.Raw16k:
                     api_fmt = -1;
                     break;
-                case CWaveHeader.FormatFlag.Raw16kWin:
+                case CWaveHeader.FormatFlag.MU_LAW8:
                     api_fmt = 2;
                     break;
                 case CWaveHeader.FormatFlag.Wave16k:
@@ -478,7 +478,7 @@ namespace SoundApp.SoundLogic
                 case CWaveHeader.FormatFlag.Raw8k:
                     api_fmt = -1;
                     break;
-                case CWaveHeader.FormatFlag.Raw8kWin:
+                case CWaveHeader.FormatFlag.PCM8:
                     // The file API uses different codes from the buffer API for the same flags, so
                     // these two tables cannot be merged.
                     api_fmt = 4;
@@ -489,7 +489,7 @@ namespace SoundApp.SoundLogic
                 case CWaveHeader.FormatFlag.Raw16k:
                     api_fmt = -1;
                     break;
-                case CWaveHeader.FormatFlag.Raw16kWin:
+                case CWaveHeader.FormatFlag.MU_LAW8:
                     api_fmt = 8;
                     break;
                 case CWaveHeader.FormatFlag.Wave16k:

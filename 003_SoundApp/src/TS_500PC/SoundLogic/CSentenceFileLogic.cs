@@ -252,7 +252,7 @@ namespace TS_500PC.SoundLogic
         {
             try
             {
-                if (language == CDefines.VT_LANGUAGE.VT_LANGUAGE_ENGLISH)
+                if (language == CDefines.VT_LANGUAGE.ENG)
                 {
                     // XDocument型変数の作成
                     Xdoc = new XDocument(
