@@ -142,6 +142,8 @@ namespace Tests
                 Assert.Equal(text, editor.SpeechText);
                 Assert.Equal(tagged, logic.InsertTag(text));
                 Assert.Equal(PauseTypeList.VTML_Long, logic.VtmlTagList.Single(x => x.Tag == VTML_TagSet.Pause).PauseType);
+                // The English logic edits the same list (its pause times).
+                Assert.Same(logic.VtmlTagList, Get<CVoiceCreateLogicEng>(form, "VCLogicEng").VtmlTagList);
             }
         }
 

@@ -909,10 +909,9 @@ namespace SoundApp
                     this.tbhSpeechText.SpeechText = frmSenSe.SelectedSentenceText;
                     VCLogicJpn.OldSentence = frmSenSe.SelectedSentenceText;
                     VCLogicEng.OldSentence = frmSenSe.SelectedSentenceText;
-                    // The selected sentence's tag list is assigned in place of the shared list.
-                    // VCLogicEng was built with the previous list object, so it may not see this
-                    // one.
-                    VCLogic.VtmlTagList = frmSenSe.SelectedSentenceTag;
+                    // The selected sentence's tag list is assigned in place of the shared list, to
+                    // both logic objects, so the English pause updates reach it as well.
+                    VCLogic.VtmlTagList = VCLogicEng.VtmlTagList = frmSenSe.SelectedSentenceTag;
                     this.tbhSpeechText.DrawTagPicture(VCLogic.VtmlTagList);
                     this.tbhSpeechText.CursorSetTopLine();
                     this.SoundPlayCmp.TimeBarReset(false);
@@ -944,7 +943,7 @@ namespace SoundApp
                     this.tbhSpeechText.SpeechText = frmSenSe.SelectedSentenceText;
                     VCLogicJpn.OldSentence = frmSenSe.SelectedSentenceText;
                     VCLogicEng.OldSentence = frmSenSe.SelectedSentenceText;
-                    VCLogic.VtmlTagList = frmSenSe.SelectedSentenceTag;
+                    VCLogic.VtmlTagList = VCLogicEng.VtmlTagList = frmSenSe.SelectedSentenceTag;
                     this.tbhSpeechText.DrawTagPicture(VCLogic.VtmlTagList);
                     this.tbhSpeechText.CursorSetTopLine();
                     this.SoundPlayCmp.TimeBarReset(false);
