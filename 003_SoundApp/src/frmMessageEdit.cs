@@ -72,6 +72,8 @@ namespace SoundApp
                     return new frmRecord();
                 case CSoundMenu.SoundFunc.Func_SoundImport:
                     return new frmSoundImport();
+                case CSoundMenu.SoundFunc.Func_Join:
+                    return new frmJoin();
                 case CSoundMenu.SoundFunc.Func_ChannelDelete:
                     return new frmChannelDelete();
                 case CSoundMenu.SoundFunc.Func_Mixing:
