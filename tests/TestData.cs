@@ -40,12 +40,11 @@ namespace Tests
         public static string DbPath => ProgramBase.LocalPath(ProgramBase._DataBaseFilePath);
         public static string LogPath => ProgramBase.LocalPath(ProgramBase._PcLogPath + "\\TS500PC");
 
-        /// <summary>A new database made from the shipped schema, with no channel sound files beside it.</summary>
+        /// <summary>A fresh Reg folder: a new database made from the shipped schema, and no sound, dictionary or sentence files.</summary>
         public static void FreshDatabase()
         {
-            if (File.Exists(DbPath)) File.Delete(DbPath);
-            string sounds = ProgramBase.LocalPath(ProgramBase._RegPath + "\\MESSAGE");
-            if (Directory.Exists(sounds)) Directory.Delete(sounds, true);
+            string reg = ProgramBase.LocalPath(ProgramBase._RegPath);
+            if (Directory.Exists(reg)) Directory.Delete(reg, true);
             CSqLiteCommandConnectionHelper.Initialise();
         }
 
