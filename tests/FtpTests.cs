@@ -130,6 +130,8 @@ namespace Tests
         {
             Fill(_Device.Root, "LOG", new[] { "ts500log.bin" });
             Fill(_Device.Root, "SYUKEI", new[] { "ts500syu.bin" });
+            // listed with a year in place of the time: older than six months
+            File.SetLastWriteTime(Path.Combine(_Device.Root, "SYUKEI", "ts500syu.bin"), new DateTime(2025, 1, 15));
             CFtpLogic ftp = Ftp();
 
             string list = null;

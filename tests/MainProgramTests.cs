@@ -4,11 +4,12 @@ using System.Windows.Forms;
 using TS_500PC;
 using TS_500PC.Base;
 using TS_500PC.Controls;
+using TS_500PC.Logic;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>The main program (002): its start, the main menu, frmSystemInfo and frmSelectMachine's address box.</summary>
+    /// <summary>The main program (002): its start, the main menu, frmSystemInfo and frmSelectMachine with its address box.</summary>
     public class MainProgramTests
     {
         [Fact]
@@ -48,6 +49,33 @@ namespace Tests
                 Label read = (Label)TestData.Field(typeof(frmSystemInfo), "lblReadDbVerson").GetValue(form);
                 Assert.Equal("(1.0.2.0)", read.Text);
                 Assert.Equal("Ver.1.0.3.0", ((Label)TestData.Field(typeof(frmSystemInfo), "lblDbVerson").GetValue(form)).Text);
+            }
+        }
+
+        [Fact]
+        public void SelectMachine_ConnectWritesTheAddressAndPort_CancelChangesNothing()
+        {
+            TestData.FreshDatabase();
+            Assert.True(new CSettingLogic().ReadInitSelect(ref ProgramBase._stInitSelect));
+            string[] shown = { "192.168.0.100", "55100" };
+            foreach (var (button, entered) in new[] { ("btnLogin", new[] { "10.1.2.3", "55200" }), ("button1", new[] { "10.9.9.9", "1" }) })
+            {
+                using (frmSelectMachine form = new frmSelectMachine())
+                {
+                    form.Show();
+                    UCIPTextBox ip = (UCIPTextBox)TestData.Field(typeof(frmSelectMachine), "iptxbIpAdr").GetValue(form);
+                    TextBox port = (TextBox)TestData.Field(typeof(frmSelectMachine), "txtPassword").GetValue(form);
+                    Assert.Equal(shown, new[] { ip.IPString, port.Text });
+                    ip.IPString = entered[0];
+                    port.Text = entered[1];
+                    ((Button)TestData.Field(typeof(frmSelectMachine), button).GetValue(form)).PerformClick();
+                    Assert.False(form.Visible);
+                }
+                shown = new[] { "10.1.2.3", "55200" };
+                stInitSelect read = new stInitSelect();
+                Assert.True(new CSettingLogic().ReadInitSelect(ref read));
+                Assert.Equal(shown, new[] { read.IpAdr, read.Port.ToString() });
+                Assert.Equal(shown, new[] { ProgramBase._stInitSelect.IpAdr, ProgramBase._stInitSelect.Port.ToString() });
             }
         }
 

@@ -2,13 +2,15 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TS_500PC.Base;
+using TS_500PC.Logic;
 using TS_500PC.Properties;
 
 namespace TS_500PC
 {
 	/// <summary>
-	/// Dialog for entering the device's address and port; the buttons have no handlers attached
-	/// here.
+	/// Dialog for entering the device's address and port: 接続 writes them to the settings
+	/// (Network/IpAddress, Network/ControlPort), キャンセル closes without a change.
 	/// </summary>
 	public class frmSelectMachine : Form
 	{
@@ -20,8 +22,26 @@ namespace TS_500PC
 		public frmSelectMachine()
 		{
 			this.InitializeComponent();
+			this.iptxbIpAdr.IPString = ProgramBase._stInitSelect.IpAdr;
+			this.txtPassword.Text = ProgramBase._stInitSelect.Port.ToString();
 		}
 		#endregion
+
+		private void btnLogin_Click(object sender, EventArgs e)
+		{
+			ProgramBase._stInitSelect.IpAdr = this.iptxbIpAdr.IPString;
+			ProgramBase._stInitSelect.Port = int.Parse(this.txtPassword.Text);
+			CSettingLogic logic = new CSettingLogic();
+			if (!logic.WriteInitSelect(ProgramBase._stInitSelect)) {
+				ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("設定書き込みに失敗しました。({0})", logic.ErrorMessage));
+			}
+			this.Close();
+		}
+
+		private void button1_Click(object sender, EventArgs e)
+		{
+			this.Close();
+		}
 
 		#region icontainerコンポーネント-デザイナによって生成される破棄
 
@@ -57,6 +77,7 @@ namespace TS_500PC
 			this.btnLogin.TabIndex = 14;
 			this.btnLogin.Text = "接続";
 			this.btnLogin.UseVisualStyleBackColor = true;
+			this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);
 			//
 			//lblServerName
 			//
@@ -105,6 +126,7 @@ namespace TS_500PC
 			this.button1.TabIndex = 15;
 			this.button1.Text = "キャンセル";
 			this.button1.UseVisualStyleBackColor = true;
+			this.button1.Click += new System.EventHandler(this.button1_Click);
 			//
 			//iptxbIpAdr
 			//

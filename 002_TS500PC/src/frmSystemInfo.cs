@@ -114,7 +114,12 @@ namespace TS_500PC
 			if( Directory.Exists( ProgramBase._PcLogPath ) == false ) {
 				Directory.CreateDirectory( ProgramBase._PcLogPath );
 			}
-			Process.Start( ProgramBase._PcLogPath );
+			// Mono opens no folder through the shell: on Unix the desktop's opener gets it.
+			if( Environment.OSVersion.Platform == PlatformID.Unix ) {
+				Process.Start( "xdg-open", "\"" + ProgramBase.LocalPath( ProgramBase._PcLogPath ) + "\"" );
+			} else {
+				Process.Start( ProgramBase._PcLogPath );
+			}
 		}
 
 		private void btnClose_Click( object sender, EventArgs e )
