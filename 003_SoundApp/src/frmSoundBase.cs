@@ -22,10 +22,10 @@ namespace SoundApp
         private const int COLUMN_NAME = 2;
 
         protected CSoundMenu SoundMenu = new CSoundMenu();
-        protected DataGridView dgvChannel = new DataGridView();
+        protected DataGridView dgvChannel = new ChannelGrid();
         protected TabControl tabChannelList = new TabControl();
-        protected DataGridView dgvChannelTab1 = new DataGridView();
-        protected DataGridView dgvChannelTab2 = new DataGridView();
+        protected DataGridView dgvChannelTab1 = new ChannelGrid();
+        protected DataGridView dgvChannelTab2 = new ChannelGrid();
         protected Button btnSend = new Button();
 
         /// <summary>チャンネル一覧(ChLogic.MesTbl は 1つ目のタブ、2つ目のタブの順)</summary>
@@ -67,7 +67,7 @@ namespace SoundApp
             SoundMenu.LevelControlClick += (s, e) => OnSoundMenuSelected(CSoundMenu.SoundFunc.Func_LevelControl);
             SoundMenu.ChannelDeleteClick += (s, e) => OnSoundMenuSelected(CSoundMenu.SoundFunc.Func_ChannelDelete);
 
-            Rectangle list = new Rectangle(10, 55, 375, 580);
+            Rectangle list = new Rectangle(10, 55, 375, 555);
             dgvChannel.Bounds = list;
             tabChannelList.Bounds = list;
             tabChannelList.TabPages.Add(CDefines.ChannelTabTitle1);
@@ -94,6 +94,21 @@ namespace SoundApp
 
             ChLogic.MesTbl = ReadMessageTbl();
             ShowListView();
+        }
+
+        /// <summary>
+        /// チャンネル一覧。選択行も現在行も無い(チャンネルが無い)ときは画面の SelectionChanged を呼ばない
+        /// (Mono は一覧を表示するときに選択を消す)。
+        /// </summary>
+        private class ChannelGrid : DataGridView
+        {
+            protected override void OnSelectionChanged(EventArgs e)
+            {
+                if (SelectedRows.Count > 0 || CurrentRow != null)
+                {
+                    base.OnSelectionChanged(e);
+                }
+            }
         }
 
         /// <summary>動作モード</summary>
