@@ -72,27 +72,6 @@ namespace Tests
             }
         }
 
-        private static List<stExportMes> AllChannels(List<T_MESSAGE> mes)
-        {
-            return mes.Select(x => x.MessageChannelId).Distinct().Select(ch => new stExportMes { MesCh = ch, MesCheck = true }).ToList();
-        }
-
-        [Fact]
-        public void SettingsWrittenToAFolderReadBackIntoAFreshDatabase()
-        {
-            TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'MachineName' THEN '試験機' WHEN 'ReservationTime' THEN '45' " +
-                "WHEN 'NtpIpAddress' THEN '10.0.0.5' WHEN 'TrapIpAddress1' THEN '10.0.0.6' " +
-                "WHEN 'NtpHour' THEN '12' WHEN 'Timer' THEN '1' ELSE KeyValue END");
-            TestData.Sql("UPDATE t_Line SET GroupId = 2, BellCount = 5, OpeMessage = 7 WHERE LineId IN (3, 4)");
-            string settings = Rows("SELECT * FROM t_Setting ORDER BY Section, KeyName"), lines = Rows("SELECT * FROM t_Line ORDER BY LineId");
-            Assert.True(Run("InitSetExport", _Folder), Error);
-
-            TestData.FreshDatabase();
-            Assert.True(Run("InitSetImport", _Folder, false), Error);
-            Assert.Equal(settings, Rows("SELECT * FROM t_Setting ORDER BY Section, KeyName"));
-            Assert.Equal(lines, Rows("SELECT * FROM t_Line ORDER BY LineId"));
-        }
-
         [Fact]
         public void SettingOutOfRangeIsRefused()
         {
@@ -114,21 +93,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ScheduleWrittenToAFolderReadBackIntoAFreshDatabase()
-        {
-            MakeSchedule();
-            Assert.True(Run("ScheduleSetExport", _Folder), Error);
-            string[] tables = { "t_Calendar", "t_DayStep", "t_DayPattern", "t_Holiday", "t_Year" };
-            string[] before = tables.Select(t => Rows("SELECT * FROM " + t + " ORDER BY 1, 2, 3, 4")).ToArray();
-            // Group 1's pattern is in use, so its calendar was made: Sundays from the yearly schedule, New Year's Day from the holidays.
-            Assert.Contains("1|" + (DateTime.Now.Year + 1) + "|1|1|", before[0]);
-
-            TestData.FreshDatabase();
-            Assert.True(Run("ScheduleSetImport", _Folder, false), Error);
-            Assert.Equal(before, tables.Select(t => Rows("SELECT * FROM " + t + " ORDER BY 1, 2, 3, 4")).ToArray());
-        }
-
-        [Fact]
         public void DamagedOrOtherModeScheduleIsRefused()
         {
             MakeSchedule();
@@ -144,27 +108,6 @@ namespace Tests
             ProgramBase._stInitSelect.ActMode = ActionMode.TS500B_Basic;
             Assert.False(Run("ScheduleSetImport", _Folder, false));
             Assert.Contains("動作モードが異なります", Error);
-        }
-
-        [Fact]
-        public void MessagesAndTheirSoundsReadBackIntoAFreshDatabase()
-        {
-            TestData.Sql("UPDATE t_Message SET MessageChannelName = 'お知らせ', RecordLength = 1234, ViewColor = 16711630, UseFlag = 1, ExistFlag = 1, Format = 1 WHERE MessageId = 5");
-            WaveFile(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin"), 5, 1234);
-            List<T_MESSAGE> mes = new List<T_MESSAGE>();
-            Assert.True(new CDbTable_Message().ReadMessageTbl(ref mes));
-            string before = Rows("SELECT * FROM t_Message ORDER BY MessageId");
-            Assert.True(Run("MessageSetExport", _Folder, mes, AllChannels(mes), mes.Count, true), Error);
-            Assert.True(File.Exists(Path.Combine(_Folder, "MESSAGE", "ch005.bin")));
-
-            TestData.FreshDatabase();
-            Directory.CreateDirectory(Local(ProgramBase._RegPath + "\\MESSAGE"));
-            mes = new List<T_MESSAGE>();
-            Assert.True(new CDbTable_Message().ReadMessageTbl(ref mes));
-            object[] args = { _Folder, AllChannels(mes), mes.Count, true, mes, false, true, true };
-            Assert.True(Run("MessageSetImport", args), Error);
-            Assert.Equal(before, Rows("SELECT * FROM t_Message ORDER BY MessageId"));
-            Assert.True(File.Exists(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin")));
         }
 
         /// <summary>Points the save and export folder history at the test folder, so the folder dialogs open there.</summary>
@@ -225,6 +168,7 @@ namespace Tests
         {
             MakeSchedule();
             TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'MachineName' THEN '試験機' ELSE '1' END WHERE KeyName IN ('MachineName', 'Timer')");
+            TestData.Sql("UPDATE t_Line SET GroupId = 2, BellCount = 5, OpeMessage = 7 WHERE LineId IN (3, 4)");
             TestData.Sql("UPDATE t_Message SET RecordLength = 10, ViewColor = 16711630, ExistFlag = 1, Format = 1 WHERE MessageId = 5");
             WaveFile(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin"), 5, 10);
             WaveFile(Path.Combine(_Folder, "MESSAGE", "ch007.bin"), 7, 10);
@@ -236,6 +180,8 @@ namespace Tests
             }
             Assert.False(File.Exists(Path.Combine(_Folder, "MESSAGE", "ch007.bin")));
             string[] before = Tables();
+            // Group 1's pattern is in use, so its calendar was made: Sundays from the yearly schedule, New Year's Day from the holidays.
+            Assert.Contains("1|" + (DateTime.Now.Year + 1) + "|1|1|", before[2]);
 
             Setup();
             ProgramBase._IpcCli = (CIpcClicent)FormatterServices.GetUninitializedObject(typeof(CIpcClicent));
@@ -246,6 +192,7 @@ namespace Tests
                 Assert.Equal(new[] { "データ読込に成功しました。" }, Answer(() => TestData.Call(form, "btnExecute_Click", null, EventArgs.Empty)));
             }
             Assert.Equal(before, Tables());
+            Assert.True(File.Exists(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin")));
             Assert.Equal("試験機", ProgramBase._stInitSelect.MachineName);
             Assert.True(ProgramBase._IpcCli.RemoteObject.RegUp);
         }

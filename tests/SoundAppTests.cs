@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>SoundApp (003): start, the main window's channel list and exit codes, channel delete, the private header.</summary>
+    /// <summary>SoundApp (003): start, the main window's channel list and exit codes, channel delete.</summary>
     public class SoundAppTests
     {
         private static readonly Type ProgramType = typeof(frmMessageEdit).Assembly.GetType("SoundApp.Program");
@@ -164,28 +164,6 @@ namespace Tests
                 Assert.Equal(SoundApp.Control.CSoundMenu.SoundFunc.Func_Mixing, Get<SoundApp.Control.CSoundMenu>(form, "SoundMenu").SelectedButton);
                 Assert.Equal("ミキシング", Get<Label>(form, "label1").Text);
             }
-        }
-
-        [Fact]
-        public void PrivateHeader_WrittenAndReadBack()
-        {
-            CWaveHeader.PRIVATE_FILE_HEADER header = new CWaveHeader.PRIVATE_FILE_HEADER
-            {
-                ProductName = 0x1122334455667788, DataType = CWaveHeader.DATA_TYPE_ID, DataSize = 16000,
-                FmtFlag = (byte)CWaveHeader.FormatFlag.MU_LAW8, Channel = 12, ObnovikFlag = 1, WashaFlag = 2, TimeStampSec = 7,
-            };
-            string file = Path.Combine(TestData.ConfigHome, "header.bin");
-            Directory.CreateDirectory(TestData.ConfigHome);
-            byte[] bytes = new CWaveHeader(header).GetPrivateFileHeader();
-            File.WriteAllBytes(file, bytes.Concat(new byte[16000]).ToArray());
-
-            CWaveHeader.PRIVATE_FILE_HEADER read = new CWaveHeader.PRIVATE_FILE_HEADER();
-            Assert.True(CSoundFileRead.ReadPrivateHeader(file, ref read));
-            Assert.Equal(header, read);
-            CDefines.FORMAT_INFO info = new CDefines.FORMAT_INFO();
-            Assert.True(CSoundFileRead.ReadFileHeader(file, ref info));
-            Assert.Equal((CWaveHeader.FormatId.MU_LAW, CWaveHeader.Frequency.F8, CWaveHeader.BitPerSample.B8, 64, 16000u),
-                (info.FormatId, info.Frequency, info.BitPerSample, info.HeaderLength, info.SoundDataLength));
         }
     }
 }

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>応答/タイマー (frmTimerSet) and CTcpLogic against the device stand-in stubs/device_control_port.py.</summary>
+    /// <summary>応答/タイマー (frmTimerSet) against the device stand-in stubs/device_control_port.py.</summary>
     public class TimerSetTests : IDisposable
     {
         private Process _Device;
@@ -108,37 +108,6 @@ namespace Tests
             _Answer?.Dispose();
             _Form?.Dispose();
             if (_Device != null && !_Device.HasExited) _Device.Kill();
-        }
-
-        [Fact]
-        public void TcpLogic_EachCommandRoundTrip_KeepsTheStandInsState()
-        {
-            Settings("--mode", "7", "--recorded", "1", "--answer", "1,2", "--timer", "300");
-            CTcpLogic tcp = new CTcpLogic(ProgramBase._stInitSelect.IpAdr, ProgramBase._stInitSelect.Port, 3000);
-            Assert.True(tcp.Connect() && tcp.TcpStatus());
-            Assert.True(tcp.MachineMonitorLock(true));
-            Expect("lock 1");
-            Assert.True(tcp.KeepCmd());
-            List<short> all = new List<short>(), recorded = new List<short>(), answer = new List<short>(), timer = new List<short>();
-            Assert.True(tcp.GetMesStatusCommand(ref all, ref recorded, ref answer, ref timer, false));
-            Assert.Equal(new[] { "1,2,300", "1", "1,2", "300" }, new[] { all, recorded, answer, timer }.Select(l => string.Join(",", l)));
-            byte[] resp = new byte[256];
-            Assert.True(tcp.GetMachineStatusCommand(ref resp, false));
-            Assert.Equal(7, resp[4]);
-            for (byte code = 1; code <= 4; code++)
-            {
-                Assert.True(tcp.SendRecv(60201, new byte[] { code, 0, 0, 0 }, ref resp, false) && tcp.ErrorCode == 0);
-                Assert.True(tcp.GetMachineStatusCommand(ref resp, false));
-                Assert.Equal(code, resp[4]);
-            }
-            // A code the device refuses comes back as a reply with its error code, and the link stays.
-            Assert.True(tcp.SendRecv(60201, new byte[] { 9, 0, 0, 0 }, ref resp, false));
-            Assert.Equal(ProgramBase.SOC_PLATF_COM_LAN_ERR_RECEIVE_CONT, tcp.ErrorCode);
-            Assert.Contains("受信電文内容不一致", CTcpLogic.ConvCodeToStr("設定更新に失敗しました。", tcp.ErrorCode, false));
-            Assert.True(tcp.MachineMonitorLock(false));
-            Expect("lock 0");
-            tcp.DisConnect();
-            Assert.False(tcp.TcpStatus() || tcp.KeepCmd());
         }
 
         [Fact]

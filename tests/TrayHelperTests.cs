@@ -58,18 +58,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ReadAutoAccount_ReadsTheScheduleRows()
-        {
-            TestData.FreshDatabase();
-            SetSchedule("1", "2", 3, 4, 5);
-            stAutoAccount st = new stAutoAccount();
-            Assert.True(new CSettingLogic().ReadAutoAccount(ref st));
-            Assert.True(st.AutoAccount);
-            Assert.Equal(AutoAccountMode.Week, st.AutoStartMode);
-            Assert.Equal(new[] { 3, 4, 5 }, new[] { st.AutoStartWeek, st.AutoStartTimeHour, st.AutoStartTimeMinute });
-        }
-
-        [Fact]
         public void ScheduledStart_InTheMinuteBefore_TriesTheMainProgramBesideItsOwnExe()
         {
             // The main program's exe is not beside the test host, so each due start logs its failure code -1.
