@@ -54,7 +54,7 @@ namespace Tests
         {
             Directory.CreateDirectory(CDefines.SoundDirectory);
             File.WriteAllBytes(CDefines.SoundDirectory + new CChannelLogic().GetWaveFile(channel), new byte[100]);
-            TestData.Sql(string.Format("UPDATE t_Message SET ExistFlag = 1, RecordLength = 8000, Format = 21, MessageChannelName = 'お知らせ' WHERE MessageId = {0}", messageId));
+            TestData.Sql("UPDATE t_Message SET ExistFlag = 1, RecordLength = 8000, Format = 21, MessageChannelName = 'お知らせ' WHERE MessageId = :p01", messageId);
         }
 
         private static object ReadRow(int messageId, string column)

@@ -19,7 +19,7 @@ namespace Tests
             byte[] header = new CWaveHeader(0, (uint)length, CWaveHeader.FormatFlag.MU_LAW8, CWaveHeader.ChannelType.MONO_M, channel, CWaveHeader.ChannelNum.MONORAL,
                 CWaveHeader.ProtectFlag.NONE, CWaveHeader.ObnovikFlag.NONE, CWaveHeader.CreateFlag.Private, 1).GetPrivateFileHeader();
             File.WriteAllBytes(CDefines.SoundDirectory + new CChannelLogic().GetWaveFile(channel), header.Concat(data).Concat(Encoding.ASCII.GetBytes(sentence)).ToArray());
-            TestData.Sql(string.Format("UPDATE t_Message SET ExistFlag = 1, RecordLength = {0}, Format = 21 WHERE MessageId = {1}", length, channel));
+            TestData.Sql("UPDATE t_Message SET ExistFlag = 1, RecordLength = :p01, Format = 21 WHERE MessageId = :p02", length, channel);
             return data;
         }
 

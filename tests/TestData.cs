@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -48,11 +49,19 @@ namespace Tests
             CSqLiteCommandConnectionHelper.Initialise();
         }
 
-        public static void Sql(string sql)
+        /// <summary>Runs sql through CSqLite with values bound in order to :p01, :p02, …</summary>
+        public static void Sql(string sql, params object[] values)
         {
+            CSqLite.stParameter param = new CSqLite.stParameter
+            {
+                Type = values.Select(v => v is string ? DbType.String : DbType.Int32).ToArray(),
+                Size = new int[values.Length],
+                Direction = values.Select(v => ParameterDirection.Input).ToArray(),
+                Value = values,
+            };
             using (CSqLite db = new CSqLite())
             {
-                Assert.True(db.Open() && db.ExecNonQuery(sql), db.ErrorMessage);
+                Assert.True(db.Open() && db.ExecNonQuery(sql, param), db.ErrorMessage);
             }
         }
 

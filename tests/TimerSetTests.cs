@@ -32,8 +32,8 @@ namespace Tests
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             TestData.FreshDatabase();
-            TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'IpAddress' THEN '127.0.0.1' ELSE '" + port + "' END " +
-                "WHERE Section = 'Network' AND KeyName IN ('IpAddress', 'ControlPort')");
+            TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'IpAddress' THEN '127.0.0.1' ELSE :p01 END " +
+                "WHERE Section = 'Network' AND KeyName IN ('IpAddress', 'ControlPort')", port);
             Assert.True(new CSettingLogic().ReadInitSelect(ref ProgramBase._stInitSelect));
             ProgramBase._stSequrity.init(ref ProgramBase._stSequrity);
             if (args == null) return;

@@ -33,9 +33,8 @@ namespace Tests
 
         private static void SetSchedule(string on, string mode, int week, int hour, int minute)
         {
-            TestData.Sql(string.Format(
-                "UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'AutoAccount' THEN '{0}' WHEN 'AutoStartMode' THEN '{1}' WHEN 'AutoStartWeek' THEN '{2}' " +
-                "WHEN 'AutoStartTimeHour' THEN '{3}' ELSE '{4}' END WHERE Section = 'AutoAccount'", on, mode, week, hour, minute));
+            TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'AutoAccount' THEN :p01 WHEN 'AutoStartMode' THEN :p02 WHEN 'AutoStartWeek' THEN :p03 " +
+                "WHEN 'AutoStartTimeHour' THEN :p04 ELSE :p05 END WHERE Section = 'AutoAccount'", on, mode, week, hour, minute);
         }
 
         /// <summary>Sets the schedule one minute ahead of now, then runs one timer check and returns the log lines it wrote.</summary>
