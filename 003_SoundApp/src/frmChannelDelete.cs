@@ -82,7 +82,6 @@ namespace SoundApp
             bool SoundFileExist = false;
             bool UsedChannelExist = false;
 
-            // Rows are read from whichever grid is active, the same grid the empty check above looks at.
             DataGridView dgv = this.GetSelectedDataGridView();
             foreach (DataGridViewRow row in dgv.SelectedRows)
             {

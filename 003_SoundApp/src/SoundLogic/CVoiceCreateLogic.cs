@@ -479,7 +479,7 @@ namespace SoundApp.SoundLogic
             switch(format)
             {
                 case CWaveHeader.FormatFlag.SPWX:
-                    // -1 marks a format the buffer API does not support here. Only PCM_8K and G711
+                    // -1 marks a format the buffer API does not support here. Only PCM8 and MU_LAW8
                     // map to real codes.
                     return -1;
                 case CWaveHeader.FormatFlag.PCM8:
@@ -516,7 +516,7 @@ namespace SoundApp.SoundLogic
             {
                 case CWaveHeader.FormatFlag.SPWX:
                     // The file API uses different codes from the buffer API for the same formats.
-                    // Here PCM_8K is 4 and G711 is 8, and everything else is -1.
+                    // Here PCM8 is 4 and MU_LAW8 is 8, and everything else is -1.
                     return -1;
                 case CWaveHeader.FormatFlag.PCM8:
                     return 4;
