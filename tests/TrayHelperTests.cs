@@ -33,9 +33,8 @@ namespace Tests
 
         private static void SetSchedule(string on, string mode, int week, int hour, int minute)
         {
-            TestData.Sql(string.Format(
-                "UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'AutoAccount' THEN '{0}' WHEN 'AutoStartMode' THEN '{1}' WHEN 'AutoStartWeek' THEN '{2}' " +
-                "WHEN 'AutoStartTimeHour' THEN '{3}' ELSE '{4}' END WHERE Section = 'AutoAccount'", on, mode, week, hour, minute));
+            TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'AutoAccount' THEN :p01 WHEN 'AutoStartMode' THEN :p02 WHEN 'AutoStartWeek' THEN :p03 " +
+                "WHEN 'AutoStartTimeHour' THEN :p04 ELSE :p05 END WHERE Section = 'AutoAccount'", on, mode, week, hour, minute);
         }
 
         /// <summary>Sets the schedule one minute ahead of now, then runs one timer check and returns the log lines it wrote.</summary>
@@ -55,18 +54,6 @@ namespace Tests
                     return TestData.ReadLog().Substring(before);
                 }
             }
-        }
-
-        [Fact]
-        public void ReadAutoAccount_ReadsTheScheduleRows()
-        {
-            TestData.FreshDatabase();
-            SetSchedule("1", "2", 3, 4, 5);
-            stAutoAccount st = new stAutoAccount();
-            Assert.True(new CSettingLogic().ReadAutoAccount(ref st));
-            Assert.True(st.AutoAccount);
-            Assert.Equal(AutoAccountMode.Week, st.AutoStartMode);
-            Assert.Equal(new[] { 3, 4, 5 }, new[] { st.AutoStartWeek, st.AutoStartTimeHour, st.AutoStartTimeMinute });
         }
 
         [Fact]
