@@ -40,14 +40,10 @@ namespace TS_500PC
         }
 
         /// <summary>
-        /// 画面の大きさは派生画面が決まった値で設定するので、フォントによる拡大(AutoScaleMode.Font)はしない
-        /// (Mono の既定フォントは設計時の 6x12 より大きく、部品だけが拡大されて画面からはみ出す)。
+        /// 画面の大きさは派生画面が決まった値で設定するので、部品はフォントで拡大(AutoScaleMode.Font)しない
+        /// (Mono の既定フォントは設計時の 6x12 より大きく、拡大した部品が画面からはみ出す)。
         /// </summary>
         protected override bool ScaleChildren => false;
-
-        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
-        {
-        }
 
         /// <summary>ウィザードの手順数</summary>
         public int WizardNum
