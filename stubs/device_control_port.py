@@ -4,7 +4,7 @@
 The real device can't be had here. This answers the commands of 002_TS500PC/src/Logic/CTcpLogic.cs in the
 framing written at the top of that file, and keeps the state they set: the panel lock, the answer/timer mode
 (set by 60201 with 1 to 4, returned in byte 4 of the status read, 1 to 8) and the message lists.
-It listens on 127.0.0.1 only and prints one line per command it handled ("lock 1", "mode 3", ...).
+It listens on every interface and prints one line per command it handled ("lock 1", "mode 3", ...).
 
     python3 stubs/device_control_port.py 55100 [--mode 1..8] [--recorded 1,2] [--answer 1,2,3] [--timer 300]
 
@@ -90,6 +90,6 @@ class Server(socketserver.ThreadingTCPServer):
     daemon_threads = True
 
 
-with Server(("127.0.0.1", state.port), Connection) as server:
+with Server(("", state.port), Connection) as server:
     say("listening %d" % state.port)
     server.serve_forever()

@@ -77,6 +77,18 @@ namespace Tests
                 Assert.Equal(shown, new[] { read.IpAdr, read.Port.ToString() });
                 Assert.Equal(shown, new[] { ProgramBase._stInitSelect.IpAdr, ProgramBase._stInitSelect.Port.ToString() });
             }
+            using (frmSelectMachine form = new frmSelectMachine())
+            {
+                form.Show();
+                ((TextBox)TestData.Field(typeof(frmSelectMachine), "txtPassword").GetValue(form)).Text = "";
+                var messages = TestData.AnswerMessageBoxes(((Button)TestData.Field(typeof(frmSelectMachine), "btnLogin").GetValue(form)).PerformClick);
+                Assert.Contains("ポート番号", Assert.Single(messages));
+                Assert.True(form.Visible);
+            }
+            stInitSelect kept = new stInitSelect();
+            Assert.True(new CSettingLogic().ReadInitSelect(ref kept));
+            Assert.Equal(shown, new[] { kept.IpAdr, kept.Port.ToString() });
+            Assert.Equal(shown, new[] { ProgramBase._stInitSelect.IpAdr, ProgramBase._stInitSelect.Port.ToString() });
         }
 
         [Fact]

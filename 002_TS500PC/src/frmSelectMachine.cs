@@ -29,8 +29,15 @@ namespace TS_500PC
 
 		private void btnLogin_Click(object sender, EventArgs e)
 		{
-			ProgramBase._stInitSelect.IpAdr = this.iptxbIpAdr.IPString;
-			ProgramBase._stInitSelect.Port = int.Parse(this.txtPassword.Text);
+			stInitSelect entered = ProgramBase._stInitSelect;
+			entered.IpAdr = this.iptxbIpAdr.IPString;
+			entered.Port = ProgramBase.ToInt(this.txtPassword.Text, 0);
+			CInputCheckLogic check = new CInputCheckLogic();
+			if (!check.CheckInitSelData(entered)) {
+				MessageBox.Show(check.ErrorMessage, "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return;
+			}
+			ProgramBase._stInitSelect = entered;
 			CSettingLogic logic = new CSettingLogic();
 			if (!logic.WriteInitSelect(ProgramBase._stInitSelect)) {
 				ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("設定書き込みに失敗しました。({0})", logic.ErrorMessage));
