@@ -110,6 +110,19 @@ namespace Tests
             Assert.Contains("動作モードが異なります", Error);
         }
 
+        [Fact]
+        public void ScheduleExport_PutsAStepsMinuteAtSlotOffset5_AndFailsWhenATableCannotBeRead()
+        {
+            MakeSchedule();
+            Assert.True(Run("ScheduleSetExport", _Folder), Error);
+            // Group 1's second step (pattern 1, 12:30, channel 6) is the second slot after the 65900 calendar bytes.
+            byte[] data = File.ReadAllBytes(Path.Combine(_Folder, "SCHEDULE", "ts500sch01.bin"));
+            Assert.Equal(new byte[] { 1, 1, 2, 12, 0, 30, 0, 0, 6, 0, 0, 0 }, data.Skip(64 + 65900 + 12).Take(12));
+
+            TestData.Sql("DROP TABLE t_Holiday");
+            Assert.False(Run("ScheduleSetExport", _Folder));
+        }
+
         /// <summary>Points the save and export folder history at the test folder, so the folder dialogs open there.</summary>
         private void History()
         {

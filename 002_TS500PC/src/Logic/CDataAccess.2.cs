@@ -198,7 +198,7 @@ namespace TS_500PC.Logic
                                         GroupId = CmpData[pos++],
                                         PatternId = CmpData[pos++],
                                         StartHour = CmpData[1 + pos++],
-                                        StartMinute = CmpData[1 + pos++],
+                                        StartMinute = CmpData[2 + pos++],
                                         EndHour = 0,
                                         EndMinute = 0,
                                         // 4バイトの変数から4バイトの符号付き整数値を返す
@@ -206,7 +206,7 @@ namespace TS_500PC.Logic
                                     });
                                     // With the four post-increments pos has advanced by 4, and
                                     // this adds 8 more, so one step slot spans 12 bytes. Inside
-                                    // the slot, hour and minute come from slot offsets 3 and 4,
+                                    // the slot, hour and minute come from slot offsets 3 and 5,
                                     // and the channel from the Int32 at slot offset 8 (4 + pos,
                                     // after pos has moved 4). For example, a slot at 66000 reads
                                     // the channel from bytes 66008 to 66011. End time is not

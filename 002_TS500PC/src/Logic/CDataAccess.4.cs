@@ -200,8 +200,8 @@ namespace TS_500PC.Logic
         }
 
         /// <summary>
-        /// 日課ステップ(グループ SchNo): MAX_PATTERN_COUNT×MAX_STEP_COUNT 個の 12 バイト枠(グループ、パターン、ステップ番号、開始時、開始分、
-        /// 予備 3、案内メッセージ Int32)。終了時刻はファイルに持たない。空き枠は 0xFF。
+        /// 日課ステップ(グループ SchNo): MAX_PATTERN_COUNT×MAX_STEP_COUNT 個の 12 バイト枠(グループ、パターン、ステップ番号、開始時、予備、開始分、
+        /// 予備 2、案内メッセージ Int32)。終了時刻はファイルに持たない。空き枠は 0xFF。
         /// </summary>
         private void WriteDayStep(BinaryWriter bw, List<T_DAYSTEP> DayStep, int SchNo)
         {
@@ -211,7 +211,7 @@ namespace TS_500PC.Logic
             {
                 stepNo = step.PatternId == patternId ? stepNo + 1 : 1;
                 patternId = step.PatternId;
-                bw.Write(new byte[] { (byte)step.GroupId, (byte)step.PatternId, (byte)stepNo, (byte)step.StartHour, (byte)step.StartMinute, 0, 0, 0 });
+                bw.Write(new byte[] { (byte)step.GroupId, (byte)step.PatternId, (byte)stepNo, (byte)step.StartHour, 0, (byte)step.StartMinute, 0, 0 });
                 bw.Write((Int32)step.MessageChannel);
             }
             WriteEmpty(bw, ProgramBase.MAX_PATTERN_COUNT * ProgramBase.MAX_STEP_COUNT - steps.Count);

@@ -76,9 +76,10 @@ namespace TS_500PC.Logic
                 idx++;
             }
 
-            // This read assigns ret directly rather than chaining on the earlier reads, so its
-            // result alone decides whether the step read and the file writes go ahead.
-            ret = cDbCalendar.ReadCalendarTbl(ref Calendar);
+            // Like the earlier reads, this read runs only while they succeeded, so a failed read
+            // stops the step read and the file writes.
+            if (ret)
+                ret = cDbCalendar.ReadCalendarTbl(ref Calendar);
 
             if (ret)
                 ret = cDbDayStep.ReadDayStepTbl(ref DayStep);
