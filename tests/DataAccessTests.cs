@@ -123,6 +123,13 @@ namespace Tests
             Assert.False(Run("ScheduleSetExport", _Folder));
         }
 
+        [Fact]
+        public void BytesCopy_FromAnOffset_CopiesWhatIsLeftAndPadsWithZero()
+        {
+            Assert.Equal(new byte[] { 2, 3, 0, 0 }, ProgramBase.BytesCopy(new byte[] { 1, 2, 3 }, 1, 4));
+            Assert.Equal(new byte[] { 4, 0 }, ProgramBase.BytesCopy(new byte[] { 1, 2, 3, 4 }, 3, 2));
+        }
+
         /// <summary>Points the save and export folder history at the test folder, so the folder dialogs open there.</summary>
         private void History()
         {

@@ -284,7 +284,7 @@ namespace TS_500PC.Base
         /// <summary>操作ログコード</summary>
         public const int LOG_CODE_OPERAT        = 0x00100000;
         /// <summary>デバックログコード</summary>
-        public const int LOG_CODE_DEBUG         = 0x00100000;
+        public const int LOG_CODE_DEBUG         = 0x01000000;
 
         /// <summary>エラーコード(ログのコード)</summary>
         public enum ErrorCode
@@ -2601,18 +2601,18 @@ namespace TS_500PC.Base
 
         public static byte[] BytesCopy(byte[] In,int pos,int Cnt)
         {
-            // The result is always exactly Cnt bytes long. When In is not longer than Cnt, all of
-            // In is copied and the rest is left as zero. For example In = {1,2,3} with pos 0 and
-            // Cnt 5 gives {1,2,3,0,0}.
+            // The result is always exactly Cnt bytes long. When In holds no more than Cnt bytes
+            // from pos, all of them are copied and the rest is left as zero. For example
+            // In = {1,2,3} with pos 1 and Cnt 4 gives {2,3,0,0}.
             byte[] temp = new byte[Cnt];
 
-            if (In.Length > Cnt)
+            if (In.Length - pos > Cnt)
             {
                 Array.Copy(In, pos, temp, 0, Cnt);
             }
             else
             {
-                Array.Copy(In, pos, temp, 0, In.Length);
+                Array.Copy(In, pos, temp, 0, In.Length - pos);
             }
             return temp;
         }
