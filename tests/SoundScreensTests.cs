@@ -171,6 +171,14 @@ namespace Tests
         }
 
         [Fact]
+        public void BinToWav_OfAFileNotInTheDevicesFormat_IsAnErrorAndWritesNothing()
+        {
+            string output = Path.Combine(TestData.ConfigHome, "notbin-out.wav");
+            Assert.Equal(CSoundConvert.Result.ERROR, CSoundConvert.ConvertBinToWav(Wav("notbin.wav", 1, 1, 8000, 16, new byte[1600]), output));
+            Assert.False(File.Exists(output));
+        }
+
+        [Fact]
         public void Record_FromTheInput_WritesTheChannelFileInTheScreensFormat_ThatPlaysBack()
         {
             TestData.FreshDatabase();

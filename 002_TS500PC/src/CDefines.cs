@@ -297,7 +297,10 @@ namespace TS_500PC
                 {
                     // ファイル形式の取得
                     CWaveHeader.PRIVATE_FILE_HEADER input_format = new CWaveHeader.PRIVATE_FILE_HEADER(); // privateファイルヘッダのデータ構造宣言
-                    CSoundFileRead.ReadPrivateHeader(input_file, ref input_format);
+                    if (!CSoundFileRead.ReadPrivateHeader(input_file, ref input_format))
+                    {
+                        return Result.ERROR;
+                    }
 
                     // wave出力用のヘッダをt_waveheaderに取得
                     CWaveHeader wave = new CWaveHeader(input_format);
