@@ -62,7 +62,7 @@ namespace TS_500PC.Base
             // The mutex is named, so every process using "WriteFileLog" shares it. Both WriteLog
             // overloads use that same name, so they take turns with each other. The false argument
             // means the mutex is not owned at creation.
-            LogMutex = new Mutex(false, NAME);
+            Mutex LogMutex = new Mutex(false, NAME);
             bool acquired = false;
 
             try

@@ -600,11 +600,13 @@ namespace TS_500PC.Logic
                     byte[] tmp = System.Text.Encoding.GetEncoding("Shift_JIS").GetBytes(ReadData);
                     ushort Sum = MakeSum(tmp);
                     // This header is checked with the "init" tag, the same one the basic file
-                    // uses. The result is written straight to _ActMode, and it is compared only
-                    // with the current mode, not with the mode taken from the earlier files.
-                    _ActMode = CDataAccess.HeaderInfo.CheckHeader(TempHeader, (UInt32)tmp.Length, Sum, "init", true);
-                    if (this._ActMode != ProgramBase._stInitSelect.ActMode && !AllCheck)
+                    // uses. With AllCheck, its mode must match the mode taken from the earlier files.
+                    ActMode = CDataAccess.HeaderInfo.CheckHeader(TempHeader, (UInt32)tmp.Length, Sum, "init", true);
+                    if (ActMode != ProgramBase._stInitSelect.ActMode && !AllCheck)
                         throw new Exception("動作モードが異なります。\nファイルを確認してください。");
+                    if (AllCheck && _ActMode != ActMode)
+                        throw new Exception("動作モードが異なります。\nファイルを確認してください。");
+                    _ActMode = ActMode;
 
                     StringReader StrReader = new StringReader(ReadData);
 
