@@ -218,6 +218,23 @@ namespace Tests
         }
 
         [Fact]
+        public void EnglishReading_FromKatakana_KeepsTheKOfKu()
+        {
+            TestData.FreshDatabase();
+            using (frmDictionaryEng form = new frmDictionaryEng(new CVoiceCreateLogicEng(new CTagList(), new CTagList()), CDefines.Talker.Ashley, CWaveHeader.FormatFlag.MU_LAW8))
+            {
+                form.Show();
+                Answer(() => TestData.Call(form, "btnKatakana_Click", form, EventArgs.Empty), DialogResult.OK, dialog =>
+                {
+                    Get<TextBox>(dialog, "textKatakana").Text = "クォーツ";
+                    TestData.Call(dialog, "btnPhoneticConversion_Click", dialog, EventArgs.Empty);
+                    TestData.Call(dialog, "btnSave_Click", dialog, EventArgs.Empty);
+                });
+                Assert.Equal("kwotsu", Get<TextBox>(form, "textPronun").Text);
+            }
+        }
+
+        [Fact]
         public void DictionaryWord_AddedAndDeleted_InTheJapaneseAndEnglishDictionaries()
         {
             TestData.FreshDatabase();

@@ -141,12 +141,12 @@ namespace SoundApp
 			text = text.Replace("リュ", "lju");
 			text = text.Replace("リョ", "ljoU");
 			text = text.Replace("イェ", "je");
-			text = text.Replace("キェ", "mje");
+			text = text.Replace("キェ", "kje");
 			text = text.Replace("ギェ", "gje");
-			text = text.Replace("クァ", "mwa");
-			text = text.Replace("クィ", "mwi");
-			text = text.Replace("クェ", "mwe");
-			text = text.Replace("クォ", "mwo");
+			text = text.Replace("クァ", "kwa");
+			text = text.Replace("クィ", "kwi");
+			text = text.Replace("クェ", "kwe");
+			text = text.Replace("クォ", "kwo");
 			text = text.Replace("グァ", "gwa");
 			text = text.Replace("グィ", "gwi");
 			text = text.Replace("グェ", "gwe");
