@@ -110,6 +110,23 @@ namespace Tests
         }
 
         [Fact]
+        public void SpeechEditor_HasTheRowsOfItsMode_AndStaysReadOnlyWhenTextIsSet()
+        {
+            // Built as the screen's designer builds it, before the input mode is set (half-width).
+            using (CTextBoxForObnovikCmp editor = new CTextBoxForObnovikCmp { CharNumByLine = 25, CharSize = 12, EditEnable = true })
+            {
+                editor.DrawTagPicture(new CTagList());
+            }
+            using (frmVoiceCreate form = OpenVoiceCreate())
+            {
+                CTextBoxForObnovikCmp editor = Get<CTextBoxForObnovikCmp>(form, "tbhSpeechText");
+                TestData.Call(form, "SetControlNonActive");
+                editor.SpeechText = "あいう\r\n";
+                Assert.All(Get<List<TextBox>>(editor, "TextBoxList").Take(2), row => Assert.False(row.Enabled));
+            }
+        }
+
+        [Fact]
         public void Sentence_SavedWithItsTags_IsChosenBackFromTheList()
         {
             File.Delete(CDefines.SentenceFile);

@@ -236,7 +236,7 @@ namespace SoundApp.Control
             CopySpeechText = "";
             PreKeyInputText = "";
 
-            LineNum = LINE_MAX_WIDE;
+            LineNum = LINE_MAX_NARROW;
 
             pnl_n.AutoScroll = true;
             pnl_n.BorderStyle = BorderStyle.Fixed3D;
@@ -1611,8 +1611,9 @@ namespace SoundApp.Control
                     if (_SpeechText.Length == si)
                     {
                         // All of SpeechText has been placed. A trailing empty row is enabled only
-                        // when the row above ended with a break, so the caret can sit on the empty
-                        // line after a final "\r\n". Any other empty row is disabled.
+                        // when the row above ended with a break and EditEnable is set, so the caret
+                        // can sit on the empty line after a final "\r\n". Any other empty row is
+                        // disabled. Rows holding text follow EditEnable too.
                         TextBoxList[line].Text = "";
                         CharNumInLine[line] = 0;
                         if (line != 0)
@@ -1624,13 +1625,13 @@ namespace SoundApp.Control
                             }
                             else
                             {
-                                TextBoxList[line].Enabled = true;
+                                TextBoxList[line].Enabled = _EditEnable;
                             }
                         }
                     }
                     else
                     {
-                        TextBoxList[line].Enabled = true;
+                        TextBoxList[line].Enabled = _EditEnable;
 
                         // 改行なしかつ残りの文字が1行に満たない場合
                         if (ni == -1 && (_SpeechText.Length - si) < CalcCharNumByLine())
