@@ -1495,6 +1495,11 @@ namespace SoundApp.Control
 
             //文字一覧コントロールをいったん削除
             this.Controls.Remove(this.pnlMainArea);
+            // The designer's panel is replaced for good the first time, so it is released.
+            if (this.pnlMainArea != pnl_n && this.pnlMainArea != pnl_w)
+            {
+                this.pnlMainArea.Dispose();
+            }
 
             // 文字一覧の設定
             this.PictureBoxList = (_FullWidthInputMode == true) ? pctList_w : pctList_n;
@@ -1519,6 +1524,14 @@ namespace SoundApp.Control
             }
 
             // 掃除
+            foreach (PictureBox old in pct)
+            {
+                old.Dispose();
+            }
+            foreach (TextBox old in txt)
+            {
+                old.Dispose();
+            }
             pct.Clear();
             txt.Clear();
             pnl.Controls.Clear();
@@ -2246,6 +2259,8 @@ namespace SoundApp.Control
                 }
             }
 
+            p.Dispose();    // ペンを解放
+
             // ピクチャーボックスにbmを与える．
             for (int j = 0; j < _LineNum; j++)
             {
@@ -2628,6 +2643,12 @@ namespace SoundApp.Control
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // Only the shown row panel is in Controls, so both are released here.
+                pnl_n.Dispose();
+                pnl_w.Dispose();
             }
             base.Dispose(disposing);
         }
