@@ -110,6 +110,23 @@ namespace Tests
         }
 
         [Fact]
+        public void SpeechEditor_HasTheRowsOfItsMode_AndStaysReadOnlyWhenTextIsSet()
+        {
+            // Built as the screen's designer builds it, before the input mode is set (half-width).
+            using (CTextBoxForObnovikCmp editor = new CTextBoxForObnovikCmp { CharNumByLine = 25, CharSize = 12, EditEnable = true })
+            {
+                editor.DrawTagPicture(new CTagList());
+            }
+            using (frmVoiceCreate form = OpenVoiceCreate())
+            {
+                CTextBoxForObnovikCmp editor = Get<CTextBoxForObnovikCmp>(form, "tbhSpeechText");
+                TestData.Call(form, "SetControlNonActive");
+                editor.SpeechText = "あいう\r\n";
+                Assert.All(Get<List<TextBox>>(editor, "TextBoxList").Take(2), row => Assert.False(row.Enabled));
+            }
+        }
+
+        [Fact]
         public void Sentence_SavedWithItsTags_IsChosenBackFromTheList()
         {
             File.Delete(CDefines.SentenceFile);
@@ -215,6 +232,23 @@ namespace Tests
             }
             Assert.Equal("", File.ReadAllText(file));
             return added;
+        }
+
+        [Fact]
+        public void EnglishReading_FromKatakana_KeepsTheKOfKu()
+        {
+            TestData.FreshDatabase();
+            using (frmDictionaryEng form = new frmDictionaryEng(new CVoiceCreateLogicEng(new CTagList(), new CTagList()), CDefines.Talker.Ashley, CWaveHeader.FormatFlag.MU_LAW8))
+            {
+                form.Show();
+                Answer(() => TestData.Call(form, "btnKatakana_Click", form, EventArgs.Empty), DialogResult.OK, dialog =>
+                {
+                    Get<TextBox>(dialog, "textKatakana").Text = "クォーツ";
+                    TestData.Call(dialog, "btnPhoneticConversion_Click", dialog, EventArgs.Empty);
+                    TestData.Call(dialog, "btnSave_Click", dialog, EventArgs.Empty);
+                });
+                Assert.Equal("kwotsu", Get<TextBox>(form, "textPronun").Text);
+            }
         }
 
         [Fact]

@@ -236,7 +236,7 @@ namespace SoundApp.Control
             CopySpeechText = "";
             PreKeyInputText = "";
 
-            LineNum = LINE_MAX_WIDE;
+            LineNum = LINE_MAX_NARROW;
 
             pnl_n.AutoScroll = true;
             pnl_n.BorderStyle = BorderStyle.Fixed3D;
@@ -1495,6 +1495,11 @@ namespace SoundApp.Control
 
             //文字一覧コントロールをいったん削除
             this.Controls.Remove(this.pnlMainArea);
+            // The designer's panel is replaced for good the first time, so it is released.
+            if (this.pnlMainArea != pnl_n && this.pnlMainArea != pnl_w)
+            {
+                this.pnlMainArea.Dispose();
+            }
 
             // 文字一覧の設定
             this.PictureBoxList = (_FullWidthInputMode == true) ? pctList_w : pctList_n;
@@ -1519,6 +1524,14 @@ namespace SoundApp.Control
             }
 
             // 掃除
+            foreach (PictureBox old in pct)
+            {
+                old.Dispose();
+            }
+            foreach (TextBox old in txt)
+            {
+                old.Dispose();
+            }
             pct.Clear();
             txt.Clear();
             pnl.Controls.Clear();
@@ -1611,8 +1624,9 @@ namespace SoundApp.Control
                     if (_SpeechText.Length == si)
                     {
                         // All of SpeechText has been placed. A trailing empty row is enabled only
-                        // when the row above ended with a break, so the caret can sit on the empty
-                        // line after a final "\r\n". Any other empty row is disabled.
+                        // when the row above ended with a break and EditEnable is set, so the caret
+                        // can sit on the empty line after a final "\r\n". Any other empty row is
+                        // disabled. Rows holding text follow EditEnable too.
                         TextBoxList[line].Text = "";
                         CharNumInLine[line] = 0;
                         if (line != 0)
@@ -1624,13 +1638,13 @@ namespace SoundApp.Control
                             }
                             else
                             {
-                                TextBoxList[line].Enabled = true;
+                                TextBoxList[line].Enabled = _EditEnable;
                             }
                         }
                     }
                     else
                     {
-                        TextBoxList[line].Enabled = true;
+                        TextBoxList[line].Enabled = _EditEnable;
 
                         // 改行なしかつ残りの文字が1行に満たない場合
                         if (ni == -1 && (_SpeechText.Length - si) < CalcCharNumByLine())
@@ -2245,6 +2259,8 @@ namespace SoundApp.Control
                 }
             }
 
+            p.Dispose();    // ペンを解放
+
             // ピクチャーボックスにbmを与える．
             for (int j = 0; j < _LineNum; j++)
             {
@@ -2627,6 +2643,12 @@ namespace SoundApp.Control
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // Only the shown row panel is in Controls, so both are released here.
+                pnl_n.Dispose();
+                pnl_w.Dispose();
             }
             base.Dispose(disposing);
         }
