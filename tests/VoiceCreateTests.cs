@@ -206,13 +206,20 @@ namespace Tests
                 form.Close();
             }
             string added = File.ReadAllText(file, Encoding.GetEncoding("Shift_JIS"));
-            using (Form form = open())
+            Form again = null;
+            // Opened under Answer: a file it can't read shows a message.
+            List<string> asked = Answer(() =>
             {
-                form.Show();
-                SelectRow(form, 0);
-                Assert.Equal(new[] { "選択した単語を削除しますか？" }, Answer(() => TestData.Call(form, "btnDelete_Click", form, EventArgs.Empty), DialogResult.Yes));
-                form.Close();
+                again = open();
+                again.Show();
+                SelectRow(again, 0);
+                TestData.Call(again, "btnDelete_Click", again, EventArgs.Empty);
+            }, DialogResult.Yes);
+            using (again)
+            {
+                again.Close();
             }
+            Assert.Equal(new[] { "選択した単語を削除しますか？" }, asked);
             Assert.Equal("", File.ReadAllText(file));
             return added;
         }
@@ -221,8 +228,10 @@ namespace Tests
         public void DictionaryWord_AddedAndDeleted_InTheJapaneseAndEnglishDictionaries()
         {
             TestData.FreshDatabase();
-            Assert.Equal("\"東京\",\"トウキョウ\",\"名詞\"\r\n", AddAndDelete(() => new frmDictionary(new CVoiceCreateLogic(), CDefines.Talker.Risa,
-                CWaveHeader.FormatFlag.MU_LAW8), CDefines.DictionaryFile, "東京", "トウキョウ"));
+            Func<Form> japanese = () => new frmDictionary(new CVoiceCreateLogic(), CDefines.Talker.Risa, CWaveHeader.FormatFlag.MU_LAW8);
+            Assert.Equal("\"東京\",\"トウキョウ\",\"名詞\"\r\n", AddAndDelete(japanese, CDefines.DictionaryFile, "東京", "トウキョウ"));
+            // A quote in a word is doubled, so the word reads back whole.
+            Assert.Equal("\"東\"\"京\",\"トウキョウ\",\"名詞\"\r\n", AddAndDelete(japanese, CDefines.DictionaryFile, "東\"京", "トウキョウ"));
             Assert.Equal("\"TS\",\"tee ess\",\"a\"" + Environment.NewLine, AddAndDelete(() => new frmDictionaryEng(new CVoiceCreateLogicEng(new CTagList(), new CTagList()),
                 CDefines.Talker.Ashley, CWaveHeader.FormatFlag.MU_LAW8), CDefines.DictionaryFileEng, "TS", "tee ess"));
         }

@@ -123,8 +123,7 @@ namespace SoundApp.SoundLogic
         /// <returns>削除が行われたかを返します</returns>
         public bool DeleteWord(int index)
         {
-            // A negative index passes this check and makes RemoveAt throw.
-            if (index < WordList.Count)
+            if (index >= 0 && index < WordList.Count)
             {
                 this.WordList.RemoveAt(index);
                 return true;
@@ -208,17 +207,18 @@ namespace SoundApp.SoundLogic
             Encoding enc = Encoding.GetEncoding("Shift_JIS");
 
             //書き込むファイルを開く
-            StreamWriter sr = new StreamWriter(file, false, enc);
+            // using: a write error still closes the file
+            using StreamWriter sr = new StreamWriter(file, false, enc);
 
             //内容を書きこむ
             foreach (CDictionaryElement item in WordList)
             {
                 //ファイルに書き込む
-                sr.Write("\"" + item.Word + "\",");
-                sr.Write("\"" + item.Pronunciation + "\",");
-                // Fields are always written inside quotes, but quote characters inside a value are
-                // not doubled, so such a value cannot be read back exactly.
-                sr.Write("\"" + item.Part + "\"");
+                // Fields are always written inside quotes, with quotes inside a value doubled so the
+                // parser reads the value back exactly.
+                sr.Write("\"" + item.Word.Replace("\"", "\"\"") + "\",");
+                sr.Write("\"" + item.Pronunciation.Replace("\"", "\"\"") + "\",");
+                sr.Write("\"" + item.Part.Replace("\"", "\"\"") + "\"");
 
                 //改行
                 sr.Write("\r\n");
@@ -228,8 +228,7 @@ namespace SoundApp.SoundLogic
             //閉じる
             sr.Close();
 
-            // Always true: write errors come out as exceptions, and an exception skips the Close
-            // call above.
+            // Always true: write errors come out as exceptions.
             return true;
         }
 

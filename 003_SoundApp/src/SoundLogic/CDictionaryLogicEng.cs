@@ -61,8 +61,7 @@ namespace SoundApp.SoundLogic
 
         public bool DeleteWord(int index)
         {
-            // A negative index is not rejected here and makes RemoveAt throw.
-            if (index < WordList.Count)
+            if (index >= 0 && index < WordList.Count)
             {
                 WordList.RemoveAt(index);
                 return true;
@@ -83,9 +82,9 @@ namespace SoundApp.SoundLogic
                 // A missing file is not an error: the lists stay as they are and true is returned.
                 if (File.Exists(file) == true)
                 {
-                    // Only the editable list is cleared, so fixed entries already held stay and a
-                    // second read appends them again.
+                    // Both lists are cleared, so a second read does not append the fixed entries again.
                     WordList.Clear();
+                    ConstWordList.Clear();
 
                     using (var parser = new TextFieldParser(file, enc))
                     {
@@ -132,9 +131,10 @@ namespace SoundApp.SoundLogic
                     string txt = string.Empty;
                     if (WordList.Count > 0)
                     {
-                        // Editable rows are written with three fields and no note, so notes on
-                        // editable words are lost on save; fixed rows keep all four.
-                        txt = WordList.Select(s => String.Join(",", new string[] { WrapQuot(s.Word), WrapQuot(s.Pronunciation), WrapQuot(s.Part) })).Aggregate((a, b) => a + Environment.NewLine + b);
+                        // Editable rows are written with three fields, and a fourth only when the word
+                        // has a note; fixed rows keep all four.
+                        txt = WordList.Select(s => String.Join(",", new string[] { WrapQuot(s.Word), WrapQuot(s.Pronunciation), WrapQuot(s.Part) })
+                            + (string.IsNullOrEmpty(s.Notation) ? "" : "," + WrapQuot(s.Notation))).Aggregate((a, b) => a + Environment.NewLine + b);
                         txt += Environment.NewLine;
                     }
                     if (ConstWordList.Count > 0)
