@@ -99,6 +99,13 @@ namespace Tests
             logic.AddTag(VTML_TagSet.Accent, (int)AccentLevel.ExWeak, 3, 4, PauseTypeList.NOT_PAUSE);
             Assert.Equal("<vtml_accent level=\"7\">か\r\n</vtml_accent><vtml_accent level=\"3\">あ</vtml_accent><vtml_accent level=\"7\">え<vtml_pause time=\"800\"/></vtml_accent>お",
                 logic.InsertTag("か\r\nあえお"));
+            // Phoneme, say-as and sub name their value.
+            logic.ClearTag();
+            logic.AddTag(VTML_TagSet.Phoneme, 1, 0, 1, PauseTypeList.NOT_PAUSE);
+            logic.AddTag(VTML_TagSet.SayAs, 2, 1, 2, PauseTypeList.NOT_PAUSE);
+            logic.AddTag(VTML_TagSet.Sub, 3, 2, 3, PauseTypeList.NOT_PAUSE);
+            Assert.Equal("<vtml_phoneme ph=\"1\">あ</vtml_phoneme><vtml_sayas interpret-as=\"2\">い</vtml_sayas><vtml_sub alias=\"3\">う</vtml_sub>",
+                logic.InsertTag("あいう"));
 
             using (frmVoiceCreate form = OpenVoiceCreate())
             {

@@ -100,8 +100,7 @@ namespace SoundApp.SoundLogic
         /// </summary>
         public CVoiceCreateLogic(CSqLite Db)
         {
-            // Errors are logged and swallowed. A failed construction can leave members null, with
-            // no exception reaching the caller.
+            // Errors are logged and passed on to the caller, so no half-built object is returned.
             try
             {
                 this.VtmlTagList = new CTagList();
@@ -125,6 +124,7 @@ namespace SoundApp.SoundLogic
             {
                 ProgramBase.WriteTextLog(LogType.ERROR, 256, 0, this.GetType().Namespace + "->" + this.GetType().Name + "->" +
                    System.Reflection.MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
+                throw;
             }
 
         }
@@ -240,7 +240,7 @@ namespace SoundApp.SoundLogic
         {
             //**ユーザ辞書の登録
             if (
-                System.IO.File.Exists(CDefines.DictionaryFile)
+                System.IO.File.Exists(dictionaryFilePath)
                 && !(new System.IO.FileInfo(dictionaryFilePath).Length == 0)
                 )
             {
@@ -432,8 +432,9 @@ namespace SoundApp.SoundLogic
 
 
             //ファイルオープン
-            FileStream output_file = new FileStream(pri_file, FileMode.Create);
-            FileStream input_file = new FileStream(raw_file, FileMode.Open);
+            // using: an error on the way still closes both files
+            using FileStream output_file = new FileStream(pri_file, FileMode.Create);
+            using FileStream input_file = new FileStream(raw_file, FileMode.Open);
 
             //**音声プライベートファイルヘッダ書き込み
             //ヘッダ作成
@@ -672,7 +673,7 @@ namespace SoundApp.SoundLogic
 
                     if (type == CTagListElement.VTML_TagType.Start)
                     {
-                        make_tag = "<vtml_phoneme =\"" + value.ToString() + "\">";
+                        make_tag = "<vtml_phoneme ph=\"" + value.ToString() + "\">";
                     }
                     else if (type == CTagListElement.VTML_TagType.End)
                     {
@@ -700,7 +701,7 @@ namespace SoundApp.SoundLogic
 
                     if (type == CTagListElement.VTML_TagType.Start)
                     {
-                        make_tag = "<vtml_sayas =\"" + value.ToString() + "\">";
+                        make_tag = "<vtml_sayas interpret-as=\"" + value.ToString() + "\">";
                     }
                     else if (type == CTagListElement.VTML_TagType.End)
                     {
@@ -738,7 +739,7 @@ namespace SoundApp.SoundLogic
 
                     if (type == CTagListElement.VTML_TagType.Start)
                     {
-                        make_tag = "<vtml_sub =\"" + value.ToString() + "\">";
+                        make_tag = "<vtml_sub alias=\"" + value.ToString() + "\">";
                     }
                     else if (type == CTagListElement.VTML_TagType.End)
                     {

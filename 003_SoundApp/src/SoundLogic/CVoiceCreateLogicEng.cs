@@ -147,6 +147,8 @@ namespace SoundApp.SoundLogic
             {
                 // 言語 : 日本語 種別 : サウンドアプリエラー コード : 256 比較 : 0
                 ProgramBase.WriteTextLog(LogType.ERROR, 256, 0, this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
+                // 呼び出し元に返し、作りかけのオブジェクトを使わせない
+                throw;
             }
         }
 
@@ -178,6 +180,7 @@ namespace SoundApp.SoundLogic
             {
                 // 言語 : 日本語 種別 : サウンドアプリエラー コード : 256 比較 : 0
                 ProgramBase.WriteTextLog(LogType.ERROR, 256, 0, this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
+                throw;
             }
         }
         #endregion
