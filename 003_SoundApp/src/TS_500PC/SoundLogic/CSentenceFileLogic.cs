@@ -238,7 +238,7 @@ namespace TS_500PC.SoundLogic
             }
             else
             {
-                this.CreateNewFile(file, language);
+                return this.CreateNewFile(file, language);
             }
             return true;
         }
@@ -246,9 +246,9 @@ namespace TS_500PC.SoundLogic
         /// <summary>
         /// Builds the ten default greetings, in English or in Japanese for any other language
         /// value, plus an empty user section capped at 100 sentences, and saves them to file.
-        /// Errors are not rethrown; they are left only in ErrorMessage.
+        /// Errors are not rethrown; false is returned and the cause left in ErrorMessage.
         /// </summary>
-        public void CreateNewFile(string file, CDefines.VT_LANGUAGE language)
+        public bool CreateNewFile(string file, CDefines.VT_LANGUAGE language)
         {
             try
             {
@@ -430,7 +430,9 @@ namespace TS_500PC.SoundLogic
             catch (Exception e)
             {
                 this.ErrorMessage = e.Message;
+                return false;
             }
+            return true;
         }
 
         /// <summary>
