@@ -140,15 +140,15 @@ namespace SoundApp
                 {
                     ret = ret && this.VCLogicEng.LoadVoiceText(Talker.Ashley, @".\VoiceDB", "<readspeaker-license-english>"); ;
                 }
-                // If an exception is thrown, e.Result is never set. The completed handler then
-                // casts a null Result to bool, which throws inside its try, so neither the error
-                // dialog nor the button enabling runs.
+                // If an exception is thrown, the catch sets false, so the completed handler shows
+                // the load error and leaves the buttons off.
                 e.Result = ret;
             }
             catch (Exception ex)
             {
                 ProgramBase.WriteTextLog(LogType.Error, 256, 0,
                    this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
+                e.Result = false;
             }
         }
 
@@ -1384,15 +1384,15 @@ namespace SoundApp
                         // | makes both reads run, as in the constructor.
                         if (!vcJpLogic.ReadSetting() | !vcEnLogic.ReadSetting())
                         {
-                            ShowMessageDialog(DialogMessage.VoiceCreate_SoundSetReadErr, VCLogicErrorMessage(), Text);
+                            ShowMessageDialog(DialogMessage.VoiceCreate_SoundSetReadErr,
+                                !string.IsNullOrWhiteSpace(vcJpLogic.ErrorMessage) ? vcJpLogic.ErrorMessage : vcEnLogic.ErrorMessage, Text);
                             return false;
                         }
 
-                        // jpTel and enTel refer to the same list objects that are cleared just
-                        // below. Restoring them after a failed write does not bring back the old
-                        // entries.
-                        var jpTel = VCLogicJpn.SetTbl;
-                        var enTel = VCLogicEng.SetTbl;
+                        // jpTel and enTel are copies of the lists cleared just below, so a failed
+                        // write restores the old entries.
+                        var jpTel = VCLogicJpn.SetTbl.ToList();
+                        var enTel = VCLogicEng.SetTbl.ToList();
                         VCLogicJpn.SetTbl.Clear();
                         VCLogicEng.SetTbl.Clear();
                         VCLogicJpn.SetTbl.AddRange(vcJpLogic.SetTbl);
