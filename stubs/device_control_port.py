@@ -6,10 +6,11 @@ framing written at the top of that file, and keeps the state they set: the panel
 (set by 60201 with 1 to 4, returned in byte 4 of the status read, 1 to 8) and the message lists.
 It listens on every interface and prints one line per command it handled ("lock 1", "mode 3", ...).
 
-    python3 stubs/device_control_port.py 55100 [--mode 1..8] [--recorded 1,2] [--answer 1,2,3] [--timer 300]
+    python3 stubs/device_control_port.py 55100 [--mode 1..8] [--recorded 1,2] [--answer 1,2,3] [--timer 300] [--set-error 205]
 
 --recorded: recorded messages; --answer / --timer: messages assigned to the answer / the timer.
 Assigned but not recorded (by default 3 and the greeting 300) is what the main program warns about.
+--set-error: the error code the unit answers to 60201 (e.g. 205, busy at its panel), keeping its mode.
 """
 import argparse
 import socketserver
@@ -26,6 +27,7 @@ parser.add_argument("--mode", type=int, default=1, choices=range(1, 9))
 parser.add_argument("--recorded", type=numbers, default=[1, 2])
 parser.add_argument("--answer", type=numbers, default=[1, 2, 3])
 parser.add_argument("--timer", type=numbers, default=[300])
+parser.add_argument("--set-error", type=int, default=0)
 state = parser.parse_args()
 state.lock = False
 guard = threading.Lock()
@@ -54,6 +56,9 @@ def handle(command, data):
         every = sorted(set(state.recorded + state.answer + state.timer))
         return 0, b"".join(short_list(l) for l in (every, state.recorded, state.answer, state.timer))
     elif command == SET_MODE and len(data) == 4 and 1 <= data[0] <= 4:
+        if state.set_error:
+            say("mode %d refused %d" % (data[0], state.set_error))
+            return state.set_error, b""
         state.mode = data[0]
         say("mode %d" % state.mode)
     elif command == MOVE_UP:

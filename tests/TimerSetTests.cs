@@ -143,6 +143,23 @@ namespace Tests
         }
 
         [Fact]
+        public void Send_RefusedByTheDevice_KeepsTheFormOpen_AndStillUnlocksOnClose()
+        {
+            Settings("--mode", "4", "--set-error", "205");
+            frmTimerSet form = Open();
+            Expect("lock 1");
+            Field<RadioButton>(form, "rdbResponceFalse").Checked = true;
+            Field<RadioButton>(form, "rdbTimerFalse").Checked = true;
+            TestData.Call(form, "btnOk_Click", null, EventArgs.Empty);
+            Expect("mode 1 refused 205");
+            Assert.Equal(new[] { "設定更新に失敗しました。\r\n（装置操作中）" }, _Shown);
+            Assert.False(form.IsDisposed);
+
+            form.Close();
+            Expect("lock 0");
+        }
+
+        [Fact]
         public void MoveUp_WhenTheDeviceIsGone_EndsTheSessionAndClosesTheForm()
         {
             Settings("--mode", "4");

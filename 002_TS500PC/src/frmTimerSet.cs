@@ -415,7 +415,6 @@ namespace TS_500PC
                     }
                     else
                     {
-                        _MachineLock = false;
                         TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0,
                             CTcpLogic.ConvCodeToStr(string.Format("設定更新に失敗しました。({0})", this._TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
                         MessageBox.Show(CTcpLogic.ConvCodeToStr("設定更新に失敗しました。", _TcpLogic.ErrorCode, false), "TS-500データ入力ソフト", MessageBoxButtons.OK, CTcpLogic.ConvCodeToIcon(_TcpLogic.ErrorCode));
