@@ -121,6 +121,7 @@ namespace TS_500PC
             // ShowDialog blocks here until GetSetting closes the dialog from its finally block.
             _printMessage.ShowDialog(this);
             _printMessage.Refresh();
+            _printMessage.Dispose();
         }
 
         /// <summary>
@@ -484,11 +485,11 @@ namespace TS_500PC
                 // Form初期化中は待ち状態
                 while (true)
                 {
-                    // The loop proceeds once the wait dialog is not yet disposed, meaning it has
-                    // been shown and can be closed, or after 31 polls of 100 ms (about 3.1
+                    // The loop proceeds once the wait dialog is visible, meaning it has been
+                    // shown and can be closed, or after 31 polls of 100 ms (about 3.1
                     // seconds). Each check is read on the UI thread through Invoke.
-                    this.Invoke(new System.Action(() => { Result = this._printMessage.IsDisposed; }));
-                    if (!Result || WaitCnt > 30)
+                    this.Invoke(new System.Action(() => { Result = this._printMessage.Visible; }));
+                    if (Result || WaitCnt > 30)
                     {
                         break;
                     }
