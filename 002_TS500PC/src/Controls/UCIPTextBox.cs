@@ -222,7 +222,7 @@ namespace TS_500PC.Controls
             OperatingSystem oSVersion = Environment.OSVersion;
             // Windows NT version 6.2 and later get a single-line border; earlier versions keep the
             // 3D border.
-            if (((oSVersion.Platform == PlatformID.Win32NT) && (oSVersion.Version.Major == 6)) && (oSVersion.Version.Minor >= 2))
+            if ((oSVersion.Platform == PlatformID.Win32NT) && (oSVersion.Version >= new Version(6, 2)))
             {
                 style = BorderStyle.FixedSingle;
             }
