@@ -69,14 +69,14 @@ namespace TS_500PC
 			}
 			//読み込んだDBバージョン
 			if( dbSetting.ReadSystemSetting( ref settingList, "Base", "DatabaseVer" ) == false ) {
-				// The log text says writing although this is a read; the dialog returns early,
-				// leaving the remaining version labels at their designer defaults.
+				// The log text says writing although this is a read; the remaining version labels
+				// are still set below.
 				ProgramBase.WriteTextLog( LogType.WARNING, 256, 0, string.Format( "設定書き込みに失敗しました。({0})", dbSetting.ErrorMessage ) );
 				MessageBox.Show( "設定読み込みに失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error );
-				return;
+			} else {
+				// Reached only when the read succeeded; an empty list would still throw here.
+				lblReadDbVerson.Text = string.Format( "({0})", settingList[ 0 ].KeyValue );
 			}
-			// Reached only when the read succeeded; an empty list would still throw here.
-			lblReadDbVerson.Text = string.Format( "({0})", settingList[ 0 ].KeyValue );
 
 			//音声編集モジュール
 			fileName = string.Format( @"{0}\{1}", Application.StartupPath, "SoundApp.exe" );
