@@ -131,6 +131,27 @@ namespace Tests
         }
 
         [Fact]
+        public void TimerCheck_ThatFails_StillStartsTheTimerAgain()
+        {
+            frmMain form = Form();
+            System.Timers.Timer timer = (System.Timers.Timer)TestData.Field(typeof(frmMain), "_Timer").GetValue(null);
+            // A settings database without the start minute row: the reload on RegUp fails with an exception.
+            TestData.Sql("DELETE FROM t_Setting WHERE Section = 'AutoAccount' AND KeyName = 'AutoStartTimeMinute'");
+            ProgramBase._IpcSrv.RemoteObject.RegUp = true;
+            try
+            {
+                Record.Exception(() => TestData.Call(form, "OnElapsed_TimersTimer", null, null));
+                Assert.True(timer.Enabled);
+            }
+            finally
+            {
+                timer.Stop();
+                ProgramBase._IpcSrv.RemoteObject.RegUp = false;
+                TestData.FreshDatabase();
+            }
+        }
+
+        [Fact]
         public void WriteTextLog_WritesOneLineWithTypeLabelAndCode()
         {
             int before = TestData.ReadLog().Length;

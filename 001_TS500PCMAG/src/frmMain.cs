@@ -55,12 +55,17 @@ namespace TS_500PC_MAG
 			//タイマー停止
 			_Timer.Stop();
 
-	        // Runs once per second, so a matching minute is seen about 60 times. Repeated launches
-	        // within that minute rely on ExecuteOtherApplication refusing a second instance.
-	        Timer_AutoDownload();
-
-			//タイマー再開
-			_Timer.Start();
+			try
+			{
+		        // Runs once per second, so a matching minute is seen about 60 times. Repeated launches
+		        // within that minute rely on ExecuteOtherApplication refusing a second instance.
+		        Timer_AutoDownload();
+			}
+			finally
+			{
+				//タイマー再開
+				_Timer.Start();
+			}
 		}
 
 		/// <summary>タイマー用 ピック割り込み処理(Formsタイマー用)</summary>
