@@ -211,5 +211,16 @@ namespace Tests
             Assert.False(File.Exists(reg) || File.Exists(work));
             Assert.Equal("201|50|1\n330|0|0", Rows("SELECT MessageId, RecordLength, ExistFlag FROM t_Message WHERE MessageId IN (201, 330)"));
         }
+
+        [Fact]
+        public void SettingsWrite_StoppedByAMissingRow_KeepsTheRowsBefore()
+        {
+            List<T_SETTING> rows = new List<T_SETTING> { CDbTable_Setting.MakeSettingItem("Base", "MachineName"), CDbTable_Setting.MakeSettingItem("Base", "NoSuchKey") };
+            CDbTable_Setting table = new CDbTable_Setting();
+            Assert.True(table.ReadSystemSetting(ref rows));
+            rows[0].KeyValue = "試験機";
+            Assert.False(table.WriteSystemSetting(rows));
+            Assert.Equal("TS-500", Rows("SELECT KeyValue FROM t_Setting WHERE KeyName = 'MachineName'"));
+        }
     }
 }

@@ -448,6 +448,10 @@ namespace TS_500PC.Database
             catch (Exception ex)
             {
                 _ErrorMessage = ex.Message;
+                if (_ConnectMode)
+                {
+                    _Db.Close(true);
+                }
                 return false;
             }
             return true;
@@ -511,13 +515,7 @@ namespace TS_500PC.Database
                 _ErrorMessage = _Db.ErrorMessage + ex.ToString();
                 if (_ConnectMode)
                 {
-                    if (bRet)
-                        _Db.Commit();
-                    else
-                    {
-                        _ErrorMessage = _Db.ErrorMessage;
-                        _Db.Rollback();
-                    }
+                    _Db.Rollback();
                     _Db.Close(true);
                 }
                 return false;
@@ -586,15 +584,10 @@ namespace TS_500PC.Database
                 _ErrorMessage = _Db.ErrorMessage + ex.ToString();
                 if (_ConnectMode)
                 {
-                    if (bRet)
-                        _Db.Commit();
-                    else
-                    {
-                        _ErrorMessage = _Db.ErrorMessage;
-                        _Db.Rollback();
-                    }
+                    _Db.Rollback();
                     _Db.Close(true);
                 }
+                return false;
             }
 
             if (_ConnectMode)
@@ -661,15 +654,10 @@ namespace TS_500PC.Database
                 _ErrorMessage = _Db.ErrorMessage + e.ToString();
                 if (_ConnectMode)
                 {
-                    if (bRet)
-                        _Db.Commit();
-                    else
-                    {
-                        _ErrorMessage = _Db.ErrorMessage;
-                        _Db.Rollback();
-                    }
+                    _Db.Rollback();
                     _Db.Close(true);
                 }
+                return false;
             }
 
             if (_ConnectMode)
