@@ -213,6 +213,17 @@ namespace Tests
         }
 
         [Fact]
+        public void MessageUseFlag_FollowsTheDaySteps_OnItsOwnConnection()
+        {
+            TestData.Sql("UPDATE t_Message SET UseFlag = 1 WHERE MessageId = 7");
+            CDbTable_Message table = new CDbTable_Message();
+            table.UpdateUseFlag(new List<T_DAYSTEP> { new T_DAYSTEP { MessageChannel = 5 } });
+            Assert.Equal("5|1\n6|0\n7|0", Rows("SELECT MessageId, UseFlag FROM t_Message WHERE MessageId IN (5, 6, 7)"));
+            table.UpdateUseFlag(new List<T_DAYSTEP> { new T_DAYSTEP { MessageChannel = 6 } });
+            Assert.Equal("5|0\n6|1\n7|0", Rows("SELECT MessageId, UseFlag FROM t_Message WHERE MessageId IN (5, 6, 7)"));
+        }
+
+        [Fact]
         public void SettingsWrite_StoppedByAMissingRow_KeepsTheRowsBefore()
         {
             List<T_SETTING> rows = new List<T_SETTING> { CDbTable_Setting.MakeSettingItem("Base", "MachineName"), CDbTable_Setting.MakeSettingItem("Base", "NoSuchKey") };

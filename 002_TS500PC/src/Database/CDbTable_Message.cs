@@ -162,9 +162,17 @@ namespace TS_500PC.Database
             // message row in the loop below.
             var stepDataList = dayStep.Select(x => x.MessageChannel).Distinct();
 
-            // Uses _Db.Conn directly and never opens or closes it, so this only works when a
-            // CSqLite has been passed in the constructor and is already open. Built with the
-            // parameterless constructor, _Db is still null here.
+            if (_ConnectMode)
+            {
+                this._Db = new CSqLite();
+                //接続OPEN
+                if (!this._Db.Open())
+                {
+                    _ErrorMessage = _Db.ErrorMessage;
+                    return;
+                }
+            }
+
             System.Data.Linq.DataContext dc = new System.Data.Linq.DataContext(_Db.Conn);
             foreach (Entities.T_MESSAGE item in dc.GetTable<Entities.T_MESSAGE>()
                 .OrderBy(x => x.MessageChannelId).ToList())
@@ -187,6 +195,12 @@ namespace TS_500PC.Database
             // Sends every UseFlag change from this DataContext in one SubmitChanges call. Rows
             // whose flag did not change generate no UPDATE.
             dc.SubmitChanges();
+
+            if (_ConnectMode)
+            {
+                //切断
+                _Db.Close(true);
+            }
         }
 
         public bool WriteMessageTbl(int id, int ch, string name, string wavefile, int length, int color, int obnovik, int use,
@@ -216,7 +230,7 @@ namespace TS_500PC.Database
             }
 
             //SQL文のパラメータ部分をparamに定義する。
-            param.Type = new DbType[] { DbType.String, DbType.String, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.UInt32 };
+            param.Type = new DbType[] { DbType.String, DbType.String, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.UInt32, DbType.Int32, DbType.Int32 };
             param.Size = new int[] { 30, 200, 4, 4, 1, 1, 1, 1, 4, 4, 4 };
             param.Direction = new ParameterDirection[] { ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input };
             // The order must match the placeholders p01 to p11 in SQL_UPDATE_MESSAGE. The last two
@@ -276,7 +290,7 @@ namespace TS_500PC.Database
             }
 
             //SQL文のパラメータ部分をparamに定義する。
-            param.Type = new DbType[] { DbType.String, DbType.String, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.UInt32 };
+            param.Type = new DbType[] { DbType.String, DbType.String, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.Int32, DbType.UInt32, DbType.Int32, DbType.Int32 };
             param.Size = new int[] { 30, 200, 4, 4, 1, 1, 1, 1, 4, 4, 4 };
             param.Direction = new ParameterDirection[] { ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input, ParameterDirection.Input };
 
