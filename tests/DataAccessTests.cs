@@ -233,5 +233,26 @@ namespace Tests
             Assert.False(table.WriteSystemSetting(rows));
             Assert.Equal("TS-500", Rows("SELECT KeyValue FROM t_Setting WHERE KeyName = 'MachineName'"));
         }
+
+        [Fact]
+        public void CorrectSetting_RunsInTheCallersTransaction_AndKeepsTheLinesItCannotRead()
+        {
+            TestData.Sql("DELETE FROM t_Setting WHERE Section = 'ObnovikEng' AND KeyName = 'Pitch'");
+            string lines = Rows("SELECT * FROM t_Line");
+            CSettingLogic logic = new CSettingLogic();
+            using (CSqLite db = new CSqLite())
+            {
+                Assert.True(db.Open() && db.StartTransaction());
+                Assert.True(logic.CorrectSetting(db), logic.ErrorMessage);
+                Assert.True(db.Rollback());
+            }
+            Assert.Equal("", Rows("SELECT KeyValue FROM t_Setting WHERE KeyName = 'Pitch' AND Section = 'ObnovikEng'"));
+            Assert.Equal(lines, Rows("SELECT * FROM t_Line"));
+
+            TestData.Sql("UPDATE t_Line SET BellCount = 'x' WHERE LineId = 1");
+            lines = Rows("SELECT * FROM t_Line");
+            Assert.False(logic.CorrectSetting());
+            Assert.Equal(lines, Rows("SELECT * FROM t_Line"));
+        }
     }
 }

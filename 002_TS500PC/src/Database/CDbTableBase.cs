@@ -14,6 +14,8 @@ namespace TS_500PC.Database
     public abstract class CDbTableBase
     {
         protected string _ErrorMessage = string.Empty;
+        /// <summary>呼び出し元の接続。null なら呼び出しごとに自分で開いて閉じる。渡されたときは開閉・コミット・ロールバックを呼び出し元に任せる。</summary>
+        protected CSqLite _Db;
         public string ErrorMessage
         {
             get { return _ErrorMessage; }
@@ -22,8 +24,8 @@ namespace TS_500PC.Database
         /// <summary>テーブルを読み込む(並びは query で指定)</summary>
         protected bool Read<T>(ref List<T> tbl, Func<IQueryable<T>, IQueryable<T>> query) where T : class
         {
-            CSqLite db = new CSqLite();
-            if (!db.Open())
+            CSqLite db = _Db ?? new CSqLite();
+            if (_Db == null && !db.Open())
             {
                 _ErrorMessage = db.ErrorMessage;
                 return false;
@@ -40,7 +42,10 @@ namespace TS_500PC.Database
             }
             finally
             {
-                db.Close(true);
+                if (_Db == null)
+                {
+                    db.Close(true);
+                }
             }
         }
 
@@ -55,8 +60,8 @@ namespace TS_500PC.Database
                 string.Join(", ", cols.Select(p => "\"" + p.Name + "\"")),
                 string.Join(", ", cols.Select((p, i) => string.Format(":p{0:D2}", i + 1))));
 
-            CSqLite db = new CSqLite();
-            if (!db.Open() || !db.StartTransaction())
+            CSqLite db = _Db ?? new CSqLite();
+            if (_Db == null && (!db.Open() || !db.StartTransaction()))
             {
                 _ErrorMessage = db.ErrorMessage;
                 db.Close(true);
@@ -83,6 +88,15 @@ namespace TS_500PC.Database
                 ret = db.ExecNonQuery(sql, MakeParameter(types, cols.Select(p => p.GetValue(row)).ToArray()));
             }
 
+            if (_Db != null)
+            {
+                // 呼び出し元の接続: コミット・ロールバックは呼び出し元が行う
+                if (!ret)
+                {
+                    _ErrorMessage = db.ErrorMessage;
+                }
+                return ret;
+            }
             if (ret)
             {
                 db.Commit();

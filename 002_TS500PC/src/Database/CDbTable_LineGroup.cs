@@ -7,6 +7,12 @@ namespace TS_500PC.Database
     /// <summary>回線(t_Line)とグループ(t_Group)のテーブル</summary>
     public class CDbTable_LineGroup : CDbTableBase
     {
+        /// <summary>Db を渡すとその接続で読み書きする(開閉・コミットは呼び出し元)</summary>
+        public CDbTable_LineGroup(CSqLite Db = null)
+        {
+            _Db = Db;
+        }
+
         public bool ReadGroupTbl(ref List<T_GROUP> GrpTbl)
         {
             return Read(ref GrpTbl, t => t.OrderBy(x => x.GroupId));

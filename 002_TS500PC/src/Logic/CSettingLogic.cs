@@ -726,13 +726,14 @@ namespace TS_500PC.Logic
         /// <returns>true=正常 false=異常</returns>
         public bool UpdateSequrity(stSequrity stSeq)
         {
-            // The write goes through a separate instance, so a failure message stays in that
-            // instance and this object's ErrorMessage is not set.
+            // The write goes through a separate instance, so its failure message is copied to
+            // this object's ErrorMessage.
             CSettingLogic SetLogic = new CSettingLogic();
 
             //セキュリティ設定情報書込み
             if (!SetLogic.WriteSequrity(stSeq))
             {
+                _ErrorMessage = SetLogic.ErrorMessage;
                 return false;
             }
 
@@ -1357,12 +1358,17 @@ namespace TS_500PC.Logic
 
             //回線設定データの補正
             List<T_LINEGROUP> LineGroupData = new List<T_LINEGROUP>();
-            CDbTable_LineGroup DbTblLine = new CDbTable_LineGroup();
+            CDbTable_LineGroup DbTblLine = new CDbTable_LineGroup(Db);
             CInputCheckLogic InputCheck = new CInputCheckLogic();
 
             // The line group table is read and written back on every call, not only when something
             // changed, so rows with null fields are rewritten with empty strings.
-            DbTblLine.ReadLineGroupTbl(ref LineGroupData);//回線設定を文字列変数に詰めるためのデータベース読み込み
+            if (!DbTblLine.ReadLineGroupTbl(ref LineGroupData))//回線設定を文字列変数に詰めるためのデータベース読み込み
+            {
+                //データ取得失敗
+                _ErrorMessage = DbTblLine.ErrorMessage + "「回線設定」データ取得失敗";
+                return false;
+            }
             InputCheck.CheckLineData(LineGroupData);//回線設定の要素がnullの場合""に変更
             if (!DbTblLine.WriteLineGrpTbl(LineGroupData, false, false))
             {
