@@ -231,5 +231,48 @@ namespace Tests
             Assert.False(File.Exists(reg) || File.Exists(work));
             Assert.Equal("201|50|1\n330|0|0", Rows("SELECT MessageId, RecordLength, ExistFlag FROM t_Message WHERE MessageId IN (201, 330)"));
         }
+
+        [Fact]
+        public void MessageUseFlag_FollowsTheDaySteps_OnItsOwnConnection()
+        {
+            TestData.Sql("UPDATE t_Message SET UseFlag = 1 WHERE MessageId = 7");
+            CDbTable_Message table = new CDbTable_Message();
+            table.UpdateUseFlag(new List<T_DAYSTEP> { new T_DAYSTEP { MessageChannel = 5 } });
+            Assert.Equal("5|1\n6|0\n7|0", Rows("SELECT MessageId, UseFlag FROM t_Message WHERE MessageId IN (5, 6, 7)"));
+            table.UpdateUseFlag(new List<T_DAYSTEP> { new T_DAYSTEP { MessageChannel = 6 } });
+            Assert.Equal("5|0\n6|1\n7|0", Rows("SELECT MessageId, UseFlag FROM t_Message WHERE MessageId IN (5, 6, 7)"));
+        }
+
+        [Fact]
+        public void SettingsWrite_StoppedByAMissingRow_KeepsTheRowsBefore()
+        {
+            List<T_SETTING> rows = new List<T_SETTING> { CDbTable_Setting.MakeSettingItem("Base", "MachineName"), CDbTable_Setting.MakeSettingItem("Base", "NoSuchKey") };
+            CDbTable_Setting table = new CDbTable_Setting();
+            Assert.True(table.ReadSystemSetting(ref rows));
+            rows[0].KeyValue = "試験機";
+            Assert.False(table.WriteSystemSetting(rows));
+            Assert.Equal("TS-500", Rows("SELECT KeyValue FROM t_Setting WHERE KeyName = 'MachineName'"));
+        }
+
+        [Fact]
+        public void CorrectSetting_RunsInTheCallersTransaction_AndKeepsTheLinesItCannotRead()
+        {
+            TestData.Sql("DELETE FROM t_Setting WHERE Section = 'ObnovikEng' AND KeyName = 'Pitch'");
+            string lines = Rows("SELECT * FROM t_Line");
+            CSettingLogic logic = new CSettingLogic();
+            using (CSqLite db = new CSqLite())
+            {
+                Assert.True(db.Open() && db.StartTransaction());
+                Assert.True(logic.CorrectSetting(db), logic.ErrorMessage);
+                Assert.True(db.Rollback());
+            }
+            Assert.Equal("", Rows("SELECT KeyValue FROM t_Setting WHERE KeyName = 'Pitch' AND Section = 'ObnovikEng'"));
+            Assert.Equal(lines, Rows("SELECT * FROM t_Line"));
+
+            TestData.Sql("UPDATE t_Line SET BellCount = 'x' WHERE LineId = 1");
+            lines = Rows("SELECT * FROM t_Line");
+            Assert.False(logic.CorrectSetting());
+            Assert.Equal(lines, Rows("SELECT * FROM t_Line"));
+        }
     }
 }
