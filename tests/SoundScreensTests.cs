@@ -206,5 +206,24 @@ namespace Tests
             Assert.All(data.Skip(input.Length), b => Assert.Equal(0xFF, b));
             Assert.Equal((length, 21), ((int)ReadRow(1, "RecordLength"), (int)ReadRow(1, "Format")));
         }
+
+        [Fact]
+        public void Record_OnTheTabbedList_LocksBothTabs_AndClosingBeforeAnyTimeStopsTheRecorder()
+        {
+            TestData.FreshDatabase();
+            TestData.Sql("UPDATE t_Setting SET KeyValue = '4' WHERE Section = 'Base' AND KeyName = 'Mode'");
+            Directory.CreateDirectory(CDefines.SoundDirectory);
+            Environment.SetEnvironmentVariable(SoundCardIn.InputVariable, Wav("mic.wav", 1, 1, 8000, 16, Pcm16(Sine(8000, 0.5))));
+            CSoundRecord recorder;
+            using (frmRecord form = new frmRecord())
+            {
+                form.Show();
+                recorder = Get<CSoundRecord>(form, "Recorder");
+                Assert.Empty(TestData.AnswerMessageBoxes(() => TestData.Call(form, "btnRecord_Click", form, EventArgs.Empty)));
+                Assert.False(Get<DataGridView>(form, "dgvChannelTab1").Enabled || Get<DataGridView>(form, "dgvChannelTab2").Enabled);
+                form.Close();
+            }
+            Assert.False(recorder.Recording);
+        }
     }
 }

@@ -64,7 +64,9 @@ namespace SoundApp
                 // rather than discarded.
                 this.btnRecord_Click(sender, e);
             }
-            if (this.Recorder.Monitoring)
+            // A recording that has no time yet is not saved by the record button; it is
+            // discarded like a monitor, so the input device is closed either way.
+            if (this.Recorder.Recording || this.Recorder.Monitoring)
             {
                 this.Recorder.Stop(null, 0);
             }
@@ -279,6 +281,7 @@ namespace SoundApp
                 CMessageDialog.ShowMessageDialog(CMessageDialog.DialogMessage.Record_RecordMonitorError, this.Recorder.ErrorMessage, this.Text);
                 this.slcLeve.Value = 0;
                 this.SetControlActive();
+                this.SetChannelInfo();
                 return;
             }
             // On a recording error, the audio captured so far is still written and the channel
@@ -360,6 +363,7 @@ namespace SoundApp
         {
             this.SoundMenu.Enabled = false;
             this.dgvChannel.Enabled = false;
+            this.tabChannelList.Enabled = false;
             this.tbrTime.Enabled = false;
             btnRecord.BackgroundImage = SoundApp.Properties.Resources.TS500メッセージ編集_音声操作_停止;
             this.labRecordTitle.Text = "停止";
@@ -377,6 +381,7 @@ namespace SoundApp
         {
             this.SoundMenu.Enabled = false;
             this.dgvChannel.Enabled = false;
+            this.tabChannelList.Enabled = false;
             this.tbrTime.Enabled = false;
             this.btnRecord.Enabled = false;
             btnRecord.BackgroundImage = SoundApp.Properties.Resources.TS500メッセージ編集_音声操作_録音不可;
@@ -394,6 +399,7 @@ namespace SoundApp
         {
             this.SoundMenu.Enabled = true;
             this.dgvChannel.Enabled = true;
+            this.tabChannelList.Enabled = true;
             this.tbrTime.Enabled = true;
             btnRecord.Enabled = true;
             btnRecord.BackgroundImage = SoundApp.Properties.Resources.TS500メッセージ編集_音声操作_録音;
@@ -415,6 +421,7 @@ namespace SoundApp
         {
             this.SoundMenu.Enabled = false;
             this.dgvChannel.Enabled = false;
+            this.tabChannelList.Enabled = false;
             this.tbrTime.Enabled = false;
             // The record button stays enabled while monitoring, so a recording can be started
             // straight from the monitoring state.
