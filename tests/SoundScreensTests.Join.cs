@@ -30,13 +30,17 @@ namespace Tests
             Directory.CreateDirectory(CDefines.SoundDirectory);
             byte[] first = GiveChannelASound(1, 12345, "<sentence/>");
             byte[] second = GiveChannelASound(2, 8000, "");
+            // The join's timer uses the form's controls: any use from another thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
             using (frmJoin form = new frmJoin())
             {
                 form.Show();
                 Get<ComboBox>(form, "cmbSound1").SelectedIndex = 0;
                 Get<ComboBox>(form, "cmbSound2").SelectedIndex = 1;
                 Button save = Get<Button>(form, "btnChannelSave");
-                Pump(() => save.Enabled);
+                var joinErrors = TestData.AnswerMessageBoxes(() => Pump(() => save.Enabled));
+                Control.CheckForIllegalCrossThreadCalls = false;
+                Assert.Empty(joinErrors);
                 Get<ComboBox>(form, "cmbChannel").SelectedIndex = 2;
                 Assert.Empty(TestData.AnswerMessageBoxes(save.PerformClick));
             }

@@ -72,6 +72,8 @@ namespace SoundApp
 
             //タイマー初期化
             this.JoinTimer = new System.Timers.Timer();
+            // Elapsed runs on the form's thread, since it uses the form's controls.
+            this.JoinTimer.SynchronizingObject = this;
             this.JoinTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.OnElapsed_JoinTimer);
             // JoinWait is used both as the timer interval and as the mutex wait, in milliseconds.
             JoinTimer.Interval = JoinWait;              //タイマー間隔（msec単位)
@@ -258,8 +260,8 @@ namespace SoundApp
                 ((ComboBox)sender).Enabled = true;
                 ((ComboBox)sender).Focus();
 
-                // Any change of source restarts the timer. The join then runs JoinWait ms later on
-                // a timer thread instead of inside this handler.
+                // Any change of source restarts the timer. The join then runs JoinWait ms later,
+                // after this handler has returned.
                 JoinTimer?.Start();
             }
         }
