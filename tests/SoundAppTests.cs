@@ -144,6 +144,10 @@ namespace Tests
                 tab2.Rows[2].Selected = true;
                 Assert.Equal(new[] { "選択したチャンネルの割付(音声)を削除しますか？" },
                     DriveUi(DialogResult.Yes, s => true, () => TestData.Call(form, "btnDelete_Click", form, EventArgs.Empty)));
+
+                // A preview locks both tabs' lists until it stops.
+                TestData.Call(form, "SoundPlayCmp_PlayClick", form, new TS_500PC.Control.PlayEventArgs());
+                Assert.False(tab2.Enabled || Get<DataGridView>(form, "dgvChannelTab1").Enabled);
             }
             Assert.False(File.Exists(CDefines.SoundDirectory + "ch203.bin"));
             Assert.Equal("メッセージ203", ReadRow(203, "MessageChannelName"));

@@ -226,7 +226,7 @@ namespace SoundApp
         {
             this.SoundMenu.Enabled = false;
             this.dgvChannel.Enabled = false;
-            // Only dgvChannel is locked; the tab grids stay usable during playback.
+            this.tabChannelList.Enabled = false;
             this.btnDelete.Enabled = false;
         }
 
@@ -237,6 +237,7 @@ namespace SoundApp
         {
             this.SoundMenu.Enabled = true;
             this.dgvChannel.Enabled = true;
+            this.tabChannelList.Enabled = true;
             this.btnDelete.Enabled = true;
         }
         #endregion
