@@ -164,9 +164,13 @@ namespace Tests
                 control.WaveFile = file;
                 Assert.Equal(expected, control.SetImportFileInfo());
             }
-            using (frmConvertDialog dialog = new frmConvertDialog(text, ULaw8k, Path.Combine(TestData.ConfigHome, "failed.bin"), 5))
+            // Unreadable input, and µ-law at another rate, which is not converted.
+            foreach (string input in new[] { text, Wav("ulaw16k.wav", 7, 1, 16000, 8, new byte[16000]) })
             {
-                TestData.AnswerMessageBoxes(() => Assert.Equal(DialogResult.Abort, dialog.ShowDialog()));
+                using (frmConvertDialog dialog = new frmConvertDialog(input, ULaw8k, Path.Combine(TestData.ConfigHome, "failed.bin"), 5))
+                {
+                    TestData.AnswerMessageBoxes(() => Assert.Equal(DialogResult.Abort, dialog.ShowDialog()));
+                }
             }
         }
 

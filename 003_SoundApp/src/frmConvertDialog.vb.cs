@@ -42,6 +42,8 @@ namespace SoundApp
 
 			btnCancel.Focus();
 
+			// Set before the worker starts, so a close right after showing waits for it.
+			Converting = true;
 			bgwConvert.RunWorkerAsync();
 		}
 
@@ -65,8 +67,6 @@ namespace SoundApp
 
 		private void bgwConvert_DoWork(Object sender, DoWorkEventArgs e)
 		{
-			Converting = true;
-
 			CSoundFileRead.ReadFileHeader(InputFile, ref OriginFormat);
 
 			int block_align = (int)ConvertFormat.BitPerSample / 8 * (int)ConvertFormat.ChannelNum;
@@ -343,6 +343,11 @@ namespace SoundApp
 						OutputLength = (int)(OriginFormat.SoundDataLength + non_sound_data.Length);
 					}
 				}
+			}
+			else
+			{
+				// Other rates or channel counts are not converted.
+				return false;
 			}
 
 			return true;
