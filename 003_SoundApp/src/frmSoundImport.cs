@@ -182,6 +182,7 @@ namespace SoundApp
                         (int)CWaveHeader.GetFormatFlag(ConvertFormat.FormatId, ConvertFormat.Frequency),
                         0);
                 }
+                dlg.Dispose();
 
                 // メッセージテーブル更新
                 UpdateMessageTbl();
@@ -208,6 +209,7 @@ namespace SoundApp
         {
             SoundMenu.Enabled = false;
             dgvChannel.Enabled = false;
+            tabChannelList.Enabled = false;
             textFile.Enabled = false;
             btnOpen.Enabled = false;
             btnChannelSave.Enabled = false;
@@ -216,9 +218,11 @@ namespace SoundApp
         {
             SoundMenu.Enabled = true;
             dgvChannel.Enabled = true;
+            tabChannelList.Enabled = true;
             textFile.Enabled = true;
             btnOpen.Enabled = true;
-            btnChannelSave.Enabled = true;
+            // textFile names a file only while one has passed the import check.
+            btnChannelSave.Enabled = File.Exists(textFile.Text);
         }
         #endregion
     }
