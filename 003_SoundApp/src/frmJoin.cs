@@ -472,6 +472,7 @@ namespace SoundApp
         {
             SoundMenu.Enabled = false;
             dgvChannel.Enabled = false;
+            tabChannelList.Enabled = false;
             cmbSound1.Enabled = false;
             cmbSound2.Enabled = false;
             // Only the player that started playback stays enabled, so it can be stopped.
@@ -490,6 +491,7 @@ namespace SoundApp
         {
             SoundMenu.Enabled = true;
             dgvChannel.Enabled = true;
+            tabChannelList.Enabled = true;
             cmbSound1.Enabled = true;
             cmbSound2.Enabled = true;
             PlayCmp1.Enabled = true;
