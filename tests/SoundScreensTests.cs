@@ -164,9 +164,13 @@ namespace Tests
                 control.WaveFile = file;
                 Assert.Equal(expected, control.SetImportFileInfo());
             }
-            using (frmConvertDialog dialog = new frmConvertDialog(text, ULaw8k, Path.Combine(TestData.ConfigHome, "failed.bin"), 5))
+            // Unreadable input, and µ-law at another rate, which is not converted.
+            foreach (string input in new[] { text, Wav("ulaw16k.wav", 7, 1, 16000, 8, new byte[16000]) })
             {
-                TestData.AnswerMessageBoxes(() => Assert.Equal(DialogResult.Abort, dialog.ShowDialog()));
+                using (frmConvertDialog dialog = new frmConvertDialog(input, ULaw8k, Path.Combine(TestData.ConfigHome, "failed.bin"), 5))
+                {
+                    TestData.AnswerMessageBoxes(() => Assert.Equal(DialogResult.Abort, dialog.ShowDialog()));
+                }
             }
         }
 
@@ -213,6 +217,25 @@ namespace Tests
             Assert.All(input.Select((x, i) => Math.Abs(Decode(data[i]) - x) - Math.Abs(x) / 16), d => Assert.True(d <= 8));
             Assert.All(data.Skip(input.Length), b => Assert.Equal(0xFF, b));
             Assert.Equal((length, 21), ((int)ReadRow(1, "RecordLength"), (int)ReadRow(1, "Format")));
+        }
+
+        [Fact]
+        public void Record_OnTheTabbedList_LocksBothTabs_AndClosingBeforeAnyTimeStopsTheRecorder()
+        {
+            TestData.FreshDatabase();
+            TestData.Sql("UPDATE t_Setting SET KeyValue = '4' WHERE Section = 'Base' AND KeyName = 'Mode'");
+            Directory.CreateDirectory(CDefines.SoundDirectory);
+            Environment.SetEnvironmentVariable(SoundCardIn.InputVariable, Wav("mic.wav", 1, 1, 8000, 16, Pcm16(Sine(8000, 0.5))));
+            CSoundRecord recorder;
+            using (frmRecord form = new frmRecord())
+            {
+                form.Show();
+                recorder = Get<CSoundRecord>(form, "Recorder");
+                Assert.Empty(TestData.AnswerMessageBoxes(() => TestData.Call(form, "btnRecord_Click", form, EventArgs.Empty)));
+                Assert.False(Get<DataGridView>(form, "dgvChannelTab1").Enabled || Get<DataGridView>(form, "dgvChannelTab2").Enabled);
+                form.Close();
+            }
+            Assert.False(recorder.Recording);
         }
     }
 }
