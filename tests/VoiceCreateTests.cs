@@ -128,6 +128,7 @@ namespace Tests
             {
                 CTextBoxForObnovikCmp editor = Get<CTextBoxForObnovikCmp>(form, "tbhSpeechText");
                 TestData.Call(form, "SetControlNonActive");
+                Assert.False(Get<TabControl>(form, "tabChannelList").Enabled);
                 editor.SpeechText = "あいう\r\n";
                 Assert.All(Get<List<TextBox>>(editor, "TextBoxList").Take(2), row => Assert.False(row.Enabled));
             }

@@ -1615,6 +1615,7 @@ namespace SoundApp
             // tags and voice cannot change under the running work.
             SoundMenu.Enabled = false;
             this.dgvChannel.Enabled = false;
+            this.tabChannelList.Enabled = false;
             this.btnReadSentence.Enabled = false;
             this.btnReadTemplate.Enabled = false;
             this.btnSaveSentence.Enabled = false;
@@ -1638,6 +1639,7 @@ namespace SoundApp
         {
             SoundMenu.Enabled = true;
             this.dgvChannel.Enabled = true;
+            this.tabChannelList.Enabled = true;
             this.btnReadSentence.Enabled = true;
             this.btnReadTemplate.Enabled = true;
             this.btnSaveSentence.Enabled = true;
