@@ -177,7 +177,7 @@ namespace SoundApp
             }
             string word = textWord.Text;
             int idx = SelectedWord();
-            if (DicLogic.ExsitSameWord(word))
+            if (DicLogic.ExistSameWord(word))
             {
                 if (ShowMessageDialog(DialogMessage.Dictionary_ExistSameWordEng, word, Text) != DialogResult.Yes)
                 {

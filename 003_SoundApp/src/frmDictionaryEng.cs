@@ -252,7 +252,7 @@ namespace SoundApp
             string strWord = this.textWord.Text;
 
             // 同じ単語が存在するか？
-            if (this.DicLogicEng.ExsitSameWord(strWord))
+            if (this.DicLogicEng.ExistSameWord(strWord))
             {
                 // 確認ダイアログ
                 if (CMessageDialog.ShowMessageDialog(CMessageDialog.DialogMessage.Dictionary_ExistSameWordEng, strWord, this.Text) == DialogResult.Yes)

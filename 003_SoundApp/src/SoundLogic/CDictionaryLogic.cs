@@ -48,7 +48,7 @@ namespace SoundApp.SoundLogic
         /// </summary>
         /// <param name="word"></param>
         /// <returns></returns>
-        public bool ExsitSameWord(string word)
+        public bool ExistSameWord(string word)
         {
             //変数
             bool bContain;

@@ -19,13 +19,13 @@ namespace SoundApp.SoundLogic
             ConstWordList = new List<CDictionaryElementEng>();
             ErrorMessage = "";
         }
-        public bool ExsitSameConstWord(string word)
+        public bool ExistSameConstWord(string word)
         {
             // The match is ordinal and case-sensitive.
             return ConstWordList.Any(x => x.Word.Equals(word));
         }
 
-        public bool ExsitSameWord(string word)
+        public bool ExistSameWord(string word)
         {
             return WordList.Any(x => x.Word.Equals(word));
         }
