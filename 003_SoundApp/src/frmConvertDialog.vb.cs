@@ -230,7 +230,7 @@ namespace SoundApp
 				// ch counts filter repetitions, not channels.
 				for (int ch = 0; ch < SAMPLING_RATIO; ch++)
 				{
-					output_value = CCommonLogic.DoubleToPCM(ConvertLpf.CalcurateIIR(AD));
+					output_value = CCommonLogic.DoubleToPCM(ConvertLpf.CalculateIIR(AD));
 
 					IIR_CNT += 1;
 

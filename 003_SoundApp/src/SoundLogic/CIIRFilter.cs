@@ -72,7 +72,7 @@ namespace SoundApp.SoundLogic
         /// Two second-order sections run in series; each keeps its last two internal values, so
         /// samples must be fed in order and Init called between unrelated streams.
         /// </summary>
-        public double CalcurateIIR(double x)
+        public double CalculateIIR(double x)
         {
             double y1;
             // The input is scaled by G0, about 0.01, before the first section.
