@@ -31,7 +31,7 @@ namespace SoundApp
                 //ハンドルされないエラー CatchException
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
                 //Gui
-                Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(OnGuiUnhandedException);
+                Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(OnGuiUnhandledException);
                 //Console
                 AppDomain.CurrentDomain.UnhandledException += new System.UnhandledExceptionEventHandler(OnUnhandledException);
 
@@ -183,7 +183,7 @@ namespace SoundApp
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        static void OnGuiUnhandedException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        static void OnGuiUnhandledException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
             HandleUnhandledException(e.Exception);
         }
