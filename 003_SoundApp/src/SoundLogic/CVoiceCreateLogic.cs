@@ -227,7 +227,7 @@ namespace SoundApp.SoundLogic
             VoiceText.vt_jpn.VT_SetPitchSpeedVolumePause_JPN(int.Parse(SetTbl.Where(x => x.KeyName == "Pitch").Select(x => x.KeyValue).First()),
                                                          speed,
                                                          volume,
-                                                         800, (int)talker);
+                                                         CDefines.DefaultPause, (int)talker);
         }
 
         /// <summary>

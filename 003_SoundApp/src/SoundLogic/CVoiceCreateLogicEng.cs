@@ -233,7 +233,7 @@ namespace SoundApp.SoundLogic
             // Pitch, speed and volume come from the settings table, while the pause argument is
             // always 800, so the pause settings do not reach the engine here. They reach the tags
             // through UpdatePauseTime.
-            ReadSpeaker.vt_eng.VT_SetPitchSpeedVolumePause_ENG(int.Parse(this.SetTbl.Where(x => x.KeyName == "Pitch").Select(x => { return x.KeyValue; }).First()), speed, vol, 800, (int)talker);
+            ReadSpeaker.vt_eng.VT_SetPitchSpeedVolumePause_ENG(int.Parse(this.SetTbl.Where(x => x.KeyName == "Pitch").Select(x => { return x.KeyValue; }).First()), speed, vol, CDefines.DefaultPause, (int)talker);
         }
 
         /// <summary>
