@@ -347,7 +347,7 @@ namespace SoundApp.SoundLogic
                                     -1,
                                     -1,
                                     -1,
-                                    1,
+                                    CDefines.DictionaryIndex,
                                     -1
                                     );
 
@@ -398,7 +398,7 @@ namespace SoundApp.SoundLogic
             // This returns 1 on success. Formats the mapping does not support are sent as -1.
             int conret = VoiceText.vt_jpn.VT_TextToFile_JPN(FormatFlagToVT_FILE_API_FMT(format), _enc.GetBytes(text),
                                 _enc.GetBytes(file),
-                                -1, -1, -1, -1, -1, 1, -1);
+                                -1, -1, -1, -1, -1, CDefines.DictionaryIndex, -1);
 
             if (conret != 1)
             {

@@ -412,7 +412,7 @@ namespace SoundApp.SoundLogic
                 // The file variant writes in one call with no padding. The value 2 in the
                 // dictionary position is fixed, unlike in the raw path, where the caller's
                 // dictionaryIndex is passed.
-                int ret = ReadSpeaker.vt_eng.VT_TextToFile_ENG(this.FormatFlagToVT_FILE_API_FMT(format), _enc.GetBytes(text), _enc.GetBytes(file), (int)talker, -1, -1, -1, -1, 2, -1);
+                int ret = ReadSpeaker.vt_eng.VT_TextToFile_ENG(this.FormatFlagToVT_FILE_API_FMT(format), _enc.GetBytes(text), _enc.GetBytes(file), (int)talker, -1, -1, -1, -1, CDefines.DictionaryIndexEng, -1);
                 if (ret != 1)
                 {
                     this.ErrorMessage = "VT_FILE ErrorCode : " + ret.ToString() + "\r\n";
