@@ -50,14 +50,9 @@ namespace SoundApp.SoundLogic
         /// <returns></returns>
         public bool ExistSameWord(string word)
         {
-            //変数
-            bool bContain;
-
             // The comparison is exact and case-sensitive, so "Tokyo" and "tokyo" count as
             // different words.
-            bContain = WordList.Any(x => x.Word.Equals(word));
-
-            return bContain;
+            return WordList.Any(x => x.Word.Equals(word));
         }
 
         //--------------------------------
@@ -181,10 +176,7 @@ namespace SoundApp.SoundLogic
                     {
                         // Each row is handed to the element constructor as an array of fields, and
                         // quotes around fields are stripped by the parser.
-                        CDictionaryElement dic
-                            = new CDictionaryElement(parser.ReadFields());
-
-                        WordList.Add(dic);
+                        WordList.Add(new CDictionaryElement(parser.ReadFields()));
                     }
                 }
             }

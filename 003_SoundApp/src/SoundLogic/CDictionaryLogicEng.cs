@@ -76,7 +76,6 @@ namespace SoundApp.SoundLogic
         public bool ReadDictionaryFile(string file)
         {
             ErrorMessage = string.Empty;
-            bool ret = true;
             try
             {
                 // A missing file is not an error: the lists stay as they are and true is returned.
@@ -110,7 +109,7 @@ namespace SoundApp.SoundLogic
                         }
                     }
                 }
-                return ret;
+                return true;
             }
             catch (Exception ex)
             {
