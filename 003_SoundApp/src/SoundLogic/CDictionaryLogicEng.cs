@@ -19,13 +19,13 @@ namespace SoundApp.SoundLogic
             ConstWordList = new List<CDictionaryElementEng>();
             ErrorMessage = "";
         }
-        public bool ExsitSameConstWord(string word)
+        public bool ExistSameConstWord(string word)
         {
             // The match is ordinal and case-sensitive.
             return ConstWordList.Any(x => x.Word.Equals(word));
         }
 
-        public bool ExsitSameWord(string word)
+        public bool ExistSameWord(string word)
         {
             return WordList.Any(x => x.Word.Equals(word));
         }
@@ -76,7 +76,6 @@ namespace SoundApp.SoundLogic
         public bool ReadDictionaryFile(string file)
         {
             ErrorMessage = string.Empty;
-            bool ret = true;
             try
             {
                 // A missing file is not an error: the lists stay as they are and true is returned.
@@ -110,7 +109,7 @@ namespace SoundApp.SoundLogic
                         }
                     }
                 }
-                return ret;
+                return true;
             }
             catch (Exception ex)
             {

@@ -233,7 +233,7 @@ namespace SoundApp.SoundLogic
             // Pitch, speed and volume come from the settings table, while the pause argument is
             // always 800, so the pause settings do not reach the engine here. They reach the tags
             // through UpdatePauseTime.
-            ReadSpeaker.vt_eng.VT_SetPitchSpeedVolumePause_ENG(int.Parse(this.SetTbl.Where(x => x.KeyName == "Pitch").Select(x => { return x.KeyValue; }).First()), speed, vol, 800, (int)talker);
+            ReadSpeaker.vt_eng.VT_SetPitchSpeedVolumePause_ENG(int.Parse(this.SetTbl.Where(x => x.KeyName == "Pitch").Select(x => { return x.KeyValue; }).First()), speed, vol, CDefines.DefaultPause, (int)talker);
         }
 
         /// <summary>
@@ -412,7 +412,7 @@ namespace SoundApp.SoundLogic
                 // The file variant writes in one call with no padding. The value 2 in the
                 // dictionary position is fixed, unlike in the raw path, where the caller's
                 // dictionaryIndex is passed.
-                int ret = ReadSpeaker.vt_eng.VT_TextToFile_ENG(this.FormatFlagToVT_FILE_API_FMT(format), _enc.GetBytes(text), _enc.GetBytes(file), (int)talker, -1, -1, -1, -1, 2, -1);
+                int ret = ReadSpeaker.vt_eng.VT_TextToFile_ENG(this.FormatFlagToVT_FILE_API_FMT(format), _enc.GetBytes(text), _enc.GetBytes(file), (int)talker, -1, -1, -1, -1, CDefines.DictionaryIndexEng, -1);
                 if (ret != 1)
                 {
                     this.ErrorMessage = "VT_FILE ErrorCode : " + ret.ToString() + "\r\n";
