@@ -204,7 +204,7 @@ namespace Tests
             Assert.Contains("1|" + (DateTime.Now.Year + 1) + "|1|1|", before[2]);
 
             Setup();
-            ProgramBase._IpcCli = (CIpcClicent)FormatterServices.GetUninitializedObject(typeof(CIpcClicent));
+            ProgramBase._IpcCli = (CIpcClient)FormatterServices.GetUninitializedObject(typeof(CIpcClient));
             ProgramBase._IpcCli.RemoteObject = new IpcRemoteObject();
             using (frmExportIｍport form = new frmExportIｍport(FileOperatMode.FileRead))
             {

@@ -83,7 +83,7 @@ namespace Tests
                 try
                 {
                     TestData.UnregisterIpcChannels();
-                    IpcRemoteObject remote = new CIpcClicent().RemoteObject;
+                    IpcRemoteObject remote = new CIpcClient().RemoteObject;
                     Stopwatch sw = Stopwatch.StartNew();
                     while (true)
                     {

@@ -40,7 +40,7 @@ namespace TS_500PC
                 return false;
             }
 
-            ProgramBase._IpcCli = new CIpcClicent();
+            ProgramBase._IpcCli = new CIpcClient();
             return true;
         }
     }

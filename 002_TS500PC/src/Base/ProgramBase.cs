@@ -1624,7 +1624,7 @@ namespace TS_500PC.Base
         #region 変数定義
 
         /// <summary>Ipc通信 クライアント</summary>
-        public static CIpcClicent _IpcCli;
+        public static CIpcClient _IpcCli;
 
         /// <summary>Ipc通信 サーバー</summary>
         public static CIpcServer _IpcSrv;

@@ -62,14 +62,14 @@ namespace TS_500PC.Logic
     /// <summary>
     /// クライアント。クライアント側からサーバ側の通知に使用
     /// </summary>
-    public class CIpcClicent
+    public class CIpcClient
     {
         /// <summary>
         /// サーバ側RemoteObject
         /// </summary>
         public IpcRemoteObject RemoteObject { get; set; }
 
-        public CIpcClicent()
+        public CIpcClient()
         {
             var clientChannel = new IpcClientChannel();
             ChannelServices.RegisterChannel(clientChannel, false);
