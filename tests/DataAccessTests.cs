@@ -169,7 +169,7 @@ namespace Tests
         [Fact]
         public void FileSave_CopiesTheDatabaseAndReg_InPlaceOfWhatTheFolderHeld()
         {
-            ProgramBase._stSequrity.init(ref ProgramBase._stSequrity);
+            ProgramBase._stSecurity.init(ref ProgramBase._stSecurity);
             WaveFile(Local(ProgramBase._RegPath + "\\MESSAGE\\ch005.bin"), 5, 10);
             File.WriteAllText(Local(ProgramBase._RegPath + "\\VoiceCreateDic.csv"), "試験,しけん");
             WaveFile(Path.Combine(_Folder, "MESSAGE", "ch007.bin"), 7, 10);

@@ -25,8 +25,8 @@ namespace Tests
             Assert.Equal("192.168.0.100", ProgramBase._stInitSelect.IpAdr);
             Assert.Equal(55100, ProgramBase._stInitSelect.Port);
             Assert.Equal(ActionMode.TS500_ExtSound, ProgramBase._stInitSelect.ActMode);
-            Assert.Equal(2, ProgramBase._stSequrity.stUser.Length);
-            Assert.Equal("0", ProgramBase._stSequrity.stUser[1].Auth5);
+            Assert.Equal(2, ProgramBase._stSecurity.stUser.Length);
+            Assert.Equal("0", ProgramBase._stSecurity.stUser[1].Auth5);
             Assert.Equal("30", ProgramBase._stSetting.ReservationTime);
             Assert.Equal("6", ProgramBase._stBSetting.RecCount);
             Assert.NotNull(ProgramBase._IpcCli);

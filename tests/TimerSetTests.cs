@@ -35,7 +35,7 @@ namespace Tests
             TestData.Sql("UPDATE t_Setting SET KeyValue = CASE KeyName WHEN 'IpAddress' THEN '127.0.0.1' ELSE :p01 END " +
                 "WHERE Section = 'Network' AND KeyName IN ('IpAddress', 'ControlPort')", port);
             Assert.True(new CSettingLogic().ReadInitSelect(ref ProgramBase._stInitSelect));
-            ProgramBase._stSequrity.init(ref ProgramBase._stSequrity);
+            ProgramBase._stSecurity.init(ref ProgramBase._stSecurity);
             if (args == null) return;
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));

@@ -30,9 +30,9 @@ namespace TS_500PC
             Common.Database.CSqLiteCommandConnectionHelper.Initialise();
 
             CSettingLogic logic = new CSettingLogic();
-            ProgramBase._stSequrity.init(ref ProgramBase._stSequrity);
+            ProgramBase._stSecurity.init(ref ProgramBase._stSecurity);
             if (!logic.ReadInitSelect(ref ProgramBase._stInitSelect)
-                || !logic.ReadSequrity(ref ProgramBase._stSequrity)
+                || !logic.ReadSecurity(ref ProgramBase._stSecurity)
                 || !logic.ReadSetting(ref ProgramBase._stSetting)
                 || !logic.ReadBSetting(ref ProgramBase._stBSetting))
             {

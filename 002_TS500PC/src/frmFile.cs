@@ -117,7 +117,7 @@ namespace TS_500PC
                     // An Auth5 value of "0" means the logged-in user may not write; all three
                     // buttons then show the greyed icon and are disabled. Other values, other
                     // users, and the logged-out state leave them enabled.
-                    if (ProgramBase._stSequrity.stUser[0].Auth5 == "0") // ユーザ1権限
+                    if (ProgramBase._stSecurity.stUser[0].Auth5 == "0") // ユーザ1権限
                     {
                         // Only Image is replaced here; the hover handlers still change
                         // BackgroundImage, but disabled buttons get no mouse events.
@@ -133,7 +133,7 @@ namespace TS_500PC
                 else if (ProgramBase._stLocalData.LoginUser == LoginUserMode.User2)
                 {
                     // Same rule as User1, read from the second user entry.
-                    if (ProgramBase._stSequrity.stUser[1].Auth5 == "0") // ユーザ2権限
+                    if (ProgramBase._stSecurity.stUser[1].Auth5 == "0") // ユーザ2権限
                     {
                         btnUsbWrite.Image = Resources.TS500データ書込みアイコン_USB03;
                         btnMachineWrite.Image = Resources.TS500データ書込みアイコン_装置03;

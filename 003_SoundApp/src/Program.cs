@@ -136,8 +136,8 @@ namespace SoundApp
                 TS_500PC.Logic.CSettingLogic CSettingLogic = new TS_500PC.Logic.CSettingLogic();
                 // The security structure is reset to its defaults before reading, so a partial
                 // read cannot leave values from an earlier state behind.
-                TS_500PC.Base.ProgramBase._stSequrity.init(ref TS_500PC.Base.ProgramBase._stSequrity);
-                if (CSettingLogic.ReadSequrity(ref TS_500PC.Base.ProgramBase._stSequrity) == false)
+                TS_500PC.Base.ProgramBase._stSecurity.init(ref TS_500PC.Base.ProgramBase._stSecurity);
+                if (CSettingLogic.ReadSecurity(ref TS_500PC.Base.ProgramBase._stSecurity) == false)
                 {
                     MessageBox.Show("設定の読み込みに失敗しました。" + CSettingLogic.ErrorMessage, _ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;

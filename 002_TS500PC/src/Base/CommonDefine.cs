@@ -142,13 +142,13 @@ namespace TS_500PC.Base
     }
 
     /// <summary>セキュリティ設定</summary>
-    public struct stSequrity
+    public struct stSecurity
     {
         public string PassUse, Pass, PassCheck, PassPeriodStartTime, PassPeriodEndTime, LogoffTime, PassLimit, PassPeriod;
         public stUser[] stUser;
 
         /// <summary>初期値に戻す(利用者は2名)</summary>
-        public void init(ref stSequrity st)
+        public void init(ref stSecurity st)
         {
             st.PassUse = ProgramBase.DEFAULT_INIT_PASSWORDUSE;
             st.Pass = ProgramBase.DEFAULT_INIT_PASSWORD;

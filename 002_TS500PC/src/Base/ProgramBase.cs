@@ -1710,7 +1710,7 @@ namespace TS_500PC.Base
         {
             // LogoffTime must hold an integer string, because int.Parse throws on anything else. A
             // value of 0 means the idle timer is off and the last access time is left unchanged.
-            if (int.Parse(_stSequrity.LogoffTime) > 0)
+            if (int.Parse(_stSecurity.LogoffTime) > 0)
             {
                 _stLocalData.LastAccessTime = DateTime.Now;
                 Console.Write("time:{0}\r\n", _stLocalData.LastAccessTime);
@@ -1720,20 +1720,20 @@ namespace TS_500PC.Base
         /// <summary>
         /// セキュリティデータの更新
         /// </summary>
-        public static bool UpdateSequrityData()
+        public static bool UpdateSecurityData()
         {
-            // The new value is thrown away two lines below, where the current _stSequrity replaces
-            // it, so UpdateSequrity is sent whatever security data is in memory now.
-            stSequrity temp = new stSequrity();
+            // The new value is thrown away two lines below, where the current _stSecurity replaces
+            // it, so UpdateSecurity is sent whatever security data is in memory now.
+            stSecurity temp = new stSecurity();
 
             CSettingLogic logic = new CSettingLogic();
 
             temp.init(ref temp);
-            temp = _stSequrity;
+            temp = _stSecurity;
 
             // On failure the error is both logged and shown to the user, and false tells the
             // caller the stored security settings were not changed.
-            if (!logic.UpdateSequrity(temp))
+            if (!logic.UpdateSecurity(temp))
             {
                 WriteTextLog(LogType.WARNING, LOG_CODE_WARNING, 0, string.Format("設定の書き込みに失敗しました。({0})", logic.ErrorMessage));
                 MessageBox.Show("設定の書き込みに失敗しました。", APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -2970,7 +2970,7 @@ namespace TS_500PC.Base
         /// <summary>ts_500 初期設定ｸﾗｽ</summary>
         public static stBSetting _stBSetting = new stBSetting();
         /// <summary>ts_500 初期設定ｸﾗｽ</summary>
-        public static stSequrity _stSequrity = new stSequrity();
+        public static stSecurity _stSecurity = new stSecurity();
         /// <summary>ts_500 初期設定ｸﾗｽ</summary>
         public static stAutoAccount _stAutoAccount = new stAutoAccount();
         /// <summary>ts_500 初期設定ｸﾗｽ</summary>

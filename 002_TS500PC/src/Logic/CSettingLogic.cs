@@ -189,7 +189,7 @@ namespace TS_500PC.Logic
         /// Holds the message of the last failed call and is never cleared on success.
         /// </summary>
         private string _ErrorMessage = string.Empty;
-        private readonly List<T_SETTING> READ_LIST_SEQQURITY = new List<T_SETTING>()
+        private readonly List<T_SETTING> READ_LIST_SECURITY = new List<T_SETTING>()
         {
             MakeSettingItem("Security", "PasswordUse"),
             MakeSettingItem("Security", "Password"),
@@ -559,9 +559,9 @@ namespace TS_500PC.Logic
         /// </summary>
         /// <param name="stVal">設定情報　セキュリティ設定</param>
         /// <returns>true=正常 false=異常</returns>
-        public bool ReadSequrity(ref stSequrity stVal)
+        public bool ReadSecurity(ref stSecurity stVal)
         {
-            List<T_SETTING> linqVal = new List<T_SETTING>(READ_LIST_SEQQURITY);
+            List<T_SETTING> linqVal = new List<T_SETTING>(READ_LIST_SECURITY);
             CDbTable_Setting SelSetting = new CDbTable_Setting();
 
             //本体設定情報読込
@@ -648,9 +648,9 @@ namespace TS_500PC.Logic
         /// </summary>
         /// <param name="stVal">設定情報　セキュリティ設定</param>
         /// <returns>true=正常 false=異常</returns>
-        public bool WriteSequrity(stSequrity stVal)
+        public bool WriteSecurity(stSecurity stVal)
         {
-            List<T_SETTING> linqVal = new List<T_SETTING>(READ_LIST_SEQQURITY);
+            List<T_SETTING> linqVal = new List<T_SETTING>(READ_LIST_SECURITY);
             CDbTable_Setting SelSetting = new CDbTable_Setting();
 
             //パスワード設定
@@ -724,14 +724,14 @@ namespace TS_500PC.Logic
         /// </summary>
         /// <param name="stSeq">セキュリティ設定情報</param>
         /// <returns>true=正常 false=異常</returns>
-        public bool UpdateSequrity(stSequrity stSeq)
+        public bool UpdateSecurity(stSecurity stSeq)
         {
             // The write goes through a separate instance, so its failure message is copied to
             // this object's ErrorMessage.
             CSettingLogic SetLogic = new CSettingLogic();
 
             //セキュリティ設定情報書込み
-            if (!SetLogic.WriteSequrity(stSeq))
+            if (!SetLogic.WriteSecurity(stSeq))
             {
                 _ErrorMessage = SetLogic.ErrorMessage;
                 return false;
@@ -739,61 +739,61 @@ namespace TS_500PC.Logic
 
             //共通変数の更新
             //パスワード設定
-            ProgramBase._stSequrity.PassUse = stSeq.PassUse;
-            ProgramBase._stSequrity.Pass = stSeq.Pass;
-            ProgramBase._stSequrity.PassCheck = stSeq.PassCheck;
+            ProgramBase._stSecurity.PassUse = stSeq.PassUse;
+            ProgramBase._stSecurity.Pass = stSeq.Pass;
+            ProgramBase._stSecurity.PassCheck = stSeq.PassCheck;
             //マスターパスワード有効期間
-            ProgramBase._stSequrity.PassPeriodStartTime = stSeq.PassPeriodStartTime;
-            ProgramBase._stSequrity.PassPeriodEndTime = stSeq.PassPeriodEndTime;
+            ProgramBase._stSecurity.PassPeriodStartTime = stSeq.PassPeriodStartTime;
+            ProgramBase._stSecurity.PassPeriodEndTime = stSeq.PassPeriodEndTime;
             //自動ログオフ時間
-            ProgramBase._stSequrity.LogoffTime = stSeq.LogoffTime;
+            ProgramBase._stSecurity.LogoffTime = stSeq.LogoffTime;
             //パスワード失敗回数
-            ProgramBase._stSequrity.PassLimit = stSeq.PassLimit;
+            ProgramBase._stSecurity.PassLimit = stSeq.PassLimit;
             //期限切れパスワード有効期間
-            ProgramBase._stSequrity.PassPeriod = stSeq.PassPeriod;
+            ProgramBase._stSecurity.PassPeriod = stSeq.PassPeriod;
 
             // 利用者
             // 利用者(1)
             //利用者情報
-            ProgramBase._stSequrity.stUser[0].UserUse = stSeq.stUser[0].UserUse;
-            ProgramBase._stSequrity.stUser[0].Pass = stSeq.stUser[0].Pass;
-            ProgramBase._stSequrity.stUser[0].PassCheck = stSeq.stUser[0].PassCheck;
+            ProgramBase._stSecurity.stUser[0].UserUse = stSeq.stUser[0].UserUse;
+            ProgramBase._stSecurity.stUser[0].Pass = stSeq.stUser[0].Pass;
+            ProgramBase._stSecurity.stUser[0].PassCheck = stSeq.stUser[0].PassCheck;
             //パスワード有効期間
-            ProgramBase._stSequrity.stUser[0].PassPeriodStartTime = stSeq.stUser[0].PassPeriodStartTime;
-            ProgramBase._stSequrity.stUser[0].PassPeriodEndTime = stSeq.stUser[0].PassPeriodEndTime;
+            ProgramBase._stSecurity.stUser[0].PassPeriodStartTime = stSeq.stUser[0].PassPeriodStartTime;
+            ProgramBase._stSecurity.stUser[0].PassPeriodEndTime = stSeq.stUser[0].PassPeriodEndTime;
             //権限
-            ProgramBase._stSequrity.stUser[0].Auth1 = stSeq.stUser[0].Auth1;
-            ProgramBase._stSequrity.stUser[0].Auth2 = stSeq.stUser[0].Auth2;
-            ProgramBase._stSequrity.stUser[0].Auth3 = stSeq.stUser[0].Auth3;
-            ProgramBase._stSequrity.stUser[0].Auth4 = stSeq.stUser[0].Auth4;
-            ProgramBase._stSequrity.stUser[0].Auth5 = stSeq.stUser[0].Auth5;
-            ProgramBase._stSequrity.stUser[0].Auth6 = stSeq.stUser[0].Auth6;
-            ProgramBase._stSequrity.stUser[0].Auth7 = stSeq.stUser[0].Auth7;
-            ProgramBase._stSequrity.stUser[0].Auth8 = stSeq.stUser[0].Auth8;
-            ProgramBase._stSequrity.stUser[0].Auth9 = stSeq.stUser[0].Auth9;
-            ProgramBase._stSequrity.stUser[0].Auth10 = stSeq.stUser[0].Auth10;
-            ProgramBase._stSequrity.stUser[0].Auth11 = stSeq.stUser[0].Auth11;
+            ProgramBase._stSecurity.stUser[0].Auth1 = stSeq.stUser[0].Auth1;
+            ProgramBase._stSecurity.stUser[0].Auth2 = stSeq.stUser[0].Auth2;
+            ProgramBase._stSecurity.stUser[0].Auth3 = stSeq.stUser[0].Auth3;
+            ProgramBase._stSecurity.stUser[0].Auth4 = stSeq.stUser[0].Auth4;
+            ProgramBase._stSecurity.stUser[0].Auth5 = stSeq.stUser[0].Auth5;
+            ProgramBase._stSecurity.stUser[0].Auth6 = stSeq.stUser[0].Auth6;
+            ProgramBase._stSecurity.stUser[0].Auth7 = stSeq.stUser[0].Auth7;
+            ProgramBase._stSecurity.stUser[0].Auth8 = stSeq.stUser[0].Auth8;
+            ProgramBase._stSecurity.stUser[0].Auth9 = stSeq.stUser[0].Auth9;
+            ProgramBase._stSecurity.stUser[0].Auth10 = stSeq.stUser[0].Auth10;
+            ProgramBase._stSecurity.stUser[0].Auth11 = stSeq.stUser[0].Auth11;
 
             // 利用者(2)
             //利用者情報
-            ProgramBase._stSequrity.stUser[1].UserUse = stSeq.stUser[1].UserUse;
-            ProgramBase._stSequrity.stUser[1].Pass = stSeq.stUser[1].Pass;
-            ProgramBase._stSequrity.stUser[1].PassCheck = stSeq.stUser[1].PassCheck;
+            ProgramBase._stSecurity.stUser[1].UserUse = stSeq.stUser[1].UserUse;
+            ProgramBase._stSecurity.stUser[1].Pass = stSeq.stUser[1].Pass;
+            ProgramBase._stSecurity.stUser[1].PassCheck = stSeq.stUser[1].PassCheck;
             //パスワード有効期間
-            ProgramBase._stSequrity.stUser[1].PassPeriodStartTime = stSeq.stUser[1].PassPeriodStartTime;
-            ProgramBase._stSequrity.stUser[1].PassPeriodEndTime = stSeq.stUser[1].PassPeriodEndTime;
+            ProgramBase._stSecurity.stUser[1].PassPeriodStartTime = stSeq.stUser[1].PassPeriodStartTime;
+            ProgramBase._stSecurity.stUser[1].PassPeriodEndTime = stSeq.stUser[1].PassPeriodEndTime;
             //権限
-            ProgramBase._stSequrity.stUser[1].Auth1 = stSeq.stUser[1].Auth1;
-            ProgramBase._stSequrity.stUser[1].Auth2 = stSeq.stUser[1].Auth2;
-            ProgramBase._stSequrity.stUser[1].Auth3 = stSeq.stUser[1].Auth3;
-            ProgramBase._stSequrity.stUser[1].Auth4 = stSeq.stUser[1].Auth4;
-            ProgramBase._stSequrity.stUser[1].Auth5 = stSeq.stUser[1].Auth5;
-            ProgramBase._stSequrity.stUser[1].Auth6 = stSeq.stUser[1].Auth6;
-            ProgramBase._stSequrity.stUser[1].Auth7 = stSeq.stUser[1].Auth7;
-            ProgramBase._stSequrity.stUser[1].Auth8 = stSeq.stUser[1].Auth8;
-            ProgramBase._stSequrity.stUser[1].Auth9 = stSeq.stUser[1].Auth9;
-            ProgramBase._stSequrity.stUser[1].Auth10= stSeq.stUser[1].Auth10;
-            ProgramBase._stSequrity.stUser[1].Auth11 = stSeq.stUser[1].Auth11;
+            ProgramBase._stSecurity.stUser[1].Auth1 = stSeq.stUser[1].Auth1;
+            ProgramBase._stSecurity.stUser[1].Auth2 = stSeq.stUser[1].Auth2;
+            ProgramBase._stSecurity.stUser[1].Auth3 = stSeq.stUser[1].Auth3;
+            ProgramBase._stSecurity.stUser[1].Auth4 = stSeq.stUser[1].Auth4;
+            ProgramBase._stSecurity.stUser[1].Auth5 = stSeq.stUser[1].Auth5;
+            ProgramBase._stSecurity.stUser[1].Auth6 = stSeq.stUser[1].Auth6;
+            ProgramBase._stSecurity.stUser[1].Auth7 = stSeq.stUser[1].Auth7;
+            ProgramBase._stSecurity.stUser[1].Auth8 = stSeq.stUser[1].Auth8;
+            ProgramBase._stSecurity.stUser[1].Auth9 = stSeq.stUser[1].Auth9;
+            ProgramBase._stSecurity.stUser[1].Auth10= stSeq.stUser[1].Auth10;
+            ProgramBase._stSecurity.stUser[1].Auth11 = stSeq.stUser[1].Auth11;
 
             return true;
         }
