@@ -13,7 +13,7 @@ namespace TS_500PC.Database
         }
 
         /// <summary>テーブルを tbl の行で置き換える</summary>
-        public bool WritHolidayTbl(List<T_HOLIDAY> tbl)
+        public bool WriteHolidayTbl(List<T_HOLIDAY> tbl)
         {
             return Write(tbl);
         }

@@ -494,7 +494,7 @@ namespace TS_500PC.Logic
                         }
 
                         // 祝日
-                        if (objHoliday.WritHolidayTbl(HolidayTbl) == false)
+                        if (objHoliday.WriteHolidayTbl(HolidayTbl) == false)
                         {
                             this._ErrorMessage = objHoliday.ErrorMessage;
                             return false;
