@@ -439,7 +439,7 @@ namespace TS_500PC.Logic
                     }
 
                     // 日課ステップ
-                    if (objInputCheck.CheckDatStepData(DayStepTbl) == false)
+                    if (objInputCheck.CheckDayStepData(DayStepTbl) == false)
                     {
                         this._ErrorMessage = string.Format("入力範囲外のデータがあります。（日課ステップ）{0}", objInputCheck.ErrorMessage);
                         return false;

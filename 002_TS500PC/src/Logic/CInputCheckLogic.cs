@@ -93,7 +93,7 @@ namespace TS_500PC.Logic
         }
 
         /// <summary>日課ステップのチェック</summary>
-        public bool CheckDatStepData(List<T_DAYSTEP> DayStepTbl)
+        public bool CheckDayStepData(List<T_DAYSTEP> DayStepTbl)
         {
             return DayStepTbl.All(x => InRange("グループ", x.GroupId, B.MIN_DAYSTEP_GROUPID, B.MAX_DAYSTEP_GROUPID)
                 && InRange("パターン", x.PatternId, B.MIN_DAYSTEP_PATTERNID, B.MAX_DAYSTEP_PATTERNID)
