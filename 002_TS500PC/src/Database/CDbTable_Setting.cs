@@ -51,7 +51,7 @@ namespace TS_500PC.Database
         public const string KEYNAME_MESSAGE_REPEAT = "MessageRepeat";
         public const string KEYNAME_MESSAGE_TIME = "MessageTime";
         public const string KEYNAME_RESERVATION_TIME = "ReservationTime";
-        public const string KEYNAME_DISCONECT_CHECK = "DisconnectCheck";
+        public const string KEYNAME_DISCONNECT_CHECK = "DisconnectCheck";
         public const string KEYNAME_PREMESSAGE = "PreMessage";
         public const string KEYNAME_HOLIDAY_IN_LIEU = "HolidayInLieu";
 

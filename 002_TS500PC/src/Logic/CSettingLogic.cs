@@ -30,7 +30,7 @@ namespace TS_500PC.Logic
         private const int INDEX_IP_ADDRESS = 2;
         private const int INDEX_IP_PORTNO = 3;
         private const int INDEX_ACT_MODE = 4;
-        private const int INDEX_SHEDULE_USE = 5;
+        private const int INDEX_SCHEDULE_USE = 5;
         #endregion
 
         #region セキュリティ設定
@@ -78,7 +78,7 @@ namespace TS_500PC.Logic
 
         #region TS-500本体設定
         private const int INDEX_RESERVATION_TIME = 0;
-        private const int INDEX_DISCONECT_CHECK = 1;
+        private const int INDEX_DISCONNECT_CHECK = 1;
         private const int INDEX_MESSAGE_TIME = 2;
         private const int INDEX_PREMESSAGE = 3;
         private const int INDEX_TIME_ACCOUNT = 4;
@@ -450,7 +450,7 @@ namespace TS_500PC.Logic
             }
 
             //回線スケジュール
-            if (linqVal[INDEX_SHEDULE_USE].KeyValue == "1")
+            if (linqVal[INDEX_SCHEDULE_USE].KeyValue == "1")
             {
                 stVal.ScheduleUse = true;
             }
@@ -508,11 +508,11 @@ namespace TS_500PC.Logic
             //回線スケジュール
             if (stVal.ScheduleUse)
             {
-                linqVal[INDEX_SHEDULE_USE].KeyValue = "1";
+                linqVal[INDEX_SCHEDULE_USE].KeyValue = "1";
             }
             else
             {
-                linqVal[INDEX_SHEDULE_USE].KeyValue = "0";
+                linqVal[INDEX_SCHEDULE_USE].KeyValue = "0";
             }
 
             //本体設定情報書込み
@@ -819,7 +819,7 @@ namespace TS_500PC.Logic
 
             //本体設定
             stVal.ReservationTime = linqVal[INDEX_RESERVATION_TIME].KeyValue;
-            stVal.DisconnectCheck = linqVal[INDEX_DISCONECT_CHECK].KeyValue;
+            stVal.DisconnectCheck = linqVal[INDEX_DISCONNECT_CHECK].KeyValue;
             stVal.MessageTime = linqVal[INDEX_MESSAGE_TIME].KeyValue;
             stVal.PreMessage = linqVal[INDEX_PREMESSAGE].KeyValue;
 
@@ -948,7 +948,7 @@ namespace TS_500PC.Logic
 
             //本体設定
             linqVal[INDEX_RESERVATION_TIME].KeyValue = stVal.ReservationTime;
-            linqVal[INDEX_DISCONECT_CHECK].KeyValue = stVal.DisconnectCheck;
+            linqVal[INDEX_DISCONNECT_CHECK].KeyValue = stVal.DisconnectCheck;
             linqVal[INDEX_MESSAGE_TIME].KeyValue = stVal.MessageTime;
             linqVal[INDEX_PREMESSAGE].KeyValue = stVal.PreMessage;
 
