@@ -685,14 +685,12 @@ namespace TS_500PC.Database
 
         private static T_SETTING MakeSettingItem(string section, string key, string value)
         {
-            var item = new T_SETTING()
+            return new T_SETTING()
             {
                 Section = section,
                 KeyName = key,
                 KeyValue = value,
             };
-
-            return item;
         }
 
         #region IDisposable Support
