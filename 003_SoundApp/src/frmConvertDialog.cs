@@ -197,7 +197,7 @@ namespace SoundApp
 			short output_value = 0;
 
 			byte[] output_buffer = new byte[convert_byte_per_sample];
-			byte[] buffer = new byte[28800000];
+			byte[] buffer = new byte[CDefines.SoundBufferLength];
 
 			OutputLength = 0;
 
@@ -205,26 +205,26 @@ namespace SoundApp
 			{
 				// A refill happens only when data_counter lands exactly on a buffer boundary, so
 				// origin_block_align must divide 28,800,000.
-				if ((data_counter % 28800000 == 0))
+				if ((data_counter % CDefines.SoundBufferLength == 0))
 				{
-					if ((OriginFormat.SoundDataLength - data_counter < 28800000u))
+					if ((OriginFormat.SoundDataLength - data_counter < CDefines.SoundBufferLength))
 					{
 						CSoundFileRead.ReadWaveData(InputFile, OriginFormat, ref buffer, data_counter, (int)(OriginFormat.SoundDataLength - data_counter));
 					}
 					else
 					{
-						CSoundFileRead.ReadWaveData(InputFile, OriginFormat, ref buffer, data_counter, 28800000);
+						CSoundFileRead.ReadWaveData(InputFile, OriginFormat, ref buffer, data_counter, CDefines.SoundBufferLength);
 					}
 				}
 
 				if ((int)OriginFormat.ChannelNum == 1)
 				{
-					AD = ReadSample(buffer, (int)(data_counter % 28800000u));
+					AD = ReadSample(buffer, (int)(data_counter % CDefines.SoundBufferLength));
 				}
 				else
 				{
 					// Stereo is mixed down to mono by averaging the first two channels.
-					AD = (ReadSample(buffer, (int)(data_counter % 28800000u)) + ReadSample(buffer, (int)(data_counter % 28800000u + origin_byte_per_sample))) / 2;
+					AD = (ReadSample(buffer, (int)(data_counter % CDefines.SoundBufferLength)) + ReadSample(buffer, (int)(data_counter % CDefines.SoundBufferLength + origin_byte_per_sample))) / 2;
 				}
 
 				// ch counts filter repetitions, not channels.
@@ -304,7 +304,7 @@ namespace SoundApp
 
 		private bool ConvertULawtoULaw(ref byte[] output_data)
 		{
-			byte[] buffer = new byte[28800000];
+			byte[] buffer = new byte[CDefines.SoundBufferLength];
 
 			if (OriginFormat.Frequency == ConvertFormat.Frequency && OriginFormat.ChannelNum == ConvertFormat.ChannelNum && OriginFormat.BitPerSample == ConvertFormat.BitPerSample)
 			{
@@ -315,27 +315,27 @@ namespace SoundApp
 						return false;
 					}
 
-					if ((data_counter % 28800000 == 0))
+					if ((data_counter % CDefines.SoundBufferLength == 0))
 					{
-						if ((OriginFormat.SoundDataLength - data_counter < 28800000))
+						if ((OriginFormat.SoundDataLength - data_counter < CDefines.SoundBufferLength))
 						{
 							CSoundFileRead.ReadWaveData(InputFile, OriginFormat, ref buffer, data_counter, (int)(OriginFormat.SoundDataLength - data_counter));
 						}
 						else
 						{
-							CSoundFileRead.ReadWaveData(InputFile, OriginFormat, ref buffer, data_counter, 28800000);
+							CSoundFileRead.ReadWaveData(InputFile, OriginFormat, ref buffer, data_counter, CDefines.SoundBufferLength);
 						}
 					}
 					// Strictly less than, so a chunk ending exactly at the data end takes the
 					// padding branch.
 					if ((data_counter + output_data.Length < OriginFormat.SoundDataLength))
 					{
-						FileWriter.Write(buffer, (int)(data_counter % 28800000), output_data.Length);
+						FileWriter.Write(buffer, (int)(data_counter % CDefines.SoundBufferLength), output_data.Length);
 						bgwConvert.ReportProgress((int)((data_counter * 100ul) / OriginFormat.SoundDataLength));
 					}
 					else
 					{
-						FileWriter.Write(buffer, (int)(data_counter % 28800000), (int)(OriginFormat.SoundDataLength - data_counter));
+						FileWriter.Write(buffer, (int)(data_counter % CDefines.SoundBufferLength), (int)(OriginFormat.SoundDataLength - data_counter));
 
 						byte[] non_sound_data = CCommonLogic.NonSoundAlignment(OriginFormat.SoundDataLength, ConvertFormat.FormatId, ConvertFormat.ChannelNum, ConvertFormat.Frequency, ConvertFormat.BitPerSample);
 						FileWriter.Write(non_sound_data, 0, non_sound_data.Length);
