@@ -311,7 +311,7 @@ namespace SoundApp
                             JoinFile = _WaveFile1 + _WaveFile2;
 
                             //結合後のデータ長が上限以内の場合
-                            if (_Info1.SoundDataLength + _Info2.SoundDataLength <= 172800000L)
+                            if (_Info1.SoundDataLength + _Info2.SoundDataLength <= CDefines.MessageMaxLength)
                             {
                                 using (FileStream outFile = new FileStream(CDefines.TempVoiceFile, FileMode.Create))
                                 {
@@ -449,7 +449,7 @@ namespace SoundApp
                     else
                     {
                         // The size recorded for the channel is the raw clip's length in bytes. The
-                        // cast to int holds because the join is capped at 172800000 bytes.
+                        // cast to int holds because the join is capped at CDefines.MessageMaxLength bytes.
                         ChLogic.UpdateChannelList(_SelectedChannelId, (int)new FileInfo(CDefines.TempVoiceFile).Length, 0, 1, (int)Format, _WashaFlag);
                         //一時テーブル更新
                         UpdateMessageTbl();
