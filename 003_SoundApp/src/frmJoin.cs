@@ -37,8 +37,7 @@ namespace SoundApp
             }
 
             //標準メニューバー初期化
-            SoundApp.Control.CSoundMenu.SoundFunc func = SoundApp.Control.CSoundMenu.SoundFunc.Func_Join;
-            SoundMenu.SelectedButton = func;
+            SoundMenu.SelectedButton = SoundApp.Control.CSoundMenu.SoundFunc.Func_Join;
 
             //音声結合コンボボックスを初期化
             ShowChannelCmb(this.cmbSound1);
