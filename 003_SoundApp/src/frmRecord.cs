@@ -114,7 +114,7 @@ namespace SoundApp
             // During playback the timer writes Value itself, and that must not move StartTime.
             if (!this.Player.Playing && !this.Recorder.Recording && !this.Recorder.Monitoring)
             {
-                this.labPlayTime.Text = CCommonLogic.GetSoundTimeStamp((long)tbrTime.Value);
+                this.labPlayTime.Text = CCommonLogic.GetSoundTimeStamp(tbrTime.Value);
                 this.Player.StartTime = tbrTime.Value;
             }
         }
