@@ -227,8 +227,7 @@ namespace SoundApp
 					AD = (ReadSample(buffer, (int)(data_counter % CDefines.SoundBufferLength)) + ReadSample(buffer, (int)(data_counter % CDefines.SoundBufferLength + origin_byte_per_sample))) / 2;
 				}
 
-				// ch counts filter repetitions, not channels.
-				for (int ch = 0; ch < SAMPLING_RATIO; ch++)
+				for (int repeat_counter = 0; repeat_counter < SAMPLING_RATIO; repeat_counter++)
 				{
 					output_value = CCommonLogic.DoubleToPCM(ConvertLpf.CalcurateIIR(AD));
 
