@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Data write and read through a folder: CDataAccess's exchange files, frmFile's save and frmExportIｍport.</summary>
+    /// <summary>Data write and read through a folder: CDataAccess's exchange files, frmFile's save and frmExportImport.</summary>
     public class DataAccessTests
     {
         private static readonly Type DataAccess = typeof(CSettingLogic).Assembly.GetType("TS_500PC.Logic.CDataAccess");
@@ -194,7 +194,7 @@ namespace Tests
             WaveFile(Path.Combine(_Folder, "MESSAGE", "ch007.bin"), 7, 10);
             Assert.True(new CSettingLogic().ReadInitSelect(ref ProgramBase._stInitSelect));
             History();
-            using (frmExportIｍport form = new frmExportIｍport(FileOperatMode.UsbWrite))
+            using (frmExportImport form = new frmExportImport(FileOperatMode.UsbWrite))
             {
                 Assert.Equal(new[] { "USB書込みに成功しました。" }, Answer(() => TestData.Call(form, "btnExecute_Click", null, EventArgs.Empty)));
             }
@@ -206,7 +206,7 @@ namespace Tests
             Setup();
             ProgramBase._IpcCli = (CIpcClicent)FormatterServices.GetUninitializedObject(typeof(CIpcClicent));
             ProgramBase._IpcCli.RemoteObject = new IpcRemoteObject();
-            using (frmExportIｍport form = new frmExportIｍport(FileOperatMode.FileRead))
+            using (frmExportImport form = new frmExportImport(FileOperatMode.FileRead))
             {
                 ((CheckBox)TestData.Field(form.GetType(), "chkSchedule").GetValue(form)).Checked = true;
                 Assert.Equal(new[] { "データ読込に成功しました。" }, Answer(() => TestData.Call(form, "btnExecute_Click", null, EventArgs.Empty)));

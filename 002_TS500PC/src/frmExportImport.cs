@@ -13,11 +13,11 @@ using TS_500PC.SoundLogic;
 namespace TS_500PC
 {
     /// <summary>
-    /// データ書込み/読込み(クラス名の「ｍ」は全角、frmFile の呼び出しのとおり)。
+    /// データ書込み/読込み。
     /// USB書込み(UsbWrite)は選んだフォルダへ受け渡しファイルを書き出し、データ読込(FileRead / UsbRead)は選んだフォルダから取り込む。
     /// 装置書込み(MachineWrite)は作業フォルダへ書き出して装置へ FTP で送り、装置読込(MachineRead)は装置から作業フォルダへ受け取って取り込む。
     /// </summary>
-    public class frmExportIｍport : frmWinProcBase
+    public class frmExportImport : frmWinProcBase
     {
         private readonly FileOperatMode _Mode;
         private readonly CheckBox chkInitSet = new CheckBox { Name = "chkInitSet", Text = "初期設定", Checked = true };
@@ -27,7 +27,7 @@ namespace TS_500PC
         private readonly RadioButton rdbUsb = new RadioButton { Name = "rdbUsb", Text = "USB(SYUKEI)から読込" };
         private readonly RadioButton rdbMachine = new RadioButton { Name = "rdbMachine", Text = "装置から読込" };
 
-        public frmExportIｍport(FileOperatMode Mode)
+        public frmExportImport(FileOperatMode Mode)
         {
             _Mode = Mode;
             bool Read = Mode == FileOperatMode.FileRead || Mode == FileOperatMode.UsbRead || Mode == FileOperatMode.MachineRead;

@@ -265,7 +265,7 @@ namespace TS_500PC
         /// </summary>
         private void btnUsbWrite_Click(object sender, EventArgs e)
         {
-            using (frmExportIｍport frm = new frmExportIｍport(FileOperatMode.UsbWrite))
+            using (frmExportImport frm = new frmExportImport(FileOperatMode.UsbWrite))
             {
                 frm.ShowDialog(this);
             }
@@ -298,7 +298,7 @@ namespace TS_500PC
                 return;
             }
 
-            using (frmExportIｍport frm = new frmExportIｍport(FileOperatMode.MachineWrite))
+            using (frmExportImport frm = new frmExportImport(FileOperatMode.MachineWrite))
             {
                 frm.ShowDialog(this);
             }

@@ -27,7 +27,7 @@ namespace TS_500PC
             Controls.Add(pnlMenu);
 
             AddButton("btnFile", "データ書込み", (s, e) => ShowDialogOf(new frmFile()));
-            AddButton("btnDataRead", "データ読込", (s, e) => ShowDialogOf(new frmExportIｍport(FileOperatMode.FileRead)));
+            AddButton("btnDataRead", "データ読込", (s, e) => ShowDialogOf(new frmExportImport(FileOperatMode.FileRead)));
             AddButton("btnTimerSet", "応答/タイマー", (s, e) => ShowDialogOf(new frmTimerSet()));
             AddButton("btnSelectMachine", "接続先装置", (s, e) => ShowDialogOf(new frmSelectMachine()));
             AddButton("btnSystemInfo", "バージョン情報", (s, e) => ShowDialogOf(new frmSystemInfo(_LoginMode)));
