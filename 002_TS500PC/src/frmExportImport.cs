@@ -133,7 +133,7 @@ namespace TS_500PC
                 Settings.Default.FileExportPathHistory = Folder;
                 Settings.Default.Save();
             }
-            ProgramBase.WriteTextLog(LogType.INFO, 1, 0, string.Format("{0}に成功しました。", Name));
+            ProgramBase.WriteTextLog(LogType.INFO, ProgramBase.LOG_CODE_INFO, 0, string.Format("{0}に成功しました。", Name));
             MessageBox.Show(string.Format("{0}に成功しました。", Name), ProgramBase.APP_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 

@@ -355,7 +355,7 @@ namespace TS_500PC
                     // The database is required: without it nothing is copied and the save is
                     // reported as failed. The dictionary, sentence and sound files that follow are
                     // optional and are skipped silently when missing.
-                    ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, "ファイル保存に失敗しました。(データベースファイルなし)");
+                    ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, "ファイル保存に失敗しました。(データベースファイルなし)");
                     System.Windows.Forms.MessageBox.Show("ファイル保存に失敗しました。", "TS-500データ入力ソフト"
                         , MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -403,7 +403,7 @@ namespace TS_500PC
             {
                 // Any exception during copying stops the save partway, so the target folder may
                 // hold only some of the files; the folder is then not recorded in the history.
-                ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, string.Format("ファイル保存に失敗しました。{0}", ex.Message));
+                ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("ファイル保存に失敗しました。{0}", ex.Message));
                 System.Windows.Forms.MessageBox.Show("ファイル保存に失敗しました。", "TS-500データ入力ソフト"
                     , MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -418,7 +418,7 @@ namespace TS_500PC
             Settings.Default.FileSavePathHistory = saveFolder;
             Settings.Default.Save();
 
-            ProgramBase.WriteTextLog(LogType.INFO, 1, 0, "ファイル保存に成功しました。");
+            ProgramBase.WriteTextLog(LogType.INFO, ProgramBase.LOG_CODE_INFO, 0, "ファイル保存に成功しました。");
             System.Windows.Forms.MessageBox.Show("ファイル保存に成功しました。", "TS-500データ入力ソフト"
                 , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 

@@ -49,18 +49,18 @@ namespace TS_500PC
             byte[] ResBytesRecv = new byte[256];
             if (!_TcpLogic.SendRecv(CTcpLogic.CMD_MOVE_UP, new byte[0], ref ResBytesRecv, false))
             {
-                ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, string.Format("本体装置との通信に失敗しました。（繰上げ応答）({0})", _TcpLogic.ErrorMessage));
+                ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("本体装置との通信に失敗しました。（繰上げ応答）({0})", _TcpLogic.ErrorMessage));
                 MessageBox.Show(this, "本体装置との通信に失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DialogResult = DialogResult.No;
             }
             else if (_TcpLogic.ErrorCode != 0)
             {
-                ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, CTcpLogic.ConvCodeToStr(string.Format("繰上げ応答に失敗しました。({0})", _TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
+                ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, CTcpLogic.ConvCodeToStr(string.Format("繰上げ応答に失敗しました。({0})", _TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
                 MessageBox.Show(this, CTcpLogic.ConvCodeToStr("繰上げ応答に失敗しました。", _TcpLogic.ErrorCode, false), "TS-500データ入力ソフト", MessageBoxButtons.OK, CTcpLogic.ConvCodeToIcon(_TcpLogic.ErrorCode));
             }
             else
             {
-                ProgramBase.WriteTextLog(LogType.INFO, 1, 0, "繰上げ応答を開始しました。");
+                ProgramBase.WriteTextLog(LogType.INFO, ProgramBase.LOG_CODE_INFO, 0, "繰上げ応答を開始しました。");
                 DialogResult = DialogResult.OK;
             }
         }

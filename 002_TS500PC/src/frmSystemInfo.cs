@@ -71,7 +71,7 @@ namespace TS_500PC
 			if( dbSetting.ReadSystemSetting( ref settingList, "Base", "DatabaseVer" ) == false ) {
 				// The log text says writing although this is a read; the remaining version labels
 				// are still set below.
-				ProgramBase.WriteTextLog( LogType.WARNING, 256, 0, string.Format( "設定書き込みに失敗しました。({0})", dbSetting.ErrorMessage ) );
+				ProgramBase.WriteTextLog( LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format( "設定書き込みに失敗しました。({0})", dbSetting.ErrorMessage ) );
 				MessageBox.Show( "設定読み込みに失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error );
 			} else {
 				// Reached only when the read succeeded; an empty list would still throw here.

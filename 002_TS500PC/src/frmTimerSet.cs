@@ -145,7 +145,7 @@ namespace TS_500PC
                     this._TcpSending = false;
                     if (!Res)
                     {
-                        TS_500PC.Base.ProgramBase.WriteTextLog(TS_500PC.Base.LogType.WARNING, 256, 0,
+                        TS_500PC.Base.ProgramBase.WriteTextLog(TS_500PC.Base.LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0,
                             CTcpLogic.ConvCodeToStr(
                             string.Format("本体装置との通信に失敗しました。（画面ロック）({0})", this._TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
                         MessageBox.Show(CTcpLogic.ConvCodeToStr("本体装置との通信に失敗しました。", _TcpLogic.ErrorCode, false), "TS-500データ入力ソフト", MessageBoxButtons.OK, CTcpLogic.ConvCodeToIcon(_TcpLogic.ErrorCode));
@@ -159,7 +159,7 @@ namespace TS_500PC
             catch (Exception ex)
             {
                 this._TcpSending = false;
-                TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, string.Format("本体装置との通信に失敗しました。({0})", ex.Message));
+                TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("本体装置との通信に失敗しました。({0})", ex.Message));
                 MessageBox.Show("本体装置との通信に失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
@@ -290,14 +290,14 @@ namespace TS_500PC
                     this._MachineLock = false;
                     if (this._TcpLogic.ErrorCode != 0)
                     {
-                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0,
+                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0,
                             CTcpLogic.ConvCodeToStr(
                             string.Format("本体装置との通信に失敗しました。({0})", this._TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
                         MessageBox.Show(this, CTcpLogic.ConvCodeToStr("本体装置との通信に失敗しました。", _TcpLogic.ErrorCode, false), "TS-500データ入力ソフト", MessageBoxButtons.OK, CTcpLogic.ConvCodeToIcon(_TcpLogic.ErrorCode));
                     }
                     else
                     {
-                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0,
+                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0,
                             CTcpLogic.ConvCodeToStr(
                             string.Format("本体装置との接続に失敗しました。({0})", this._TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
                         MessageBox.Show(this, CTcpLogic.ConvCodeToStr("本体装置との接続に失敗しました。", _TcpLogic.ErrorCode, false), "TS-500データ入力ソフト", MessageBoxButtons.OK, CTcpLogic.ConvCodeToIcon(_TcpLogic.ErrorCode));
@@ -382,7 +382,7 @@ namespace TS_500PC
                     if (_TcpLogic.ErrorCode == 0)
                     {
                         // ログ出力
-                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.INFO, 1, 0, "設定を更新しました。");
+                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.INFO, ProgramBase.LOG_CODE_INFO, 0, "設定を更新しました。");
 
                         if (this.rdbResponceTrue.Checked == true)
                         {
@@ -416,7 +416,7 @@ namespace TS_500PC
                     }
                     else
                     {
-                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0,
+                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0,
                             CTcpLogic.ConvCodeToStr(string.Format("設定更新に失敗しました。({0})", this._TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
                         MessageBox.Show(CTcpLogic.ConvCodeToStr("設定更新に失敗しました。", _TcpLogic.ErrorCode, false), "TS-500データ入力ソフト", MessageBoxButtons.OK, CTcpLogic.ConvCodeToIcon(_TcpLogic.ErrorCode));
                     }
@@ -427,12 +427,12 @@ namespace TS_500PC
                     _MachineLock = false;
                     if (!_TcpLogic.TcpStatus())
                     {
-                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, "本体装置との通信にタイムアウトしました。");
+                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, "本体装置との通信にタイムアウトしました。");
                         MessageBox.Show("本体装置との通信に失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
                     {
-                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, "本体装置との通信に失敗しました。");
+                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, "本体装置との通信に失敗しました。");
                         MessageBox.Show("本体装置との通信に失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     this.Close();
@@ -442,7 +442,7 @@ namespace TS_500PC
             {
                 this._TcpSending = false;
                 _MachineLock = false;
-                TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, string.Format("設定更新に失敗しました。({0})", ex.Message));
+                TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("設定更新に失敗しました。({0})", ex.Message));
                 MessageBox.Show("設定更新に失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
             }
@@ -511,7 +511,7 @@ namespace TS_500PC
                     IsRes = false;
                     if (!_TcpLogic.Connect())
                     {
-                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, "本体装置との接続に失敗しました。");
+                        TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, "本体装置との接続に失敗しました。");
                         this.Invoke(new System.Action(() => { MessageBox.Show(this, "本体装置との接続に失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error); })); 
                         return;
                     }
@@ -526,7 +526,7 @@ namespace TS_500PC
                 if (!IsRes)
                 {
                     TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING,
-                        256, 0,
+                        ProgramBase.LOG_CODE_WARNING, 0,
                         CTcpLogic.ConvCodeToStr(
                             string.Format("本体装置との通信に失敗しました。（画面ロック）({0})", this._TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
                     this.Invoke(new System.Action(() => { MessageBox.Show(this, CTcpLogic.ConvCodeToStr("本体装置との通信に失敗しました。", _TcpLogic.ErrorCode, false), "TS-500データ入力ソフト", MessageBoxButtons.OK, CTcpLogic.ConvCodeToIcon(_TcpLogic.ErrorCode)); }));
@@ -625,7 +625,7 @@ namespace TS_500PC
                 {
                     IsRes = false;
                     TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING,
-                        256, 0,
+                        ProgramBase.LOG_CODE_WARNING, 0,
                         CTcpLogic.ConvCodeToStr(
                             string.Format("本体装置との通信に失敗しました。({0})", this._TcpLogic.ErrorMessage), _TcpLogic.ErrorCode, true));
                     this.Invoke(new System.Action(() => { MessageBox.Show(this, CTcpLogic.ConvCodeToStr("本体装置との通信に失敗しました。", _TcpLogic.ErrorCode, false), "TS-500データ入力ソフト", MessageBoxButtons.OK, CTcpLogic.ConvCodeToIcon(_TcpLogic.ErrorCode)); }));
@@ -635,7 +635,7 @@ namespace TS_500PC
             {
                 IsRes = false;
                 this._TcpSending = false;
-                TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, 256, 0, string.Format("本体装置との通信に失敗しました。({0})", ex.Message));
+                TS_500PC.Base.ProgramBase.WriteTextLog(LogType.WARNING, ProgramBase.LOG_CODE_WARNING, 0, string.Format("本体装置との通信に失敗しました。({0})", ex.Message));
                 this.Invoke(new System.Action(() => { MessageBox.Show(this, "本体装置との通信に失敗しました。", "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Error); })); 
             }
             finally
