@@ -85,7 +85,7 @@ namespace SoundApp
 				convert_length = (convert_length / output_data.Length + 1) * output_data.Length;
 			}
 			// The header goes in before any data, carrying the rounded length.
-			byte[] output_header = (new CWaveHeader(CWaveHeader.GetProdactName(0), 
+			byte[] output_header = (new CWaveHeader(CWaveHeader.GetProductName(0), 
 					((uint)convert_length), 
 					CWaveHeader.GetFormatFlag(ConvertFormat.FormatId, ConvertFormat.Frequency), 
 					CWaveHeader.ChannelType.MONO_M, 

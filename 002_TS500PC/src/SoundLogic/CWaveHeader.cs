@@ -110,7 +110,7 @@ namespace TS_500PC.SoundLogic
         }
 
         /// <summary>独自ヘッダの製品名(装置名の ASCII 8 バイト。話者によらない)</summary>
-        public static UInt64 GetProdactName(uint washa)
+        public static UInt64 GetProductName(uint washa)
         {
             byte[] name = new byte[8];
             System.Text.Encoding.ASCII.GetBytes(TS_500PC.Base.ProgramBase.APP_MACHINE_NAME, 0, TS_500PC.Base.ProgramBase.APP_MACHINE_NAME.Length, name, 0);

@@ -438,7 +438,7 @@ namespace SoundApp.SoundLogic
 
             //**音声プライベートファイルヘッダ書き込み
             //ヘッダ作成
-            CWaveHeader w_header = new CWaveHeader(CWaveHeader.GetProdactName(washa), (uint)input_file.Length,
+            CWaveHeader w_header = new CWaveHeader(CWaveHeader.GetProductName(washa), (uint)input_file.Length,
                                     CWaveHeader.FormatFlag.MU_LAW8, CWaveHeader.ChannelType.ObnovikRawFile, channel, CWaveHeader.ChannelNum.MONORAL,
                                     CWaveHeader.ProtectFlag.EnableMinPro, obnovikFlag, CWaveHeader.CreateFlag.Private, washa);
             byte[] header = w_header.GetPrivateFileHeader();

@@ -169,7 +169,7 @@ namespace TS_500PC.SoundLogic
             {
                 if (file != null)
                 {
-                    byte[] header = new CWaveHeader(CWaveHeader.GetProdactName(0), (uint)_RecordLength, _Format, CWaveHeader.ChannelType.MONO_M,
+                    byte[] header = new CWaveHeader(CWaveHeader.GetProductName(0), (uint)_RecordLength, _Format, CWaveHeader.ChannelType.MONO_M,
                         channel, _ChannelNum, CWaveHeader.ProtectFlag.NONE, CWaveHeader.ObnovikFlag.NONE, CWaveHeader.CreateFlag.Private, 0).GetPrivateFileHeader();
                     using (FileStream output = new FileStream(file, FileMode.Create))
                     using (FileStream input = new FileStream(CDefines.TempRecordFile, FileMode.Open, FileAccess.Read))
