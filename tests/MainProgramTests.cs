@@ -64,7 +64,7 @@ namespace Tests
                 {
                     form.Show();
                     UCIPTextBox ip = (UCIPTextBox)TestData.Field(typeof(frmSelectMachine), "iptxbIpAdr").GetValue(form);
-                    TextBox port = (TextBox)TestData.Field(typeof(frmSelectMachine), "txtPassword").GetValue(form);
+                    TextBox port = (TextBox)TestData.Field(typeof(frmSelectMachine), "txtPort").GetValue(form);
                     Assert.Equal(shown, new[] { ip.IPString, port.Text });
                     ip.IPString = entered[0];
                     port.Text = entered[1];
@@ -80,7 +80,7 @@ namespace Tests
             using (frmSelectMachine form = new frmSelectMachine())
             {
                 form.Show();
-                ((TextBox)TestData.Field(typeof(frmSelectMachine), "txtPassword").GetValue(form)).Text = "";
+                ((TextBox)TestData.Field(typeof(frmSelectMachine), "txtPort").GetValue(form)).Text = "";
                 var messages = TestData.AnswerMessageBoxes(((Button)TestData.Field(typeof(frmSelectMachine), "btnLogin").GetValue(form)).PerformClick);
                 Assert.Contains("ポート番号", Assert.Single(messages));
                 Assert.True(form.Visible);

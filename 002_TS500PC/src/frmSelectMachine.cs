@@ -23,7 +23,7 @@ namespace TS_500PC
 		{
 			this.InitializeComponent();
 			this.iptxbIpAdr.IPString = ProgramBase._stInitSelect.IpAdr;
-			this.txtPassword.Text = ProgramBase._stInitSelect.Port.ToString();
+			this.txtPort.Text = ProgramBase._stInitSelect.Port.ToString();
 		}
 		#endregion
 
@@ -31,7 +31,7 @@ namespace TS_500PC
 		{
 			stInitSelect entered = ProgramBase._stInitSelect;
 			entered.IpAdr = this.iptxbIpAdr.IPString;
-			entered.Port = ProgramBase.ToInt(this.txtPassword.Text, 0);
+			entered.Port = ProgramBase.ToInt(this.txtPort.Text, 0);
 			CInputCheckLogic check = new CInputCheckLogic();
 			if (!check.CheckInitSelData(entered)) {
 				MessageBox.Show(check.ErrorMessage, "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -68,8 +68,8 @@ namespace TS_500PC
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TS_500PC.frmSelectMachine));
 			this.btnLogin = new System.Windows.Forms.Button();
 			this.lblServerName = new System.Windows.Forms.Label();
-			this.lblPassword = new System.Windows.Forms.Label();
-			this.txtPassword = new System.Windows.Forms.TextBox();
+			this.lblPort = new System.Windows.Forms.Label();
+			this.txtPort = new System.Windows.Forms.TextBox();
 			this.lblMessage = new System.Windows.Forms.Label();
 			this.button1 = new System.Windows.Forms.Button();
 			this.iptxbIpAdr = new TS_500PC.Controls.UCIPTextBox();
@@ -95,25 +95,25 @@ namespace TS_500PC
 			this.lblServerName.TabIndex = 9;
 			this.lblServerName.Text = "接続先";
 			//
-			//lblPassword
+			//lblPort
 			//
-			this.lblPassword.AutoSize = true;
-			this.lblPassword.Location = new System.Drawing.Point(26, 87);
-			this.lblPassword.Name = "lblPassword";
-			this.lblPassword.Size = new System.Drawing.Size(57, 12);
-			this.lblPassword.TabIndex = 2;
-			this.lblPassword.Text = "ポート番号";
+			this.lblPort.AutoSize = true;
+			this.lblPort.Location = new System.Drawing.Point(26, 87);
+			this.lblPort.Name = "lblPort";
+			this.lblPort.Size = new System.Drawing.Size(57, 12);
+			this.lblPort.TabIndex = 2;
+			this.lblPort.Text = "ポート番号";
 			//
-			//txtPassword
+			//txtPort
 			//
-			this.txtPassword.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-			this.txtPassword.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(128));
-			this.txtPassword.Location = new System.Drawing.Point(90, 84);
-			this.txtPassword.MaxLength = 20;
-			this.txtPassword.Name = "txtPassword";
-			this.txtPassword.ShortcutsEnabled = false;
-			this.txtPassword.Size = new System.Drawing.Size(75, 19);
-			this.txtPassword.TabIndex = 3;
+			this.txtPort.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+			this.txtPort.Font = new System.Drawing.Font("ＭＳ ゴシック", 9.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(128));
+			this.txtPort.Location = new System.Drawing.Point(90, 84);
+			this.txtPort.MaxLength = 20;
+			this.txtPort.Name = "txtPort";
+			this.txtPort.ShortcutsEnabled = false;
+			this.txtPort.Size = new System.Drawing.Size(75, 19);
+			this.txtPort.TabIndex = 3;
 			//
 			//lblMessage
 			//
@@ -152,8 +152,8 @@ namespace TS_500PC
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(274, 162);
 			this.Controls.Add(this.iptxbIpAdr);
-			this.Controls.Add(this.lblPassword);
-			this.Controls.Add(this.txtPassword);
+			this.Controls.Add(this.lblPort);
+			this.Controls.Add(this.txtPort);
 			this.Controls.Add(this.button1);
 			this.Controls.Add(this.btnLogin);
 			this.Controls.Add(this.lblServerName);
@@ -174,8 +174,8 @@ namespace TS_500PC
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.Button btnLogin;
 		private System.Windows.Forms.Label lblServerName;
-		private System.Windows.Forms.Label lblPassword;
-		private System.Windows.Forms.TextBox txtPassword;
+		private System.Windows.Forms.Label lblPort;
+		private System.Windows.Forms.TextBox txtPort;
 		private System.Windows.Forms.Label lblMessage;
 		private System.Windows.Forms.Button button1;
 		#region IPアドレス
