@@ -58,7 +58,7 @@ namespace Tests
             TestData.FreshDatabase();
             Assert.True(new CSettingLogic().ReadInitSelect(ref ProgramBase._stInitSelect));
             string[] shown = { "192.168.0.100", "55100" };
-            foreach (var (button, entered) in new[] { ("btnLogin", new[] { "10.1.2.3", "55200" }), ("button1", new[] { "10.9.9.9", "1" }) })
+            foreach (var (button, entered) in new[] { ("btnConnect", new[] { "10.1.2.3", "55200" }), ("btnCancel", new[] { "10.9.9.9", "1" }) })
             {
                 using (frmSelectMachine form = new frmSelectMachine())
                 {
@@ -81,7 +81,7 @@ namespace Tests
             {
                 form.Show();
                 ((TextBox)TestData.Field(typeof(frmSelectMachine), "txtPort").GetValue(form)).Text = "";
-                var messages = TestData.AnswerMessageBoxes(((Button)TestData.Field(typeof(frmSelectMachine), "btnLogin").GetValue(form)).PerformClick);
+                var messages = TestData.AnswerMessageBoxes(((Button)TestData.Field(typeof(frmSelectMachine), "btnConnect").GetValue(form)).PerformClick);
                 Assert.Contains("ポート番号", Assert.Single(messages));
                 Assert.True(form.Visible);
             }

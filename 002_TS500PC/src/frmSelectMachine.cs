@@ -27,7 +27,7 @@ namespace TS_500PC
 		}
 		#endregion
 
-		private void btnLogin_Click(object sender, EventArgs e)
+		private void btnConnect_Click(object sender, EventArgs e)
 		{
 			stInitSelect entered = ProgramBase._stInitSelect;
 			entered.IpAdr = this.iptxbIpAdr.IPString;
@@ -45,7 +45,7 @@ namespace TS_500PC
 			this.Close();
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			this.Close();
 		}
@@ -66,25 +66,25 @@ namespace TS_500PC
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TS_500PC.frmSelectMachine));
-			this.btnLogin = new System.Windows.Forms.Button();
+			this.btnConnect = new System.Windows.Forms.Button();
 			this.lblServerName = new System.Windows.Forms.Label();
 			this.lblPort = new System.Windows.Forms.Label();
 			this.txtPort = new System.Windows.Forms.TextBox();
 			this.lblMessage = new System.Windows.Forms.Label();
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnCancel = new System.Windows.Forms.Button();
 			this.iptxbIpAdr = new TS_500PC.Controls.UCIPTextBox();
 			this.SuspendLayout();
 			//
-			//btnLogin
+			//btnConnect
 			//
-			this.btnLogin.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.btnLogin.Location = new System.Drawing.Point(56, 126);
-			this.btnLogin.Name = "btnLogin";
-			this.btnLogin.Size = new System.Drawing.Size(99, 24);
-			this.btnLogin.TabIndex = 14;
-			this.btnLogin.Text = "接続";
-			this.btnLogin.UseVisualStyleBackColor = true;
-			this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);
+			this.btnConnect.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			this.btnConnect.Location = new System.Drawing.Point(56, 126);
+			this.btnConnect.Name = "btnConnect";
+			this.btnConnect.Size = new System.Drawing.Size(99, 24);
+			this.btnConnect.TabIndex = 14;
+			this.btnConnect.Text = "接続";
+			this.btnConnect.UseVisualStyleBackColor = true;
+			this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
 			//
 			//lblServerName
 			//
@@ -124,16 +124,16 @@ namespace TS_500PC
 			this.lblMessage.TabIndex = 8;
 			this.lblMessage.Text = "接続先を入力してください。";
 			//
-			//button1
+			//btnCancel
 			//
-			this.button1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.button1.Location = new System.Drawing.Point(161, 126);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(99, 24);
-			this.button1.TabIndex = 15;
-			this.button1.Text = "キャンセル";
-			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			this.btnCancel.Location = new System.Drawing.Point(161, 126);
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.Size = new System.Drawing.Size(99, 24);
+			this.btnCancel.TabIndex = 15;
+			this.btnCancel.Text = "キャンセル";
+			this.btnCancel.UseVisualStyleBackColor = true;
+			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			//
 			//iptxbIpAdr
 			//
@@ -154,8 +154,8 @@ namespace TS_500PC
 			this.Controls.Add(this.iptxbIpAdr);
 			this.Controls.Add(this.lblPort);
 			this.Controls.Add(this.txtPort);
-			this.Controls.Add(this.button1);
-			this.Controls.Add(this.btnLogin);
+			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(this.btnConnect);
 			this.Controls.Add(this.lblServerName);
 			this.Controls.Add(this.lblMessage);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -172,12 +172,12 @@ namespace TS_500PC
 
 		}
 		private System.ComponentModel.IContainer components;
-		private System.Windows.Forms.Button btnLogin;
+		private System.Windows.Forms.Button btnConnect;
 		private System.Windows.Forms.Label lblServerName;
 		private System.Windows.Forms.Label lblPort;
 		private System.Windows.Forms.TextBox txtPort;
 		private System.Windows.Forms.Label lblMessage;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnCancel;
 		#region IPアドレス
 
 		/// <summary>
