@@ -286,34 +286,34 @@ namespace TS_500PC.Controls
         /// </summary>
         private void Check(TextBox octet, bool showMessage)
         {
-            int num = int.Parse(octet.Tag.ToString());
+            int position = int.Parse(octet.Tag.ToString());
             // The caller must have ensured Text is non-empty and all digits; at most three digits
             // keeps this well inside int.
-            int num2 = int.Parse(octet.Text);
-            int num3 = 0;
-            int num4 = 0xff;
+            int value = int.Parse(octet.Text);
+            int min = 0;
+            int max = 0xff;
             // 127 is rejected in the first octet and replaced with 126, even with Limit off.
-            int num5 = 0x7f;
+            int loopback = 0x7f;
             if (octet == this.txtIP1)
             {
-                if ((num == 1) && this._Limit)
+                if ((position == 1) && this._Limit)
                 {
-                    num3 = 1;
-                    num4 = 0xdf;
+                    min = 1;
+                    max = 0xdf;
                 }
                 // Writing octet.Text here re-enters TextChanged and so Check with the clamped
                 // value, which is in range and returns early; e.g. 250 with Limit on becomes 223.
-                if (num2 < num3)
+                if (value < min)
                 {
-                    octet.Text = num3.ToString();
+                    octet.Text = min.ToString();
                 }
-                else if (num2 > num4)
+                else if (value > max)
                 {
-                    octet.Text = num4.ToString();
+                    octet.Text = max.ToString();
                 }
-                else if (num2 == num5)
+                else if (value == loopback)
                 {
-                    octet.Text = (num5 - 1).ToString();
+                    octet.Text = (loopback - 1).ToString();
                 }
                 else
                 {
@@ -322,31 +322,31 @@ namespace TS_500PC.Controls
                 }
                 if (showMessage)
                 {
-                    if (num2 != num5)
+                    if (value != loopback)
                     {
-                        MessageBox.Show(string.Format("{0} の入力は無効です。\r\n有効範囲は{1}から{2}までです。", num2, num3, num4), "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(string.Format("{0} の入力は無効です。\r\n有効範囲は{1}から{2}までです。", value, min, max), "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                     else
                     {
-                        MessageBox.Show(string.Format("{0} の入力は無効です。", num2), "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MessageBox.Show(string.Format("{0} の入力は無効です。", value), "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
                 }
             }
             if ((octet == this.txtIP2) || (octet == this.txtIP3))
             {
                 // Limit does not change the second and third octets; both branches give 0..255.
-                if (((num == 2) || (num == 3)) && this._Limit)
+                if (((position == 2) || (position == 3)) && this._Limit)
                 {
-                    num3 = 0;
-                    num4 = 0xff;
+                    min = 0;
+                    max = 0xff;
                 }
-                if (num2 < num3)
+                if (value < min)
                 {
-                    octet.Text = num3.ToString();
+                    octet.Text = min.ToString();
                 }
-                else if (num2 > num4)
+                else if (value > max)
                 {
-                    octet.Text = num4.ToString();
+                    octet.Text = max.ToString();
                 }
                 else
                 {
@@ -354,24 +354,24 @@ namespace TS_500PC.Controls
                 }
                 if (showMessage)
                 {
-                    MessageBox.Show(string.Format("{0} の入力は無効です。\r\n有効範囲は{1}から{2}までです。", num2, num3, num4), "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(string.Format("{0} の入力は無効です。\r\n有効範囲は{1}から{2}までです。", value, min, max), "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             if (octet == this.txtIP4)
             {
                 // With Limit on, 0 becomes 1 and 255 becomes 254 in the last octet.
-                if ((num == 4) && this._Limit)
+                if ((position == 4) && this._Limit)
                 {
-                    num3 = 1;
-                    num4 = 0xfe;
+                    min = 1;
+                    max = 0xfe;
                 }
-                if (num2 < num3)
+                if (value < min)
                 {
-                    octet.Text = num3.ToString();
+                    octet.Text = min.ToString();
                 }
-                else if (num2 > num4)
+                else if (value > max)
                 {
-                    octet.Text = num4.ToString();
+                    octet.Text = max.ToString();
                 }
                 else
                 {
@@ -379,7 +379,7 @@ namespace TS_500PC.Controls
                 }
                 if (showMessage)
                 {
-                    MessageBox.Show(string.Format("{0} の入力は無効です。\r\n有効範囲は{1}から{2}までです。", num2, num3, num4), "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(string.Format("{0} の入力は無効です。\r\n有効範囲は{1}から{2}までです。", value, min, max), "TS-500データ入力ソフト", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
         }
