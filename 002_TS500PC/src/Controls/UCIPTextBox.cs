@@ -420,30 +420,30 @@ namespace TS_500PC.Controls
 
         private void txtIP_KeyPress(object sender, KeyPressEventArgs e)
         {
-            TextBox box;
-            TextBox box2;
-            TextBox box3;
-            this.SenderTextBox(sender, out box, out box2, out box3);
+            TextBox txtCur;
+            TextBox txtNext;
+            TextBox txtPrev;
+            this.SenderTextBox(sender, out txtCur, out txtNext, out txtPrev);
             if ((e.KeyChar >= '0') && (e.KeyChar <= '9'))
             {
                 // Moves on when this digit fills the field and the caret is at its end; the digit
                 // is not handled, so it is still typed into the current field before focus moves.
-                if (((box.TextLength + 1) == box.MaxLength) && (box.SelectionStart == box.TextLength))
+                if (((txtCur.TextLength + 1) == txtCur.MaxLength) && (txtCur.SelectionStart == txtCur.TextLength))
                 {
-                    box2.Focus();
+                    txtNext.Focus();
                 }
             }
             else if (e.KeyChar == '\b')
             {
                 // Backspace at the start of an empty-selection field jumps back and deletes the
                 // previous field's last character; in the first field it acts normally.
-                if (((box.SelectionStart == 0) && (box.SelectionLength == 0)) && (box != this.txtIP1))
+                if (((txtCur.SelectionStart == 0) && (txtCur.SelectionLength == 0)) && (txtCur != this.txtIP1))
                 {
-                    box3.Focus();
-                    if (box3.TextLength != 0)
+                    txtPrev.Focus();
+                    if (txtPrev.TextLength != 0)
                     {
-                        box3.Text = box3.Text.Substring(0, box3.TextLength - 1);
-                        box3.SelectionStart = box3.TextLength;
+                        txtPrev.Text = txtPrev.Text.Substring(0, txtPrev.TextLength - 1);
+                        txtPrev.SelectionStart = txtPrev.TextLength;
                     }
                 }
             }
@@ -451,10 +451,10 @@ namespace TS_500PC.Controls
             {
                 // "." or space moves to the next field only after something is typed and nothing
                 // is selected; the key itself is always swallowed.
-                if ((box.SelectionStart != 0) && (box.SelectionLength == 0))
+                if ((txtCur.SelectionStart != 0) && (txtCur.SelectionLength == 0))
                 {
-                    box2.Focus();
-                    box2.SelectAll();
+                    txtNext.Focus();
+                    txtNext.SelectAll();
                 }
                 e.Handled = true;
             }
@@ -474,43 +474,43 @@ namespace TS_500PC.Controls
             {
                 if (!e.Alt && !e.Shift)
                 {
-                    TextBox box;
-                    TextBox box2;
-                    TextBox box3;
-                    this.SenderTextBox(sender, out box, out box2, out box3);
+                    TextBox txtCur;
+                    TextBox txtNext;
+                    TextBox txtPrev;
+                    this.SenderTextBox(sender, out txtCur, out txtNext, out txtPrev);
                     if (e.Control)
                     {
                         if ((e.KeyCode == Keys.Right) || (e.KeyCode == Keys.Down))
                         {
                             this.focusChange = true;
-                            box2.Focus();
-                            box2.SelectAll();
+                            txtNext.Focus();
+                            txtNext.SelectAll();
                         }
                         else if ((e.KeyCode == Keys.Left) || (e.KeyCode == Keys.Up))
                         {
                             this.focusChange = true;
-                            box3.Focus();
-                            box3.SelectAll();
+                            txtPrev.Focus();
+                            txtPrev.SelectAll();
                         }
                     }
                     else
                     {
                         // Plain arrows cross to the neighbour only at the caret edge; the end
                         // fields compare equal to themselves and do not move.
-                        if (((e.KeyCode == Keys.Right) || (e.KeyCode == Keys.Down)) && (box.SelectionStart == box.Text.Length))
+                        if (((e.KeyCode == Keys.Right) || (e.KeyCode == Keys.Down)) && (txtCur.SelectionStart == txtCur.Text.Length))
                         {
-                            if (!box2.Equals(box))
+                            if (!txtNext.Equals(txtCur))
                             {
                                 this.focusChange = true;
-                                box2.SelectionStart = 0;
-                                box2.Focus();
+                                txtNext.SelectionStart = 0;
+                                txtNext.Focus();
                             }
                         }
-                        else if ((((e.KeyCode == Keys.Left) || (e.KeyCode == Keys.Up)) && (box.SelectionStart == 0)) && !box3.Equals(box))
+                        else if ((((e.KeyCode == Keys.Left) || (e.KeyCode == Keys.Up)) && (txtCur.SelectionStart == 0)) && !txtPrev.Equals(txtCur))
                         {
                             this.focusChange = true;
-                            box3.SelectionStart = box3.Text.Length;
-                            box3.Focus();
+                            txtPrev.SelectionStart = txtPrev.Text.Length;
+                            txtPrev.Focus();
                         }
                         // Home and End always jump to the first or last field, even after an arrow
                         // move in the same press.
@@ -541,13 +541,13 @@ namespace TS_500PC.Controls
             {
                 if ((e.KeyCode != Keys.Right) && (e.KeyCode != Keys.Left) && (e.KeyCode != Keys.Up) && (e.KeyCode != Keys.Down))
                 {
-                    TextBox box;
-                    TextBox box2;
-                    TextBox box3;
-                    this.SenderTextBox(sender, out box, out box2, out box3);
+                    TextBox txtCur;
+                    TextBox txtNext;
+                    TextBox txtPrev;
+                    this.SenderTextBox(sender, out txtCur, out txtNext, out txtPrev);
                     // A field filled to MaxLength with the caret at its end flags the KeyDown of
                     // the following key to be skipped.
-                    if ((box.Text.Length == box.MaxLength) && (box.SelectionStart == box.MaxLength) && !box2.Equals(box))
+                    if ((txtCur.Text.Length == txtCur.MaxLength) && (txtCur.SelectionStart == txtCur.MaxLength) && !txtNext.Equals(txtCur))
                     {
                         this.focusChange = true;
                     }
