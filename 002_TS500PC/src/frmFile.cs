@@ -18,12 +18,12 @@ namespace TS_500PC
         #region "定数定義"
 
         // パネル座標位置
-        private const int PANNEL_POSITION_X = 148;
-        private const int PANNEL_POSITION_Y = 230;
+        private const int PANEL_POSITION_X = 148;
+        private const int PANEL_POSITION_Y = 230;
 
         // パネルの高さ
-        private const int PANNEL_HEIGHT_WIZARD = 200;
-        private const int PANNEL_HEIGHT = 233;
+        private const int PANEL_HEIGHT_WIZARD = 200;
+        private const int PANEL_HEIGHT = 233;
 
         // ウィンドウの幅
         private const int WINDOW_WIDTH_WIZARD = 786;
@@ -73,7 +73,7 @@ namespace TS_500PC
                 this.btnReturn.Left = 12;
 
                 // メニューパネルの色・位置を変更
-                this.pnlMenu.SetBounds(PANNEL_POSITION_X, PANNEL_POSITION_Y, pnlMenu.Width, PANNEL_HEIGHT_WIZARD);
+                this.pnlMenu.SetBounds(PANEL_POSITION_X, PANEL_POSITION_Y, pnlMenu.Width, PANEL_HEIGHT_WIZARD);
                 // In wizard mode the panel sits at (148, 230) and is 200 high, inside the 786x687
                 // window, leaving room for the title image and the Return/Next buttons.
                 this.pnlMenu.BackgroundImage = Resources.TS500メッセージデータ書込みバック2;
@@ -93,7 +93,7 @@ namespace TS_500PC
                 this.btnClose.Visible = true;
 
                 // メニューパネルの色・位置を変更
-                this.pnlMenu.SetBounds(0, 0, pnlMenu.Width, PANNEL_HEIGHT);
+                this.pnlMenu.SetBounds(0, 0, pnlMenu.Width, PANEL_HEIGHT);
                 // Outside the wizard the panel moves to the origin and is 233 high in a 511x258
                 // window, so only the three write buttons and Close are shown.
                 this.pnlMenu.BackgroundImage = null;
