@@ -249,26 +249,26 @@ namespace TS_500PC
             List<short> SetMessage = new List<short>();
             List<short> HaltMessage = new List<short>();
 
-            byte[] ArayRequst = new byte[4];
+            byte[] ArrayRequest = new byte[4];
             byte[] ResBytesRecv = new byte[256];
             stErrorMes Messe = new stErrorMes();
 
             //装置設定コード作成
             if (rdbResponceTrue.Checked == false && rdbTimerTrue.Checked == false)
             {
-                ArayRequst[0] = 1;
+                ArrayRequest[0] = 1;
             }
             else if (this.rdbResponceTrue.Checked == true && this.rdbTimerTrue.Checked == false)
             {
-                ArayRequst[0] = 2;
+                ArrayRequest[0] = 2;
             }
             else if (this.rdbResponceTrue.Checked == false && this.rdbTimerTrue.Checked == true)
             {
-                ArayRequst[0] = 3;
+                ArrayRequest[0] = 3;
             }
             else if (this.rdbResponceTrue.Checked == true && this.rdbTimerTrue.Checked == true)
             {
-                ArayRequst[0] = 4;
+                ArrayRequest[0] = 4;
             }
             btnOk.Enabled = false;
 
@@ -306,7 +306,7 @@ namespace TS_500PC
                     return;
                 }
                 //応答メッセージチェック
-                if (ArayRequst[0] == 4 || ArayRequst[0] == 3)
+                if (ArrayRequest[0] == 4 || ArrayRequest[0] == 3)
                 {
                     foreach (var temp in HaltMessage)
                     {
@@ -332,7 +332,7 @@ namespace TS_500PC
                         }
                     }
                 }
-                else if (ArayRequst[0] == 2)
+                else if (ArrayRequest[0] == 2)
                 {
                     foreach (var temp in FileList)
                     {
@@ -371,7 +371,7 @@ namespace TS_500PC
                 this._TcpSending = true;
                 // Command 60201 carries the setting code in the first byte of the 4-byte request.
                 // The other three bytes stay zero.
-                bool IsResvRecv = _TcpLogic.SendRecv(60201, ArayRequst, ref ResBytesRecv, false);
+                bool IsResvRecv = _TcpLogic.SendRecv(60201, ArrayRequest, ref ResBytesRecv, false);
                 this._TcpSending = false;
 
                 // A false result is treated as a timeout or a broken link and closes the form. A
