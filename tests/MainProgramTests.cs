@@ -58,13 +58,13 @@ namespace Tests
             TestData.FreshDatabase();
             Assert.True(new CSettingLogic().ReadInitSelect(ref ProgramBase._stInitSelect));
             string[] shown = { "192.168.0.100", "55100" };
-            foreach (var (button, entered) in new[] { ("btnLogin", new[] { "10.1.2.3", "55200" }), ("button1", new[] { "10.9.9.9", "1" }) })
+            foreach (var (button, entered) in new[] { ("btnConnect", new[] { "10.1.2.3", "55200" }), ("btnCancel", new[] { "10.9.9.9", "1" }) })
             {
                 using (frmSelectMachine form = new frmSelectMachine())
                 {
                     form.Show();
                     UCIPTextBox ip = (UCIPTextBox)TestData.Field(typeof(frmSelectMachine), "iptxbIpAdr").GetValue(form);
-                    TextBox port = (TextBox)TestData.Field(typeof(frmSelectMachine), "txtPassword").GetValue(form);
+                    TextBox port = (TextBox)TestData.Field(typeof(frmSelectMachine), "txtPort").GetValue(form);
                     Assert.Equal(shown, new[] { ip.IPString, port.Text });
                     ip.IPString = entered[0];
                     port.Text = entered[1];
@@ -80,8 +80,8 @@ namespace Tests
             using (frmSelectMachine form = new frmSelectMachine())
             {
                 form.Show();
-                ((TextBox)TestData.Field(typeof(frmSelectMachine), "txtPassword").GetValue(form)).Text = "";
-                var messages = TestData.AnswerMessageBoxes(((Button)TestData.Field(typeof(frmSelectMachine), "btnLogin").GetValue(form)).PerformClick);
+                ((TextBox)TestData.Field(typeof(frmSelectMachine), "txtPort").GetValue(form)).Text = "";
+                var messages = TestData.AnswerMessageBoxes(((Button)TestData.Field(typeof(frmSelectMachine), "btnConnect").GetValue(form)).PerformClick);
                 Assert.Contains("ポート番号", Assert.Single(messages));
                 Assert.True(form.Visible);
             }
