@@ -817,7 +817,7 @@ namespace TS_500PC
 
                 // ストリーム位置の設定
                 read_stream.Seek(position + format.HeaderLength, SeekOrigin.Begin);
-                int read_num = (int)read_stream.Read(buffer, 0, length);
+                int read_num = read_stream.Read(buffer, 0, length);
 
                 // ストリームを閉じる
                 read_stream.Close();

@@ -898,7 +898,7 @@ namespace TS_500PC.Base
         /// <summary>初期設定値 空き番</summary>
         public const int DEFAULT_MESSAGE_DATALEN = 0;
         /// <summary>初期設定値 空き番</summary>
-        public const int DEFAULT_MESSAGE_VIEWCOLOR = (int)16777215;
+        public const int DEFAULT_MESSAGE_VIEWCOLOR = 16777215;
         /// <summary>初期設定値 空き番</summary>
         public const int DEFAULT_MESSAGE_HOYAFLAG = 0;
         /// <summary>初期設定値 空き番</summary>
@@ -1229,7 +1229,7 @@ namespace TS_500PC.Base
         /// <summary>最大値 初期値 メッセージチャンネル 最大値</summary>
         public const int MAX_MESSAGE_DATALEN       = 1000000000;
         /// <summary>最大値 初期値 メッセージチャンネル 色指定</summary>
-        public const int MAX_MESSAGE_VIEWCOLOR     = (int)0x00FFFFFF;
+        public const int MAX_MESSAGE_VIEWCOLOR     = 0x00FFFFFF;
         /// <summary>最大値 初期値 メッ メッセージチャ</summary>
         public const int MAX_MESSAGE_HOYAFLAG      = 1;
         /// <summary>最大値 初期値 メッ メッセージチ</summary>
