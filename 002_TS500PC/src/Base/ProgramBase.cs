@@ -1810,9 +1810,8 @@ namespace TS_500PC.Base
                 // These resets have no id filter, so in the ChId 0 case they also clear channels
                 // 0, 300 and 350, even though those keep their names.
                 MesTbl.Select(x => x.RecordLength = 0).ToArray<int>();
-                // 0x00FFFFFF is the same value as DEFAULT_MESSAGE_VIEWCOLOR (16777215). This line
-                // runs before the channel 350 color below, so 350 ends up with its own color.
-                MesTbl.Select(x => x.ViewColor = (int)0x00FFFFFF).ToArray<int>();
+                // This line runs before the channel 350 color below, so 350 ends up with its own color.
+                MesTbl.Select(x => x.ViewColor = DEFAULT_MESSAGE_VIEWCOLOR).ToArray<int>();
                 MesTbl.Select(x => x.ObnovikFlag = 0).ToArray<int>();
                 MesTbl.Select(x => x.ExistFlag = 0).ToArray<int>();
                 MesTbl.Select(x => x.Format = 0).ToArray<int>();
@@ -1848,7 +1847,7 @@ namespace TS_500PC.Base
                 else
                 {
                     MesTbl.Where(x => x.MessageChannelId == ChId)
-                        .Select(x => x.ViewColor = (int)0x00FFFFFF).ToArray<int>();
+                        .Select(x => x.ViewColor = DEFAULT_MESSAGE_VIEWCOLOR).ToArray<int>();
                 }
 
                 MesTbl.Where(x => x.MessageChannelId == ChId)
