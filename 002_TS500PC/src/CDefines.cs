@@ -320,8 +320,7 @@ namespace TS_500PC
                     writer.Write(wave_header, 0, wave_header.Length);       // バイト列を出力ファイルに書き込み
 
                     // データ部分のコピー
-                    int header_length = Marshal.SizeOf(typeof(CWaveHeader.PRIVATE_FILE_HEADER));
-                    reader.Seek(header_length, SeekOrigin.Begin);   // 読み込みファイルのポインタをヘッダの直後にセット
+                    reader.Seek(Marshal.SizeOf(typeof(CWaveHeader.PRIVATE_FILE_HEADER)), SeekOrigin.Begin);   // 読み込みファイルのポインタをヘッダの直後にセット
                     UInt32 message_size = 0;                        // 書き込んだサイズ
                     while (message_size < input_format.DataSize)
                     {
