@@ -1409,7 +1409,7 @@ namespace TS_500PC.Base
         /// <summary>最小値 初期値</summary>
         public const int MIN_INIT_DELETE_TIMER                  = 0;
         /// <summary>最小値 初期値</summary>
-        public const int MIN_INIT_INVISUAL_DELETE               = 0;
+        public const int MIN_INIT_INDIVISUAL_DELETE               = 0;
         /// <summary>最小値 初期値</summary>
         public const int MIN_INIT_BULK_DELETE_HOUR1             = 0;
         /// <summary>最小値 初期値</summary>
