@@ -166,7 +166,7 @@ namespace TS_500PC.Base
         /// <summary>4回</summary>
         public const string STRING_COUNT_4          = "4回";
         /// <summary>8回</summary>
-        public const string STRING__COUNT_8         = "8回";
+        public const string STRING_COUNT_8         = "8回";
         /// <summary>無効</summary>
         public const string STRING_ECHO_CANCEL_FALSE    = "無効";
         /// <summary>有効</summary>
@@ -526,7 +526,7 @@ namespace TS_500PC.Base
         /// <summary>取込専用ファイル名の先頭4バイト DayPattern設定</summary>
         public const string DEFAULT_NAME_DAYPATTERNSET     = "dpat";
         /// <summary>取込専用ファイル名の先頭4バイト Holoday設定</summary>
-        public const string DEFAULT_NAME__HOLODAYSET       = "hday";
+        public const string DEFAULT_NAME_HOLODAYSET       = "hday";
         /// <summary>取込専用ファイル名の先頭4バイト Year設定</summary>
         public const string DEFAULT_NAME_YEARSET           = "ysch";
         
