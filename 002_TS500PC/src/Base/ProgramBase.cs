@@ -957,7 +957,7 @@ namespace TS_500PC.Base
 
         // -------------------------------------------------------
         /// <summary>初期設定値 任意年間日程設定 No.</summary>
-        public const int DEFAULT_YEAR_GROUPUD = 1;
+        public const int DEFAULT_YEAR_GROUPID = 1;
         /// <summary>初期設定値 任意年間日程設定 種別</summary>
         public const int DEFAULT_YEAR_SCHEDULETYPE = 0;
         /// <summary>初期設定値 任意年間日程設定 優先度</summary>
@@ -1281,7 +1281,7 @@ namespace TS_500PC.Base
 
         // ------------------------------------------------
         /// <summary>最大値 初期値 年間日程設定</summary>
-        public const int MAX_YEAR_GROUPUD               = 10;
+        public const int MAX_YEAR_GROUPID               = 10;
         /// <summary>最大値 初期値 年間日程設定</summary>
         public const int MAX_YEAR_SCHEDULETYPE          = 4;
         /// <summary>最大値 初期値 年間日程設定</summary>
@@ -1576,7 +1576,7 @@ namespace TS_500PC.Base
 
         // ------------------------------------------------
         /// <summary>最小値 初期値 年間日程設定</summary>
-        public const int MIN_YEAR_GROUPUD               = 1;
+        public const int MIN_YEAR_GROUPID               = 1;
         /// <summary>最小値 初期値 年間日程設定</summary>
         public const int MIN_YEAR_SCHEDULETYPE          = 0;
         /// <summary>最小値 初期値 年間日程設定</summary>

@@ -127,7 +127,7 @@ namespace TS_500PC.Logic
         /// <summary>年間スケジュールのチェック</summary>
         public bool CheckYearData(List<T_YEAR> YearTbl)
         {
-            return YearTbl.All(x => InRange("グループ", x.GroupId, B.MIN_YEAR_GROUPUD, B.MAX_YEAR_GROUPUD)
+            return YearTbl.All(x => InRange("グループ", x.GroupId, B.MIN_YEAR_GROUPID, B.MAX_YEAR_GROUPID)
                 && InRange("種別", x.ScheduleType, B.MIN_YEAR_SCHEDULETYPE, B.MAX_YEAR_SCHEDULETYPE)
                 && InRange("優先度", x.Priority, B.MIN_YEAR_PRIORITY, B.MAX_YEAR_PRIORITY)
                 && InRange("年", x.Year, B.MIN_YEAR_YEAR, B.MAX_YEAR_YEAR)
