@@ -953,7 +953,7 @@ namespace TS_500PC.Base
         /// <summary>初期設定値 月曜日(運用パターン)</summary>
         public const int DEFAULT_HOLIDAY_MONDAYPATTERN = 0;
         /// <summary>初期設定値 日曜日(運用パターン)</summary>
-        public const int DEFAULT_HOLIDAY_SUNSAYPATTERN = 0;
+        public const int DEFAULT_HOLIDAY_SUNDAYPATTERN = 0;
 
         // -------------------------------------------------------
         /// <summary>初期設定値 任意年間日程設定 No.</summary>
@@ -1277,7 +1277,7 @@ namespace TS_500PC.Base
         /// <summary>最大値 初期値 休日設定</summary>
         public const int MAX_HOLIDAY_MONDAYPATTERN              = 255;
         /// <summary>最大値 初期値 休日設定</summary>
-        public const int MAX_HOLIDAY_SUNSAYPATTERN              = 255;
+        public const int MAX_HOLIDAY_SUNDAYPATTERN              = 255;
 
         // ------------------------------------------------
         /// <summary>最大値 初期値 年間日程設定</summary>
@@ -1572,7 +1572,7 @@ namespace TS_500PC.Base
         /// <summary>最小値 初期値 休日設定</summary>
         public const int MIN_HOLIDAY_MONDAYPATTERN              = 0;
         /// <summary>最小値 初期値 休日設定</summary>
-        public const int MIN_HOLIDAY_SUNSAYPATTERN              = 0;
+        public const int MIN_HOLIDAY_SUNDAYPATTERN              = 0;
 
         // ------------------------------------------------
         /// <summary>最小値 初期値 年間日程設定</summary>

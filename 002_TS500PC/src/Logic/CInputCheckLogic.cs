@@ -121,7 +121,7 @@ namespace TS_500PC.Logic
                 && InRange("日", x.Day, B.MIN_HOLIDAY_DAY, B.MAX_HOLIDAY_DAY)
                 && InRange("祝日パターン", x.NationalHolidayPattern, B.MIN_HOLIDAY_NATIONALHOLIDAYPATTERN, B.MAX_HOLIDAY_NATIONALHOLIDAYPATTERN)
                 && InRange("月曜パターン", x.MondayPattern, B.MIN_HOLIDAY_MONDAYPATTERN, B.MAX_HOLIDAY_MONDAYPATTERN)
-                && InRange("日曜パターン", x.SundayPattern, B.MIN_HOLIDAY_SUNSAYPATTERN, B.MAX_HOLIDAY_SUNSAYPATTERN));
+                && InRange("日曜パターン", x.SundayPattern, B.MIN_HOLIDAY_SUNDAYPATTERN, B.MAX_HOLIDAY_SUNDAYPATTERN));
         }
 
         /// <summary>年間スケジュールのチェック</summary>
