@@ -884,7 +884,7 @@ namespace TS_500PC.Base
         /// <summary>初期設定値 グループ名称</summary>
         public const string DEFAULT_GROUP_GROUPNAME = "";
         /// <summary>初期設定値 AASメッセージ</summary>
-        public const int DEFAULT_GROUP_OPEMESASGE = 0;
+        public const int DEFAULT_GROUP_OPEMESSAGE = 0;
 
         // -------------------------------------------------------
         /// <summary>初期設定値 空き番</summary>
@@ -1221,7 +1221,7 @@ namespace TS_500PC.Base
         /// <summary>最大値 初期値 グループ</summary>
         public const int MAX_GROUP_GROUPID = 10;
         /// <summary>最大値 初期値 グループ</summary>
-        public const int MAX_GROUP_OPEMESASGE = 99;
+        public const int MAX_GROUP_OPEMESSAGE = 99;
 
         // ------------------------------------------------
         /// <summary>最大値 初期値 メッセージチャンネル ID</summary>
@@ -1516,7 +1516,7 @@ namespace TS_500PC.Base
         /// <summary>最小値 初期値 グループ</summary>
         public const int MIN_GROUP_GROUPID = 1;
         /// <summary>最小値 初期値 グループ</summary>
-        public const int MIN_GROUP_OPEMESASGE = 0;
+        public const int MIN_GROUP_OPEMESSAGE = 0;
 
         // ------------------------------------------------
         /// <summary>最小値 初期値 メッセージチャンネル ID</summary>

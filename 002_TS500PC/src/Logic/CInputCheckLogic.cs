@@ -44,7 +44,7 @@ namespace TS_500PC.Logic
                 && InRange("話中OFF継続時間", x.BusyOffDeley, B.MIN_LINE_BUSYOFFDELEY, B.MAX_LINE_BUSYOFFDELEY)
                 && InRange("エコーキャンセラー", x.BusyEchoCancel, B.MIN_LINE_BUSYECHOCANCEL, B.MAX_LINE_BUSYECHOCANCEL)
                 && InRange("回線の抵抗値", x.LineLevel, B.MIN_LINE_LINELEVEL, B.MAX_LINE_LINELEVEL)
-                && InRange("案内メッセージ", x.OpeMessage, B.MIN_GROUP_OPEMESASGE, B.MAX_GROUP_OPEMESASGE));
+                && InRange("案内メッセージ", x.OpeMessage, B.MIN_GROUP_OPEMESSAGE, B.MAX_GROUP_OPEMESSAGE));
         }
 
         /// <summary>構成選択のチェック</summary>
