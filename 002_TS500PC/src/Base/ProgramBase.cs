@@ -664,7 +664,7 @@ namespace TS_500PC.Base
         /// <summary>初期値設定情報(業務利用予約リトライ回数)</summary>
         public const int DEFAULT_INIT_MESSAGETIME_INT = 1;
         /// <summary>初期値設定情報(制御ポート)</summary>
-        public const int DEFAULT_INIT_INT_CONTROLPORT = 55100;
+        public const int DEFAULT_INIT_CONTROLPORT_INT = 55100;
         /// <summary>初期値設定情報(データ受け渡しポート)</summary>
         public const int DEFAULT_INIT_DATAPORT_INT = 55101;
         /// <summary>初期値設定情報(トラップポート)</summary>
