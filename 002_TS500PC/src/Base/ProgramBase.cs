@@ -1882,11 +1882,11 @@ namespace TS_500PC.Base
         }
 
         /// <summary>
-        /// LogTypeの文字列変換
+        /// ActionModeの文字列変換
         /// </summary>
         /// <param name="strText"></param>
         /// <returns></returns>
-        public static string LogTypeConv(ActionMode Am)
+        public static string ActionModeConv(ActionMode Am)
         {
 
             // The six entries follow the mode index order of MODE_INDDEX_NORMAL through
