@@ -1,3 +1,3 @@
-// using されているが、属する型がまだ無い名前空間(CDataAccess.cs / CDataAccess.2.cs)
+// CDataAccess が using する、属する型の無い名前空間
 namespace TS_500PC.Base.CommonModule { }
 namespace TS_500PC.Base.Comm { }
