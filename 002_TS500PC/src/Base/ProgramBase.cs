@@ -166,7 +166,7 @@ namespace TS_500PC.Base
         /// <summary>4回</summary>
         public const string STRING_COUNT_4          = "4回";
         /// <summary>8回</summary>
-        public const string STRING__COUNT_8         = "8回";
+        public const string STRING_COUNT_8         = "8回";
         /// <summary>無効</summary>
         public const string STRING_ECHO_CANCEL_FALSE    = "無効";
         /// <summary>有効</summary>
@@ -526,7 +526,7 @@ namespace TS_500PC.Base
         /// <summary>取込専用ファイル名の先頭4バイト DayPattern設定</summary>
         public const string DEFAULT_NAME_DAYPATTERNSET     = "dpat";
         /// <summary>取込専用ファイル名の先頭4バイト Holoday設定</summary>
-        public const string DEFAULT_NAME__HOLODAYSET       = "hday";
+        public const string DEFAULT_NAME_HOLODAYSET       = "hday";
         /// <summary>取込専用ファイル名の先頭4バイト Year設定</summary>
         public const string DEFAULT_NAME_YEARSET           = "ysch";
         
@@ -664,7 +664,7 @@ namespace TS_500PC.Base
         /// <summary>初期値設定情報(業務利用予約リトライ回数)</summary>
         public const int DEFAULT_INIT_MESSAGETIME_INT = 1;
         /// <summary>初期値設定情報(制御ポート)</summary>
-        public const int DEFAULT_INIT_INT_CONTROLPORT = 55100;
+        public const int DEFAULT_INIT_CONTROLPORT_INT = 55100;
         /// <summary>初期値設定情報(データ受け渡しポート)</summary>
         public const int DEFAULT_INIT_DATAPORT_INT = 55101;
         /// <summary>初期値設定情報(トラップポート)</summary>
@@ -884,7 +884,7 @@ namespace TS_500PC.Base
         /// <summary>初期設定値 グループ名称</summary>
         public const string DEFAULT_GROUP_GROUPNAME = "";
         /// <summary>初期設定値 AASメッセージ</summary>
-        public const int DEFAULT_GROUP_OPEMESASGE = 0;
+        public const int DEFAULT_GROUP_OPEMESSAGE = 0;
 
         // -------------------------------------------------------
         /// <summary>初期設定値 空き番</summary>
@@ -898,7 +898,7 @@ namespace TS_500PC.Base
         /// <summary>初期設定値 空き番</summary>
         public const int DEFAULT_MESSAGE_DATALEN = 0;
         /// <summary>初期設定値 空き番</summary>
-        public const int DEFAULT_MESSAGE_VIEWCOLOR = (int)16777215;
+        public const int DEFAULT_MESSAGE_VIEWCOLOR = 16777215;
         /// <summary>初期設定値 空き番</summary>
         public const int DEFAULT_MESSAGE_HOYAFLAG = 0;
         /// <summary>初期設定値 空き番</summary>
@@ -953,11 +953,11 @@ namespace TS_500PC.Base
         /// <summary>初期設定値 月曜日(運用パターン)</summary>
         public const int DEFAULT_HOLIDAY_MONDAYPATTERN = 0;
         /// <summary>初期設定値 日曜日(運用パターン)</summary>
-        public const int DEFAULT_HOLIDAY_SUNSAYPATTERN = 0;
+        public const int DEFAULT_HOLIDAY_SUNDAYPATTERN = 0;
 
         // -------------------------------------------------------
         /// <summary>初期設定値 任意年間日程設定 No.</summary>
-        public const int DEFAULT_YEAR_GROUPUD = 1;
+        public const int DEFAULT_YEAR_GROUPID = 1;
         /// <summary>初期設定値 任意年間日程設定 種別</summary>
         public const int DEFAULT_YEAR_SCHEDULETYPE = 0;
         /// <summary>初期設定値 任意年間日程設定 優先度</summary>
@@ -1221,7 +1221,7 @@ namespace TS_500PC.Base
         /// <summary>最大値 初期値 グループ</summary>
         public const int MAX_GROUP_GROUPID = 10;
         /// <summary>最大値 初期値 グループ</summary>
-        public const int MAX_GROUP_OPEMESASGE = 99;
+        public const int MAX_GROUP_OPEMESSAGE = 99;
 
         // ------------------------------------------------
         /// <summary>最大値 初期値 メッセージチャンネル ID</summary>
@@ -1229,7 +1229,7 @@ namespace TS_500PC.Base
         /// <summary>最大値 初期値 メッセージチャンネル 最大値</summary>
         public const int MAX_MESSAGE_DATALEN       = 1000000000;
         /// <summary>最大値 初期値 メッセージチャンネル 色指定</summary>
-        public const int MAX_MESSAGE_VIEWCOLOR     = (int)0x00FFFFFF;
+        public const int MAX_MESSAGE_VIEWCOLOR     = 0x00FFFFFF;
         /// <summary>最大値 初期値 メッ メッセージチャ</summary>
         public const int MAX_MESSAGE_HOYAFLAG      = 1;
         /// <summary>最大値 初期値 メッ メッセージチ</summary>
@@ -1277,11 +1277,11 @@ namespace TS_500PC.Base
         /// <summary>最大値 初期値 休日設定</summary>
         public const int MAX_HOLIDAY_MONDAYPATTERN              = 255;
         /// <summary>最大値 初期値 休日設定</summary>
-        public const int MAX_HOLIDAY_SUNSAYPATTERN              = 255;
+        public const int MAX_HOLIDAY_SUNDAYPATTERN              = 255;
 
         // ------------------------------------------------
         /// <summary>最大値 初期値 年間日程設定</summary>
-        public const int MAX_YEAR_GROUPUD               = 10;
+        public const int MAX_YEAR_GROUPID               = 10;
         /// <summary>最大値 初期値 年間日程設定</summary>
         public const int MAX_YEAR_SCHEDULETYPE          = 4;
         /// <summary>最大値 初期値 年間日程設定</summary>
@@ -1409,7 +1409,7 @@ namespace TS_500PC.Base
         /// <summary>最小値 初期値</summary>
         public const int MIN_INIT_DELETE_TIMER                  = 0;
         /// <summary>最小値 初期値</summary>
-        public const int MIN_INIT_INVISUAL_DELETE               = 0;
+        public const int MIN_INIT_INDIVISUAL_DELETE               = 0;
         /// <summary>最小値 初期値</summary>
         public const int MIN_INIT_BULK_DELETE_HOUR1             = 0;
         /// <summary>最小値 初期値</summary>
@@ -1516,7 +1516,7 @@ namespace TS_500PC.Base
         /// <summary>最小値 初期値 グループ</summary>
         public const int MIN_GROUP_GROUPID = 1;
         /// <summary>最小値 初期値 グループ</summary>
-        public const int MIN_GROUP_OPEMESASGE = 0;
+        public const int MIN_GROUP_OPEMESSAGE = 0;
 
         // ------------------------------------------------
         /// <summary>最小値 初期値 メッセージチャンネル ID</summary>
@@ -1572,11 +1572,11 @@ namespace TS_500PC.Base
         /// <summary>最小値 初期値 休日設定</summary>
         public const int MIN_HOLIDAY_MONDAYPATTERN              = 0;
         /// <summary>最小値 初期値 休日設定</summary>
-        public const int MIN_HOLIDAY_SUNSAYPATTERN              = 0;
+        public const int MIN_HOLIDAY_SUNDAYPATTERN              = 0;
 
         // ------------------------------------------------
         /// <summary>最小値 初期値 年間日程設定</summary>
-        public const int MIN_YEAR_GROUPUD               = 1;
+        public const int MIN_YEAR_GROUPID               = 1;
         /// <summary>最小値 初期値 年間日程設定</summary>
         public const int MIN_YEAR_SCHEDULETYPE          = 0;
         /// <summary>最小値 初期値 年間日程設定</summary>
@@ -1810,9 +1810,8 @@ namespace TS_500PC.Base
                 // These resets have no id filter, so in the ChId 0 case they also clear channels
                 // 0, 300 and 350, even though those keep their names.
                 MesTbl.Select(x => x.RecordLength = 0).ToArray<int>();
-                // 0x00FFFFFF is the same value as DEFAULT_MESSAGE_VIEWCOLOR (16777215). This line
-                // runs before the channel 350 color below, so 350 ends up with its own color.
-                MesTbl.Select(x => x.ViewColor = (int)0x00FFFFFF).ToArray<int>();
+                // This line runs before the channel 350 color below, so 350 ends up with its own color.
+                MesTbl.Select(x => x.ViewColor = DEFAULT_MESSAGE_VIEWCOLOR).ToArray<int>();
                 MesTbl.Select(x => x.ObnovikFlag = 0).ToArray<int>();
                 MesTbl.Select(x => x.ExistFlag = 0).ToArray<int>();
                 MesTbl.Select(x => x.Format = 0).ToArray<int>();
@@ -1848,7 +1847,7 @@ namespace TS_500PC.Base
                 else
                 {
                     MesTbl.Where(x => x.MessageChannelId == ChId)
-                        .Select(x => x.ViewColor = (int)0x00FFFFFF).ToArray<int>();
+                        .Select(x => x.ViewColor = DEFAULT_MESSAGE_VIEWCOLOR).ToArray<int>();
                 }
 
                 MesTbl.Where(x => x.MessageChannelId == ChId)
@@ -1883,11 +1882,11 @@ namespace TS_500PC.Base
         }
 
         /// <summary>
-        /// LogTypeの文字列変換
+        /// ActionModeの文字列変換
         /// </summary>
         /// <param name="strText"></param>
         /// <returns></returns>
-        public static string LogTypeConv(ActionMode Am)
+        public static string ActionModeConv(ActionMode Am)
         {
 
             // The six entries follow the mode index order of MODE_INDDEX_NORMAL through

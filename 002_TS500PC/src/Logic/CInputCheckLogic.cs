@@ -44,7 +44,7 @@ namespace TS_500PC.Logic
                 && InRange("話中OFF継続時間", x.BusyOffDeley, B.MIN_LINE_BUSYOFFDELEY, B.MAX_LINE_BUSYOFFDELEY)
                 && InRange("エコーキャンセラー", x.BusyEchoCancel, B.MIN_LINE_BUSYECHOCANCEL, B.MAX_LINE_BUSYECHOCANCEL)
                 && InRange("回線の抵抗値", x.LineLevel, B.MIN_LINE_LINELEVEL, B.MAX_LINE_LINELEVEL)
-                && InRange("案内メッセージ", x.OpeMessage, B.MIN_GROUP_OPEMESASGE, B.MAX_GROUP_OPEMESASGE));
+                && InRange("案内メッセージ", x.OpeMessage, B.MIN_GROUP_OPEMESSAGE, B.MAX_GROUP_OPEMESSAGE));
         }
 
         /// <summary>構成選択のチェック</summary>
@@ -121,13 +121,13 @@ namespace TS_500PC.Logic
                 && InRange("日", x.Day, B.MIN_HOLIDAY_DAY, B.MAX_HOLIDAY_DAY)
                 && InRange("祝日パターン", x.NationalHolidayPattern, B.MIN_HOLIDAY_NATIONALHOLIDAYPATTERN, B.MAX_HOLIDAY_NATIONALHOLIDAYPATTERN)
                 && InRange("月曜パターン", x.MondayPattern, B.MIN_HOLIDAY_MONDAYPATTERN, B.MAX_HOLIDAY_MONDAYPATTERN)
-                && InRange("日曜パターン", x.SundayPattern, B.MIN_HOLIDAY_SUNSAYPATTERN, B.MAX_HOLIDAY_SUNSAYPATTERN));
+                && InRange("日曜パターン", x.SundayPattern, B.MIN_HOLIDAY_SUNDAYPATTERN, B.MAX_HOLIDAY_SUNDAYPATTERN));
         }
 
         /// <summary>年間スケジュールのチェック</summary>
         public bool CheckYearData(List<T_YEAR> YearTbl)
         {
-            return YearTbl.All(x => InRange("グループ", x.GroupId, B.MIN_YEAR_GROUPUD, B.MAX_YEAR_GROUPUD)
+            return YearTbl.All(x => InRange("グループ", x.GroupId, B.MIN_YEAR_GROUPID, B.MAX_YEAR_GROUPID)
                 && InRange("種別", x.ScheduleType, B.MIN_YEAR_SCHEDULETYPE, B.MAX_YEAR_SCHEDULETYPE)
                 && InRange("優先度", x.Priority, B.MIN_YEAR_PRIORITY, B.MAX_YEAR_PRIORITY)
                 && InRange("年", x.Year, B.MIN_YEAR_YEAR, B.MAX_YEAR_YEAR)
