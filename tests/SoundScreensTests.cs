@@ -152,7 +152,7 @@ namespace Tests
         {
             string text = Wav("text.wav", 1, 1, 8000, 16, new byte[0]);
             File.WriteAllText(text, "not a sound");
-            CSoundPlayCmp control = new CSoundPlayCmp { FormatId = ULaw8k.FormatId, ChannelNum = ULaw8k.ChannelNum, Freaquency = ULaw8k.Frequency, BitPerSample = ULaw8k.BitPerSample };
+            CSoundPlayCmp control = new CSoundPlayCmp { FormatId = ULaw8k.FormatId, ChannelNum = ULaw8k.ChannelNum, Frequency = ULaw8k.Frequency, BitPerSample = ULaw8k.BitPerSample };
             foreach (var (file, expected) in new[]
             {
                 (Wav("ulaw16k.wav", 7, 1, 16000, 8, new byte[16000]), CSoundPlayCmp.IMPORT_CHECK_RESULT.IMPORT_CHECK_RESULT_FMT_ERR),

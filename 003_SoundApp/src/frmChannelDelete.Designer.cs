@@ -48,7 +48,7 @@ namespace SoundApp
             this.SoundPlayCmp.BitPerSample = TS_500PC.SoundLogic.CWaveHeader.BitPerSample.B8;
             this.SoundPlayCmp.ChannelNum = TS_500PC.SoundLogic.CWaveHeader.ChannelNum.MONORAL;
             this.SoundPlayCmp.FormatId = TS_500PC.SoundLogic.CWaveHeader.FormatId.PCM;
-            this.SoundPlayCmp.Freaquency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
+            this.SoundPlayCmp.Frequency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
             this.SoundPlayCmp.Location = new System.Drawing.Point(395, 80);
             this.SoundPlayCmp.MessageChannel = 1;
             this.SoundPlayCmp.Name = "SoundPlayCmp";

@@ -178,7 +178,7 @@ namespace SoundApp
             this.PlayCmp1.BitPerSample = TS_500PC.SoundLogic.CWaveHeader.BitPerSample.B8;
             this.PlayCmp1.ChannelNum = TS_500PC.SoundLogic.CWaveHeader.ChannelNum.MONORAL;
             this.PlayCmp1.FormatId = TS_500PC.SoundLogic.CWaveHeader.FormatId.MU_LAW;
-            this.PlayCmp1.Freaquency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
+            this.PlayCmp1.Frequency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
             this.PlayCmp1.Location = new System.Drawing.Point(6, 38);
             this.PlayCmp1.MessageChannel = 0;
             this.PlayCmp1.Name = "PlayCmp1";
@@ -194,7 +194,7 @@ namespace SoundApp
             this.PlayCmp2.BitPerSample = TS_500PC.SoundLogic.CWaveHeader.BitPerSample.B8;
             this.PlayCmp2.ChannelNum = TS_500PC.SoundLogic.CWaveHeader.ChannelNum.MONORAL;
             this.PlayCmp2.FormatId = TS_500PC.SoundLogic.CWaveHeader.FormatId.MU_LAW;
-            this.PlayCmp2.Freaquency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
+            this.PlayCmp2.Frequency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
             this.PlayCmp2.Location = new System.Drawing.Point(6, 166);
             this.PlayCmp2.MessageChannel = 0;
             this.PlayCmp2.Name = "PlayCmp2";
@@ -239,7 +239,7 @@ namespace SoundApp
             this.PlayCmp.BitPerSample = TS_500PC.SoundLogic.CWaveHeader.BitPerSample.B8;
             this.PlayCmp.ChannelNum = TS_500PC.SoundLogic.CWaveHeader.ChannelNum.MONORAL;
             this.PlayCmp.FormatId = TS_500PC.SoundLogic.CWaveHeader.FormatId.MU_LAW;
-            this.PlayCmp.Freaquency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
+            this.PlayCmp.Frequency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
             this.PlayCmp.Location = new System.Drawing.Point(392, 411);
             this.PlayCmp.MessageChannel = 0;
             this.PlayCmp.Name = "PlayCmp";

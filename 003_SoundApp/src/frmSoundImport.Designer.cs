@@ -43,7 +43,7 @@ namespace SoundApp
             this.SoundPlayCmp.BitPerSample = TS_500PC.SoundLogic.CWaveHeader.BitPerSample.B8;
             this.SoundPlayCmp.ChannelNum = TS_500PC.SoundLogic.CWaveHeader.ChannelNum.MONORAL;
             this.SoundPlayCmp.FormatId = TS_500PC.SoundLogic.CWaveHeader.FormatId.MU_LAW;
-            this.SoundPlayCmp.Freaquency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
+            this.SoundPlayCmp.Frequency = TS_500PC.SoundLogic.CWaveHeader.Frequency.F8;
             this.SoundPlayCmp.Location = new System.Drawing.Point(392, 119);
             this.SoundPlayCmp.MessageChannel = 0;
             this.SoundPlayCmp.Name = "SoundPlayCmp";

@@ -18,7 +18,7 @@ namespace TS_500PC.Control
     /// 音声再生コントロール。再生/停止ボタン、時間(再生位置 / 長さ)、再生位置のタイムバー、レベルを表示する。
     /// 再生する音声は PlayMode で決まる: SOUND・EDIT・PM_LOCAL は WaveFile(ヘッダ付き。MessageChannel を設定すると
     /// そのチャンネルの音声ファイル)、APPEND は WaveFile の生データ、MODE_ALL・MODE_RANGE は PlayClick の後の
-    /// 一時ファイル(CDefines.TempVoiceFile)の生データ。生データの形式は FormatId・ChannelNum・Freaquency・BitPerSample。
+    /// 一時ファイル(CDefines.TempVoiceFile)の生データ。生データの形式は FormatId・ChannelNum・Frequency・BitPerSample。
     /// </summary>
     public class CSoundPlayCmp : UserControl
     {
@@ -84,7 +84,7 @@ namespace TS_500PC.Control
         public CWaveHeader.BitPerSample BitPerSample { get; set; }
         public CWaveHeader.ChannelNum ChannelNum { get; set; }
         public CWaveHeader.FormatId FormatId { get; set; }
-        public CWaveHeader.Frequency Freaquency { get; set; }
+        public CWaveHeader.Frequency Frequency { get; set; }
         public PLAY_MODE PlayMode { get; set; }
 
         /// <summary>再生する音声ファイル</summary>
@@ -144,7 +144,7 @@ namespace TS_500PC.Control
             ErrorMessage = SetDataResult ? "" : "音声ファイルがありません。\r\n" + WaveFile;
             FormatInfo = new CDefines.FORMAT_INFO
             {
-                FormatId = FormatId, ChannelNum = ChannelNum, Frequency = Freaquency, BitPerSample = BitPerSample,
+                FormatId = FormatId, ChannelNum = ChannelNum, Frequency = Frequency, BitPerSample = BitPerSample,
                 SoundDataLength = SetDataResult ? (uint)new FileInfo(WaveFile).Length : 0,
             };
             TimeBarReset(SetDataResult);
@@ -159,11 +159,11 @@ namespace TS_500PC.Control
             SetFileInfo();
             CDefines.FORMAT_INFO info = FormatInfo;
             if (!SetDataResult || (info.FormatId == CWaveHeader.FormatId.MU_LAW
-                && (info.Frequency != Freaquency || info.ChannelNum != ChannelNum || info.BitPerSample != BitPerSample)))
+                && (info.Frequency != Frequency || info.ChannelNum != ChannelNum || info.BitPerSample != BitPerSample)))
             {
                 return IMPORT_CHECK_RESULT.IMPORT_CHECK_RESULT_FMT_ERR;
             }
-            long length = (long)info.SoundDataLength * (int)Freaquency * (int)ChannelNum * (int)BitPerSample
+            long length = (long)info.SoundDataLength * (int)Frequency * (int)ChannelNum * (int)BitPerSample
                 / ((int)info.Frequency * (int)info.ChannelNum * (int)info.BitPerSample);
             if (info.SoundDataLength == 0 || length > CDefines.MessageMaxLength)
             {
