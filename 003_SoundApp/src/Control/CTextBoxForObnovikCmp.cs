@@ -686,7 +686,7 @@ namespace SoundApp.Control
                     // Paste is checked against capacity as if the selection were already removed.
                     // The selection is deleted only after the check passes, so a rejected paste
                     // leaves the text unchanged and shows the overflow count.
-                    chkCharNum = this.SentenceCharNumChek();
+                    chkCharNum = this.SentenceCharNumCheck();
                     if (chkCharNum == 0)
                     {
                         //グレーアウトした範囲が文章編集可能文字数を超過してしまうかどうかチェック
@@ -758,7 +758,7 @@ namespace SoundApp.Control
                             // Stops the TextBox from pasting on its own. The paste goes through
                             // the capacity check and character filtering below.
                             e.SuppressKeyPress = true;
-                            int chkCharNum = this.SentenceCharNumChek();
+                            int chkCharNum = this.SentenceCharNumCheck();
                             if (chkCharNum == 0)
                             {
                                 if (this.SelectionLength != 0)
@@ -1154,7 +1154,7 @@ namespace SoundApp.Control
             _SpeechText = MakeSpeechText(input_line_text, line);
 
             //文章編集可能文字数を超えた場合
-            if (SentenceCharNumChek(_SpeechText) > 0)
+            if (SentenceCharNumCheck(_SpeechText) > 0)
             {
                 // The text would exceed LineNum rows, so the previous text is restored and the
                 // caret is left where it was.
@@ -1686,7 +1686,7 @@ namespace SoundApp.Control
         }
 
         //貼付発音文章が入力文章の文字数を超えていないかどうかチェック
-        private int SentenceCharNumChek()
+        private int SentenceCharNumCheck()
         {
             // Measures capacity on the text the paste would produce. The clipboard is converted
             // the same way SpeechTextPaste converts it, and the selection is removed first.
@@ -1721,11 +1721,11 @@ namespace SoundApp.Control
             { }
 
             // Returns the overflow count from the text overload, with 0 meaning the paste fits.
-            return SentenceCharNumChek(NewSpeechText);
+            return SentenceCharNumCheck(NewSpeechText);
         }
 
         //発音テキストが入力文章の文字数を超えていないかどうかチェック
-        private int SentenceCharNumChek(string text)
+        private int SentenceCharNumCheck(string text)
         {
             // Returns how many characters lie past the capacity of LineNum rows, or 0 if the text
             // fits. l counts finished rows and n counts characters on the current row. b marks
@@ -1805,7 +1805,7 @@ namespace SoundApp.Control
                     tm = _SpeechText.Insert(charCnt, "\r\n");
 
                     //文章が入力不可能文字数を超えたらメッセージ
-                    if (SentenceCharNumChek(tm) > 0)
+                    if (SentenceCharNumCheck(tm) > 0)
                     {
                         // The break is inserted into a trial copy first. On overflow SpeechText is
                         // left unchanged, next_line stays on the current row and false is
@@ -1838,7 +1838,7 @@ namespace SoundApp.Control
                     tm = _SpeechText.Remove(CursorIndex, SelectionLength).Insert(charCnt, "\r\n");
 
                     //文章が入力不可能文字数を超えたらメッセージ
-                    if (SentenceCharNumChek(tm) > 0)
+                    if (SentenceCharNumCheck(tm) > 0)
                     {
                         // The selection is removed and the break is inserted at the selection
                         // start, since the drag top passed in by the caller makes charCnt equal to
