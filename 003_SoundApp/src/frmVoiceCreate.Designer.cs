@@ -56,7 +56,7 @@ namespace SoundApp
             // 
             this.tbhSpeechText.CharNumByLine = 25;
             this.tbhSpeechText.CharSize = 12;
-            this.tbhSpeechText.Draging = false;
+            this.tbhSpeechText.Dragging = false;
             this.tbhSpeechText.EditEnable = true;
             this.tbhSpeechText.FullWidthInputMode = true;
             this.tbhSpeechText.Location = new System.Drawing.Point(14, 66);

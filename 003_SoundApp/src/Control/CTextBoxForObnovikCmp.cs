@@ -87,7 +87,7 @@ namespace SoundApp.Control
         #endregion
         #region  ドラッグ中状態
         //ドラッグ中状態
-        private bool _Draging = false;
+        private bool _Dragging = false;
         #endregion
 
         //ドラッグ及びスピーチ文章変更時にマウスを押された対象
@@ -368,7 +368,7 @@ namespace SoundApp.Control
                     SetUndrag();
 
                     //ドラッグ中を示す
-                    _Draging = true;
+                    _Dragging = true;
 
                     //マウスを押された対象の格納
                     MouseDownSender = sender;
@@ -432,7 +432,7 @@ namespace SoundApp.Control
             try
             {
                 //ドラッグ中かつ左ボタンが押されていた場合
-                if (_Draging && e.Button == MouseButtons.Left)
+                if (_Dragging && e.Button == MouseButtons.Left)
                 {
                     ((TextBox)MouseDownSender).Capture = false;
 
@@ -477,7 +477,7 @@ namespace SoundApp.Control
                 {
                     // Any move without the left button ends the drag, even if the MouseUp went
                     // elsewhere.
-                    _Draging = false;
+                    _Dragging = false;
                 }
             }
             catch (Exception ex)
@@ -497,7 +497,7 @@ namespace SoundApp.Control
             try
             {
                 //ドラッグ中かつ左ボタンが押されていた場合
-                if (_Draging && e.Button == MouseButtons.Left)
+                if (_Dragging && e.Button == MouseButtons.Left)
                 {
                     //クリックされたピクチャーボックスのインデックスを取得
                     int index = Convert.ToInt32(((PictureBox)sender).Name.Remove(0, 9));
@@ -546,7 +546,7 @@ namespace SoundApp.Control
                 }
                 else
                 {
-                    _Draging = false;
+                    _Dragging = false;
                 }
             }
             catch (Exception ex)
@@ -564,7 +564,7 @@ namespace SoundApp.Control
         private void Component_MouseUp(object sender, MouseEventArgs  e)
         {
             // MouseUp on any row control ends the drag.
-            _Draging = false;
+            _Dragging = false;
         }
 
         /// <summary>
@@ -621,7 +621,7 @@ namespace SoundApp.Control
                         }
 
                         //ドラッグ中を示す
-                        _Draging = true;
+                        _Dragging = true;
 
                         //文の無い行のドラッグ対策
                         if (index <= lastLine)
@@ -2834,15 +2834,15 @@ namespace SoundApp.Control
         /// ドラッグ中を示すフラグ
         /// </summary>
         [Description("ドラッグ中を示すフラグ"), Browsable(true)]
-        public bool Draging
+        public bool Dragging
         {
             get
             {
-                return this._Draging;
+                return this._Dragging;
             }
             set
             {
-                this._Draging = value;
+                this._Dragging = value;
             }
         }
 
