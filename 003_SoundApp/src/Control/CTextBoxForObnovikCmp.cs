@@ -184,11 +184,11 @@ namespace SoundApp.Control
         [Description("発音文章が貼付された際に発生するイベント"), Browsable(true)]
         protected virtual void OnSpeechTextPaste(EventArgs e)
         {
-            EventHandler<TextPasteEventArgs> speechTextTextPaste = SpeechTextPasteEH;
+            EventHandler<TextPasteEventArgs> speechTextPaste = SpeechTextPasteEH;
 
-            if (speechTextTextPaste != null)
+            if (speechTextPaste != null)
             {
-                speechTextTextPaste(this, SpeechTextPasteEventArgs);
+                speechTextPaste(this, SpeechTextPasteEventArgs);
             }
         }
 
@@ -196,11 +196,11 @@ namespace SoundApp.Control
         [Description("ピクチャーボックスを右クリックした際に発生するイベント"), Browsable(true)]
         protected virtual void OnSpeechPictureRightClick(EventArgs e)
         {
-            EventHandler<EventArgs> speechPictyreRightClick = SpeechPictureRightClick;
+            EventHandler<EventArgs> speechPictureRightClick = SpeechPictureRightClick;
 
-            if (speechPictyreRightClick != null)
+            if (speechPictureRightClick != null)
             {
-                speechPictyreRightClick(this, e);
+                speechPictureRightClick(this, e);
             }
         }
 
@@ -1000,12 +1000,12 @@ namespace SoundApp.Control
                             index = 0;
                             // index receives the row the caret moves to. CharOffset 2 tells
                             // listeners that two break characters were inserted.
-                            bool sucess = InsertLineEnd(tbNum, ((TextBox)sender).SelectionStart, ref index);
+                            bool success = InsertLineEnd(tbNum, ((TextBox)sender).SelectionStart, ref index);
 
                             SetViewText();
 
                             //必ず改行出来る訳ではないので出来た場合
-                            if (sucess)
+                            if (success)
                             {
                                 SetCursor(index, 0);
 
@@ -1063,12 +1063,12 @@ namespace SoundApp.Control
                             //位置決め対策用カーソル初期化
                             int index = 0;
                             // Enter replaces the selection with a break at the selection start.
-                            bool sucess = InsertLineEnd(topLine, selectionStart, ref index);
+                            bool success = InsertLineEnd(topLine, selectionStart, ref index);
 
                             SetViewText();
 
                             //必ず改行出来る訳ではないので出来た場合
-                            if (sucess)
+                            if (success)
                             {
                                 SetCursor(index, 0);
                                 SetUndrag();
