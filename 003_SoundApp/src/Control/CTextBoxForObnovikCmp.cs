@@ -1168,7 +1168,7 @@ namespace SoundApp.Control
                 // PreKeyInputText holds the row text from the previous call. The character dialog
                 // is shown only when the row text changed or the first difference is at index 0,
                 // so the same rejected text arriving again does not raise it a second time.
-                int PreKeyInputLine = CCommonLogic.GetFirstDifferentIndex(PreKeyInputText, input_line_text);
+                int FirstDiffIndex = CCommonLogic.GetFirstDifferentIndex(PreKeyInputText, input_line_text);
                 bool bo = PreKeyInputText.Equals(input_line_text);
                 PreKeyInputText = input_line_text;
 
@@ -1178,14 +1178,14 @@ namespace SoundApp.Control
                     _SpeechText = PreSpeechText;   // 元に戻した
                     IsEscapeOutput = true;
 
-                    if (!bo || PreKeyInputLine == 0)
+                    if (!bo || FirstDiffIndex == 0)
                     {
-                        if (CCommonLogic.ContainSpecialChar(input_line_text, PreKeyInputLine, ref ErrorChar))
+                        if (CCommonLogic.ContainSpecialChar(input_line_text, FirstDiffIndex, ref ErrorChar))
                         {
                             CMessageDialog.ShowMessageDialog(CMessageDialog.DialogMessage.VoiceCreate_InputTextSpecialCharError,
                                 ErrorChar, "メッセージ編集");
                         }
-                        if (PreKeyInputLine == 0)
+                        if (FirstDiffIndex == 0)
                         {
                             PreKeyInputText = "";
                         }
