@@ -2273,7 +2273,7 @@ namespace SoundApp.Control
                     PictureBoxList[j].Image.Dispose();   // 元のImageを解放
                 }
 
-                PictureBoxList[j].Image = (Image)bm[j];
+                PictureBoxList[j].Image = bm[j];
             }
         }
 
@@ -2309,7 +2309,7 @@ namespace SoundApp.Control
                     PictureBoxList[j].Image.Dispose();   // 元のImageを解放
                 }
 
-                PictureBoxList[j].Image = (Image)bm[j];
+                PictureBoxList[j].Image = bm[j];
             }
         }
 
