@@ -2094,7 +2094,7 @@ namespace SoundApp.Control
             }
 
             // 濃い灰色の線を引くためのペンオブジェクトを用意する
-            Pen p = new Pen(Color.Black, 3);
+            Pen p = new Pen(Color.Black, DEFAULT_PEN_SIZE);
 
             // 第1ループ：強調タグ
             foreach (CTagListElement w in tag_list)
