@@ -259,7 +259,7 @@ namespace TS_500PC.SoundLogic
                         new XDeclaration("1.0", "Shift-JIS", "yes"),
 
                         new XElement(elmRoot,
-                            new XElement(elmTemplate, new XAttribute(atrMax, 10),
+                            new XElement(elmTemplate, new XAttribute(atrMax, CDefines.TemplateSentenceNum),
                         // record 1
                                 new XElement(elmSentence,
                                     new XAttribute(atrNumber, "1"),
@@ -332,7 +332,7 @@ namespace TS_500PC.SoundLogic
                             ),
 
                             new XElement(elmUserSentence,
-                                new XAttribute(atrMax, 100)
+                                new XAttribute(atrMax, CDefines.UserSentenceNum)
                             )
                         )
                     );
@@ -344,7 +344,7 @@ namespace TS_500PC.SoundLogic
                         new XDeclaration("1.0", "Shift-JIS", "yes"),
 
                         new XElement(elmRoot,
-                            new XElement(elmTemplate, new XAttribute(atrMax, 10),
+                            new XElement(elmTemplate, new XAttribute(atrMax, CDefines.TemplateSentenceNum),
                         // record 1
                                 new XElement(elmSentence,
                                     new XAttribute(atrNumber, "1"),
@@ -417,7 +417,7 @@ namespace TS_500PC.SoundLogic
                             ),
 
                             new XElement(elmUserSentence,
-                                new XAttribute(atrMax, 100)
+                                new XAttribute(atrMax, CDefines.UserSentenceNum)
                             )
                         )
                     );
