@@ -87,7 +87,7 @@ namespace SoundApp.Control
         #endregion
         #region  ドラッグ中状態
         //ドラッグ中状態
-        private bool _Draging = false;
+        private bool _Dragging = false;
         #endregion
 
         //ドラッグ及びスピーチ文章変更時にマウスを押された対象
@@ -184,11 +184,11 @@ namespace SoundApp.Control
         [Description("発音文章が貼付された際に発生するイベント"), Browsable(true)]
         protected virtual void OnSpeechTextPaste(EventArgs e)
         {
-            EventHandler<TextPasteEventArgs> speechTextTextPaste = SpeechTextPasteEH;
+            EventHandler<TextPasteEventArgs> speechTextPaste = SpeechTextPasteEH;
 
-            if (speechTextTextPaste != null)
+            if (speechTextPaste != null)
             {
-                speechTextTextPaste(this, SpeechTextPasteEventArgs);
+                speechTextPaste(this, SpeechTextPasteEventArgs);
             }
         }
 
@@ -196,11 +196,11 @@ namespace SoundApp.Control
         [Description("ピクチャーボックスを右クリックした際に発生するイベント"), Browsable(true)]
         protected virtual void OnSpeechPictureRightClick(EventArgs e)
         {
-            EventHandler<EventArgs> speechPictyreRightClick = SpeechPictureRightClick;
+            EventHandler<EventArgs> speechPictureRightClick = SpeechPictureRightClick;
 
-            if (speechPictyreRightClick != null)
+            if (speechPictureRightClick != null)
             {
-                speechPictyreRightClick(this, e);
+                speechPictureRightClick(this, e);
             }
         }
 
@@ -368,7 +368,7 @@ namespace SoundApp.Control
                     SetUndrag();
 
                     //ドラッグ中を示す
-                    _Draging = true;
+                    _Dragging = true;
 
                     //マウスを押された対象の格納
                     MouseDownSender = sender;
@@ -432,7 +432,7 @@ namespace SoundApp.Control
             try
             {
                 //ドラッグ中かつ左ボタンが押されていた場合
-                if (_Draging && e.Button == MouseButtons.Left)
+                if (_Dragging && e.Button == MouseButtons.Left)
                 {
                     ((TextBox)MouseDownSender).Capture = false;
 
@@ -477,7 +477,7 @@ namespace SoundApp.Control
                 {
                     // Any move without the left button ends the drag, even if the MouseUp went
                     // elsewhere.
-                    _Draging = false;
+                    _Dragging = false;
                 }
             }
             catch (Exception ex)
@@ -497,7 +497,7 @@ namespace SoundApp.Control
             try
             {
                 //ドラッグ中かつ左ボタンが押されていた場合
-                if (_Draging && e.Button == MouseButtons.Left)
+                if (_Dragging && e.Button == MouseButtons.Left)
                 {
                     //クリックされたピクチャーボックスのインデックスを取得
                     int index = Convert.ToInt32(((PictureBox)sender).Name.Remove(0, 9));
@@ -546,7 +546,7 @@ namespace SoundApp.Control
                 }
                 else
                 {
-                    _Draging = false;
+                    _Dragging = false;
                 }
             }
             catch (Exception ex)
@@ -564,7 +564,7 @@ namespace SoundApp.Control
         private void Component_MouseUp(object sender, MouseEventArgs  e)
         {
             // MouseUp on any row control ends the drag.
-            _Draging = false;
+            _Dragging = false;
         }
 
         /// <summary>
@@ -621,7 +621,7 @@ namespace SoundApp.Control
                         }
 
                         //ドラッグ中を示す
-                        _Draging = true;
+                        _Dragging = true;
 
                         //文の無い行のドラッグ対策
                         if (index <= lastLine)
@@ -686,7 +686,7 @@ namespace SoundApp.Control
                     // Paste is checked against capacity as if the selection were already removed.
                     // The selection is deleted only after the check passes, so a rejected paste
                     // leaves the text unchanged and shows the overflow count.
-                    chkCharNum = this.SentenceCharNumChek();
+                    chkCharNum = this.SentenceCharNumCheck();
                     if (chkCharNum == 0)
                     {
                         //グレーアウトした範囲が文章編集可能文字数を超過してしまうかどうかチェック
@@ -758,7 +758,7 @@ namespace SoundApp.Control
                             // Stops the TextBox from pasting on its own. The paste goes through
                             // the capacity check and character filtering below.
                             e.SuppressKeyPress = true;
-                            int chkCharNum = this.SentenceCharNumChek();
+                            int chkCharNum = this.SentenceCharNumCheck();
                             if (chkCharNum == 0)
                             {
                                 if (this.SelectionLength != 0)
@@ -1000,12 +1000,12 @@ namespace SoundApp.Control
                             index = 0;
                             // index receives the row the caret moves to. CharOffset 2 tells
                             // listeners that two break characters were inserted.
-                            bool sucess = InsertLineEnd(tbNum, ((TextBox)sender).SelectionStart, ref index);
+                            bool success = InsertLineEnd(tbNum, ((TextBox)sender).SelectionStart, ref index);
 
                             SetViewText();
 
                             //必ず改行出来る訳ではないので出来た場合
-                            if (sucess)
+                            if (success)
                             {
                                 SetCursor(index, 0);
 
@@ -1063,12 +1063,12 @@ namespace SoundApp.Control
                             //位置決め対策用カーソル初期化
                             int index = 0;
                             // Enter replaces the selection with a break at the selection start.
-                            bool sucess = InsertLineEnd(topLine, selectionStart, ref index);
+                            bool success = InsertLineEnd(topLine, selectionStart, ref index);
 
                             SetViewText();
 
                             //必ず改行出来る訳ではないので出来た場合
-                            if (sucess)
+                            if (success)
                             {
                                 SetCursor(index, 0);
                                 SetUndrag();
@@ -1154,7 +1154,7 @@ namespace SoundApp.Control
             _SpeechText = MakeSpeechText(input_line_text, line);
 
             //文章編集可能文字数を超えた場合
-            if (SentenceCharNumChek(_SpeechText) > 0)
+            if (SentenceCharNumCheck(_SpeechText) > 0)
             {
                 // The text would exceed LineNum rows, so the previous text is restored and the
                 // caret is left where it was.
@@ -1168,7 +1168,7 @@ namespace SoundApp.Control
                 // PreKeyInputText holds the row text from the previous call. The character dialog
                 // is shown only when the row text changed or the first difference is at index 0,
                 // so the same rejected text arriving again does not raise it a second time.
-                int PreKeyInputLine = CCommonLogic.GetFirstDifferentIndex(PreKeyInputText, input_line_text);
+                int FirstDiffIndex = CCommonLogic.GetFirstDifferentIndex(PreKeyInputText, input_line_text);
                 bool bo = PreKeyInputText.Equals(input_line_text);
                 PreKeyInputText = input_line_text;
 
@@ -1178,14 +1178,14 @@ namespace SoundApp.Control
                     _SpeechText = PreSpeechText;   // 元に戻した
                     IsEscapeOutput = true;
 
-                    if (!bo || PreKeyInputLine == 0)
+                    if (!bo || FirstDiffIndex == 0)
                     {
-                        if (CCommonLogic.ContainSpecialChar(input_line_text, PreKeyInputLine, ref ErrorChar))
+                        if (CCommonLogic.ContainSpecialChar(input_line_text, FirstDiffIndex, ref ErrorChar))
                         {
                             CMessageDialog.ShowMessageDialog(CMessageDialog.DialogMessage.VoiceCreate_InputTextSpecialCharError,
                                 ErrorChar, "メッセージ編集");
                         }
-                        if (PreKeyInputLine == 0)
+                        if (FirstDiffIndex == 0)
                         {
                             PreKeyInputText = "";
                         }
@@ -1686,7 +1686,7 @@ namespace SoundApp.Control
         }
 
         //貼付発音文章が入力文章の文字数を超えていないかどうかチェック
-        private int SentenceCharNumChek()
+        private int SentenceCharNumCheck()
         {
             // Measures capacity on the text the paste would produce. The clipboard is converted
             // the same way SpeechTextPaste converts it, and the selection is removed first.
@@ -1721,11 +1721,11 @@ namespace SoundApp.Control
             { }
 
             // Returns the overflow count from the text overload, with 0 meaning the paste fits.
-            return SentenceCharNumChek(NewSpeechText);
+            return SentenceCharNumCheck(NewSpeechText);
         }
 
         //発音テキストが入力文章の文字数を超えていないかどうかチェック
-        private int SentenceCharNumChek(string text)
+        private int SentenceCharNumCheck(string text)
         {
             // Returns how many characters lie past the capacity of LineNum rows, or 0 if the text
             // fits. l counts finished rows and n counts characters on the current row. b marks
@@ -1805,7 +1805,7 @@ namespace SoundApp.Control
                     tm = _SpeechText.Insert(charCnt, "\r\n");
 
                     //文章が入力不可能文字数を超えたらメッセージ
-                    if (SentenceCharNumChek(tm) > 0)
+                    if (SentenceCharNumCheck(tm) > 0)
                     {
                         // The break is inserted into a trial copy first. On overflow SpeechText is
                         // left unchanged, next_line stays on the current row and false is
@@ -1838,7 +1838,7 @@ namespace SoundApp.Control
                     tm = _SpeechText.Remove(CursorIndex, SelectionLength).Insert(charCnt, "\r\n");
 
                     //文章が入力不可能文字数を超えたらメッセージ
-                    if (SentenceCharNumChek(tm) > 0)
+                    if (SentenceCharNumCheck(tm) > 0)
                     {
                         // The selection is removed and the break is inserted at the selection
                         // start, since the drag top passed in by the caller makes charCnt equal to
@@ -2094,7 +2094,7 @@ namespace SoundApp.Control
             }
 
             // 濃い灰色の線を引くためのペンオブジェクトを用意する
-            Pen p = new Pen(Color.Black, 3);
+            Pen p = new Pen(Color.Black, DEFAULT_PEN_SIZE);
 
             // 第1ループ：強調タグ
             foreach (CTagListElement w in tag_list)
@@ -2273,7 +2273,7 @@ namespace SoundApp.Control
                     PictureBoxList[j].Image.Dispose();   // 元のImageを解放
                 }
 
-                PictureBoxList[j].Image = (Image)bm[j];
+                PictureBoxList[j].Image = bm[j];
             }
         }
 
@@ -2309,7 +2309,7 @@ namespace SoundApp.Control
                     PictureBoxList[j].Image.Dispose();   // 元のImageを解放
                 }
 
-                PictureBoxList[j].Image = (Image)bm[j];
+                PictureBoxList[j].Image = bm[j];
             }
         }
 
@@ -2834,15 +2834,15 @@ namespace SoundApp.Control
         /// ドラッグ中を示すフラグ
         /// </summary>
         [Description("ドラッグ中を示すフラグ"), Browsable(true)]
-        public bool Draging
+        public bool Dragging
         {
             get
             {
-                return this._Draging;
+                return this._Dragging;
             }
             set
             {
-                this._Draging = value;
+                this._Dragging = value;
             }
         }
 
