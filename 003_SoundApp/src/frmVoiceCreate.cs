@@ -468,7 +468,7 @@ namespace SoundApp
                                 // 172,800,000 bytes is the largest raw file accepted for one
                                 // channel. Larger output is rejected and the temporary file is
                                 // deleted without writing to the channel.
-                                if (dataSize > 172800000) //172,800,000 byte
+                                if (dataSize > MessageMaxLength) //172,800,000 byte
                                 {
                                     this.Cursor = System.Windows.Forms.Cursors.Default;
                                     ShowMessageDialog(DialogMessage.VoiceCreate_MaxLengthError, this.Text);
@@ -831,7 +831,7 @@ namespace SoundApp
                             var sizeCheck = new FileStream(TempVoiceFile, FileMode.Open);
                             // Over the limit, playback is cancelled through e.Continue. Within the
                             // limit, the controls are disabled until SoundStop turns them back on.
-                            if (sizeCheck.Length > 172800000) //172,800,000 byte
+                            if (sizeCheck.Length > MessageMaxLength) //172,800,000 byte
                             {
                                 this.Cursor = System.Windows.Forms.Cursors.Default;
                                 ShowMessageDialog(DialogMessage.VoiceCreate_MaxLengthError, this.Text);
