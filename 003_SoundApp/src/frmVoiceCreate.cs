@@ -179,7 +179,7 @@ namespace SoundApp
                     // A dictionary that fails to load is deleted. The next start then finds no
                     // file instead of failing on the same bad file again. ret gathers both
                     // failures so only one dialog is shown.
-                    if (!VCLogicJpn.LoadUserDictionary(DictionaryFile, 1))
+                    if (!VCLogicJpn.LoadUserDictionary(DictionaryFile, DictionaryIndex))
                     {
                         ret = true;
                         if (File.Exists(DictionaryFile))
@@ -187,7 +187,7 @@ namespace SoundApp
                             File.Delete(DictionaryFile);
                         }
                     }
-                    if (this.EngEnable && !VCLogicEng.LoadUserDictionary(DictionaryFileEng, 2))
+                    if (this.EngEnable && !VCLogicEng.LoadUserDictionary(DictionaryFileEng, DictionaryIndexEng))
                     {
                         ret = true;
                         if (File.Exists(DictionaryFileEng))
@@ -447,10 +447,10 @@ namespace SoundApp
                         //音声データ作成
                         if (ObnovikLibraryStatus())
                         {
-                            // The English engine is given the talker and a mode of 2, while the
+                            // The English engine is given the talker and DictionaryIndexEng, while the
                             // Japanese engine uses its own talker. Both write to TempVoiceFile in
                             // the current Format.
-                            if ((Language == VT_LANGUAGE.ENG ? !VCLogicEng.CreateVoiceToRawFile(speechText, TempVoiceFile, Format, GetObnovikTalker((uint)Washa), 2) :
+                            if ((Language == VT_LANGUAGE.ENG ? !VCLogicEng.CreateVoiceToRawFile(speechText, TempVoiceFile, Format, GetObnovikTalker((uint)Washa), DictionaryIndexEng) :
                                 !VCLogicJpn.CreateVoiceToRawFile(speechText, TempVoiceFile, Format)))
                             {
                                 this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -818,7 +818,7 @@ namespace SoundApp
                     //音声データ作成
                     if (ObnovikLibraryStatus())
                     {
-                        if ((Language == VT_LANGUAGE.ENG ? !VCLogicEng.CreateVoiceToRawFile(speechText, TempVoiceFile, Format, GetObnovikTalker((uint)Washa), 2) :
+                        if ((Language == VT_LANGUAGE.ENG ? !VCLogicEng.CreateVoiceToRawFile(speechText, TempVoiceFile, Format, GetObnovikTalker((uint)Washa), DictionaryIndexEng) :
                             !VCLogicJpn.CreateVoiceToRawFile(speechText, TempVoiceFile, Format)))
                         {
                             this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -1075,11 +1075,11 @@ namespace SoundApp
                             // A changed dictionary must be unloaded before it can be loaded again,
                             // or the engine keeps the old entries. A dictionary that fails to load
                             // is deleted, as at startup.
-                            if (!VCLogicEng.UnloadUserDictionary(2))
+                            if (!VCLogicEng.UnloadUserDictionary(DictionaryIndexEng))
                             {
                                 ShowMessageDialog(DialogMessage.VoiceCreate_DictionaryFileReadError, VCLogicErrorMessage(), Text);
                             }
-                            if (!VCLogicEng.LoadUserDictionary(DictionaryFileEng, 2))
+                            if (!VCLogicEng.LoadUserDictionary(DictionaryFileEng, DictionaryIndexEng))
                             {
                                 ShowMessageDialog(DialogMessage.VoiceCreate_DictionaryFileReadError, VCLogicErrorMessage(), Text);
                                 if (File.Exists(DictionaryFileEng))
@@ -1097,11 +1097,11 @@ namespace SoundApp
                         dlg.ShowDialog();
                         if (dlg.Updated)
                         {
-                            if (!VCLogicJpn.UnloadUserDictionary(1))
+                            if (!VCLogicJpn.UnloadUserDictionary(DictionaryIndex))
                             {
                                 ShowMessageDialog(DialogMessage.VoiceCreate_DictionaryFileReadError, VCLogicErrorMessage(), Text);
                             }
-                            if (!VCLogicJpn.LoadUserDictionary(DictionaryFile, 1))
+                            if (!VCLogicJpn.LoadUserDictionary(DictionaryFile, DictionaryIndex))
                             {
                                 ShowMessageDialog(DialogMessage.VoiceCreate_DictionaryFileReadError, VCLogicErrorMessage(), Text);
                                 if (File.Exists(DictionaryFile))
@@ -1260,14 +1260,14 @@ namespace SoundApp
 
                 // | is used so the Japanese unload still runs when the English one fails, and the
                 // other way round.
-                if (!VCLogicJpn.UnloadUserDictionary(1) | (EngEnable && !VCLogicEng.UnloadUserDictionary(2)))
+                if (!VCLogicJpn.UnloadUserDictionary(DictionaryIndex) | (EngEnable && !VCLogicEng.UnloadUserDictionary(DictionaryIndexEng)))
                 {
                     ShowMessageDialog(DialogMessage.VoiceCreate_DictionaryFileReadError, VCLogicErrorMessage(), this.Text);
                 }
                 bool ret = false;
                 // The reloaded dictionaries follow the same rule as at startup: a file that fails
                 // to load is deleted and reported once.
-                if (!VCLogicJpn.LoadUserDictionary(DictionaryFile, 1))
+                if (!VCLogicJpn.LoadUserDictionary(DictionaryFile, DictionaryIndex))
                 {
                     ret = true;
                     if (File.Exists(DictionaryFile))
@@ -1275,7 +1275,7 @@ namespace SoundApp
                         File.Delete(DictionaryFile);
                     }
                 }
-                if (this.EngEnable && !VCLogicEng.LoadUserDictionary(DictionaryFileEng, 2))
+                if (this.EngEnable && !VCLogicEng.LoadUserDictionary(DictionaryFileEng, DictionaryIndexEng))
                 {
                     ret = true;
                     if (File.Exists(DictionaryFileEng))
