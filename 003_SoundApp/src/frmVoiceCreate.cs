@@ -1389,10 +1389,10 @@ namespace SoundApp
                             return false;
                         }
 
-                        // jpTel and enTel are copies of the lists cleared just below, so a failed
+                        // jpTbl and enTbl are copies of the lists cleared just below, so a failed
                         // write restores the old entries.
-                        var jpTel = VCLogicJpn.SetTbl.ToList();
-                        var enTel = VCLogicEng.SetTbl.ToList();
+                        var jpTbl = VCLogicJpn.SetTbl.ToList();
+                        var enTbl = VCLogicEng.SetTbl.ToList();
                         VCLogicJpn.SetTbl.Clear();
                         VCLogicEng.SetTbl.Clear();
                         VCLogicJpn.SetTbl.AddRange(vcJpLogic.SetTbl);
@@ -1401,8 +1401,8 @@ namespace SoundApp
                         if (!VCLogicJpn.WriteSetting() || !(VCLogicEng.WriteSetting()))
                         {
                             ShowMessageDialog(DialogMessage.VoiceCreate_SoundSetWriteErr, VCLogicErrorMessage(), Text);
-                            VCLogicJpn.SetTbl = jpTel;
-                            VCLogicEng.SetTbl = enTel;
+                            VCLogicJpn.SetTbl = jpTbl;
+                            VCLogicEng.SetTbl = enTbl;
                             return false;
                         }
                     }
