@@ -26,7 +26,7 @@ namespace SoundApp
         /// <summary>
         /// 辞書の最大単語数
         /// </summary>
-        const int DictionaryMaxSize = 300;
+        const int DictionaryMaxSize = CDefines.DictionaryWordNum;
 
         /// <summary>
         /// 単語リストの要素
