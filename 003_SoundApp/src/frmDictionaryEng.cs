@@ -62,7 +62,7 @@ namespace SoundApp
             // 音声プレイヤー
             Player = new CSoundPlay();
             Player.FormatInfo.FormatId = CWaveHeader.FormatFlagToFormatId(Format);
-            Player.FormatInfo.ChannelNum = (CWaveHeader.ChannelNum)1;
+            Player.FormatInfo.ChannelNum = CWaveHeader.ChannelNum.MONORAL;
             Player.FormatInfo.Frequency = CWaveHeader.FormatFlagToFs(Format);
             Player.FormatInfo.BitPerSample = CWaveHeader.FormatFlagToBPS(Format);
 
