@@ -262,41 +262,41 @@ namespace SoundApp
 			// after the table, then kʌppʌ here.
 			while (true)
 			{
-				int num = text.IndexOf('ッ');
-				if (num < 0)
+				int index = text.IndexOf('ッ');
+				if (index < 0)
 				{
 					break;
 				}
-				string text2;
+				string replacement;
 				// This applies only when the whole word is a single ッ, which is then read as
 				// "tsu".
 				if (text.Length == 1)
 				{
-					text2 = "tsu";
+					replacement = "tsu";
 				}
-				else if (num == text.Length - 1)
+				else if (index == text.Length - 1)
 				{
-					text2 = "";
+					replacement = "";
 				}
 				else
 				{
-					string text3 = text.Substring(num + 1, 1);
+					string next = text.Substring(index + 1, 1);
 					string value;
 					// When ッ comes before a vowel or a stress mark, the ッ is dropped instead of
 					// copying the next character.
-					if (!(text3 == "a") && !(text3 == "ʌ") && !(text3 == "e") && !(text3 == "i") && !(text3 == "o") && !(text3 == "ɔ") && !(text3 == "u") && !(text3 == "ə") && !(text3 == "ɛ") && !(text3 == "æ") && !(text3 == "`") && !(text3 == "'") && !(text3 == "ɚ"))
+					if (!(next == "a") && !(next == "ʌ") && !(next == "e") && !(next == "i") && !(next == "o") && !(next == "ɔ") && !(next == "u") && !(next == "ə") && !(next == "ɛ") && !(next == "æ") && !(next == "`") && !(next == "'") && !(next == "ɚ"))
 					{
-						value = text3;
+						value = next;
 					}
 					else
 					{
 						value = "";
 					}
-					text2 = value;
+					replacement = value;
 				}
 				// The replacement never contains ッ, so each pass removes one ッ and the loop always
 				// ends.
-				text = text.Remove(num, 1).Insert(num, text2);
+				text = text.Remove(index, 1).Insert(index, replacement);
 			}
 			return text;
 		}
