@@ -281,18 +281,16 @@ namespace SoundApp
 				else
 				{
 					string next = text.Substring(index + 1, 1);
-					string value;
 					// When ッ comes before a vowel or a stress mark, the ッ is dropped instead of
 					// copying the next character.
 					if (!(next == "a") && !(next == "ʌ") && !(next == "e") && !(next == "i") && !(next == "o") && !(next == "ɔ") && !(next == "u") && !(next == "ə") && !(next == "ɛ") && !(next == "æ") && !(next == "`") && !(next == "'") && !(next == "ɚ"))
 					{
-						value = next;
+						replacement = next;
 					}
 					else
 					{
-						value = "";
+						replacement = "";
 					}
-					replacement = value;
 				}
 				// The replacement never contains ッ, so each pass removes one ッ and the loop always
 				// ends.
