@@ -26,7 +26,7 @@ namespace SoundApp
         /// <summary>
         /// 辞書の最大単語数
         /// </summary>
-        const int DictionaryMaxSize = 300;
+        const int DictionaryMaxSize = CDefines.DictionaryWordNum;
 
         /// <summary>
         /// 単語リストの要素
@@ -62,7 +62,7 @@ namespace SoundApp
             // 音声プレイヤー
             Player = new CSoundPlay();
             Player.FormatInfo.FormatId = CWaveHeader.FormatFlagToFormatId(Format);
-            Player.FormatInfo.ChannelNum = (CWaveHeader.ChannelNum)1;
+            Player.FormatInfo.ChannelNum = CWaveHeader.ChannelNum.MONORAL;
             Player.FormatInfo.Frequency = CWaveHeader.FormatFlagToFs(Format);
             Player.FormatInfo.BitPerSample = CWaveHeader.FormatFlagToBPS(Format);
 
