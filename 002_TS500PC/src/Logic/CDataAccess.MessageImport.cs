@@ -14,7 +14,7 @@ namespace TS_500PC.Logic
 {
     partial class CDataAccess
     {
-        public bool MessageSetImport(string FileName, List<stExportMes> MesCheck, int MesCnt, bool DaUp, ref List<T_MESSAGE> MesTbl, bool AllCheck, bool AllMesCheck, bool ModeCheck)
+        public bool MessageSetImport(string FileName, List<stExportMes> MesCheck, int MesCnt, bool DbUp, ref List<T_MESSAGE> MesTbl, bool AllCheck, bool AllMesCheck, bool ModeCheck)
         {
             bool bRes = true;
             bool bFlg = true;
@@ -132,9 +132,9 @@ namespace TS_500PC.Logic
                                 // FirstOrDefault, so its record is skipped.
                                 bFlg2 = MesCheck.Where(x => x.MesCh == TmpMes.MessageChannelId).Select(x => x.MesCheck).ToList().FirstOrDefault();
                             }
-                            // With DaUp, a selected record overwrites the existing entry with the
+                            // With DbUp, a selected record overwrites the existing entry with the
                             // same MessageId. If no entry has that ID, nothing is added.
-                            if (DaUp && bFlg2)
+                            if (DbUp && bFlg2)
                             {
                                 // DB書き換え
                                 MesTbl.Where(x => x.MessageId == TmpMes.MessageId).Select(y => y.MessageId = TmpMes.MessageId).ToArray();
@@ -149,7 +149,7 @@ namespace TS_500PC.Logic
                                 MesTbl.Where(x => x.MessageId == TmpMes.MessageId).Select(y => y.ExistFlag = TmpMes.ExistFlag).ToArray();
                                 MesTbl.Where(x => x.MessageId == TmpMes.MessageId).Select(y => y.Format = TmpMes.Format).ToArray();
                             }
-                            else if (!DaUp || bFlg2)
+                            else if (!DbUp || bFlg2)
                             {
                                 //DB読み込み
                                 MesTbl.Add(TmpMes);
@@ -177,7 +177,7 @@ namespace TS_500PC.Logic
                     return false;
                 }
 
-                if (DaUp)
+                if (DbUp)
                 {
                     // Sound files are kept under the per-user ApplicationData folder. Both import
                     // and delete work on this path.
@@ -231,7 +231,7 @@ namespace TS_500PC.Logic
                         }
 
                     }
-                    // The database is written only on the DaUp path. A plain read returns the
+                    // The database is written only on the DbUp path. A plain read returns the
                     // parsed table without saving it.
                     if (!WriteDbMessage(MesTbl))
                     {
