@@ -212,7 +212,7 @@ namespace TS_500PC.Logic
                 stepNo = step.PatternId == patternId ? stepNo + 1 : 1;
                 patternId = step.PatternId;
                 bw.Write(new byte[] { (byte)step.GroupId, (byte)step.PatternId, (byte)stepNo, (byte)step.StartHour, 0, (byte)step.StartMinute, 0, 0 });
-                bw.Write((Int32)step.MessageChannel);
+                bw.Write(step.MessageChannel);
             }
             WriteEmpty(bw, ProgramBase.MAX_PATTERN_COUNT * ProgramBase.MAX_STEP_COUNT - steps.Count);
         }
@@ -273,8 +273,8 @@ namespace TS_500PC.Logic
                 bw.Write(Fixed(mes.MessageChannelName, 40));
                 bw.Write(Fixed(mes.MessageChannelNamePBS, 40));
                 bw.Write(Fixed(mes.WaveFile, 20));
-                bw.Write((Int32)mes.RecordLength);
-                bw.Write((Int32)mes.ViewColor);
+                bw.Write(mes.RecordLength);
+                bw.Write(mes.ViewColor);
                 bw.Write(new byte[] { (byte)mes.ObnovikFlag, (byte)mes.UseFlag, (byte)mes.ExistFlag, (byte)mes.Format });
                 bw.Write(new byte[12]);
             }
