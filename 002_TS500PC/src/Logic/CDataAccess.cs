@@ -400,7 +400,7 @@ namespace TS_500PC.Logic
             {
                 // LineGrpTbl gets 32 empty entries before parsing. The line, announcement and
                 // PC-side setters then fill these existing entries.
-                for (int idx = 0; idx < 32; idx++)
+                for (int idx = 0; idx < ProgramBase.MAX_LINE_COUNT; idx++)
                 {
                     LineGrpTbl.Add(new T_LINEGROUP());
                 }
@@ -466,7 +466,7 @@ namespace TS_500PC.Logic
                     }
                     // Exactly 24 key lines are required. Blank lines and the section and EOF
                     // markers are not counted.
-                    if (i != 24)
+                    if (i != ProgramBase.DATA_COUNT_INIT_SET)
                     {
                         this._ErrorMessage = "フォーマットエラー。（初期）";
                         return false;
@@ -525,7 +525,7 @@ namespace TS_500PC.Logic
                         }
                         // The line-group file must hold exactly 842 key lines, excluding its
                         // markers.
-                        if (i != 842)
+                        if (i != ProgramBase.DATA_COUNT_LINE_SET)
                         {
                             this._ErrorMessage = "フォーマットエラー。（回線）";
                             return false;
@@ -577,7 +577,7 @@ namespace TS_500PC.Logic
                             i++;
                         }
                         // The announcement file must hold exactly 10 key lines.
-                        if (i != 10)
+                        if (i != ProgramBase.DATA_COUNT_GUIDE_MES)
                         {
                             this._ErrorMessage = "フォーマットエラー。（案内）";
                             return false;
@@ -651,7 +651,7 @@ namespace TS_500PC.Logic
                         i++;
                     }
                     // All 66 key lines are counted, including any that are not applied.
-                    if (i != 66)
+                    if (i != ProgramBase.DATA_COUNT_INIT_INITLINEPC_SET)
                     {
                         this._ErrorMessage = "フォーマットエラー。（初期回線）";
                         return false;
