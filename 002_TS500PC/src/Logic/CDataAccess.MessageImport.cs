@@ -125,7 +125,7 @@ namespace TS_500PC.Logic
                             TmpMes.WaveFile = TmpMes.WaveFile.Replace("\0", "");
                             // メッセージリスト 存在確認
                             if (MesCnt == 0) { bFlg2 = true; }
-                            else if (TmpMes.MessageChannelId == 350) { bFlg2 = true; }
+                            else if (TmpMes.MessageChannelId == CDefines.ExternalSoundChannelId) { bFlg2 = true; }
                             else
                             {
                                 // A channel missing from MesCheck yields false through
@@ -270,12 +270,12 @@ namespace TS_500PC.Logic
             if (EmerMode)
             {
                 // wavファイルを破棄
-                string FileMesWave = String.Format("{0}\\{1}", PathMessage, ChLogic.GetWaveFile(330));
+                string FileMesWave = String.Format("{0}\\{1}", PathMessage, ChLogic.GetWaveFile(CDefines.EmerMessageChannelId));
                 if (FileSystem.FileExists(FileMesWave))
                 {
                     FileSystem.DeleteFile(String.Format(FileMesWave));
                 }
-                FileMesWave = String.Format("{0}\\{1}", PathWorkMessage, ChLogic.GetWaveFile(330));
+                FileMesWave = String.Format("{0}\\{1}", PathWorkMessage, ChLogic.GetWaveFile(CDefines.EmerMessageChannelId));
                 if (FileSystem.FileExists(FileMesWave))
                 {
                     FileSystem.DeleteFile(String.Format(FileMesWave));
@@ -283,7 +283,7 @@ namespace TS_500PC.Logic
 
 
                 // メッセージDB情報初期化
-                ProgramBase.InitialMessageTbl(ref MesTbl, 330);
+                ProgramBase.InitialMessageTbl(ref MesTbl, CDefines.EmerMessageChannelId);
             }
             else
             {
