@@ -204,7 +204,7 @@ namespace TS_500PC.Logic
                                 MesTbl.Where(x => x.MessageId == CCommonLogic.GetMessageId(SoundHeader.Channel, _ActMode)).Select(x => x.ExistFlag = 1).ToArray();
                                 MesTbl.Where(x => x.MessageId == CCommonLogic.GetMessageId(SoundHeader.Channel, _ActMode)).Select(x => x.Washa = SoundHeader.WashaFlag).ToArray();
                                 // 書き込み可能メッセージの表示色をサウンド到着に変更
-                                MesTbl.Where(x => x.MessageId == CCommonLogic.GetMessageId(SoundHeader.Channel, _ActMode) && x.RecordLength > 0 && x.ViewColor == 16777215).Select(x => x.ViewColor = 16711630).ToArray();
+                                MesTbl.Where(x => x.MessageId == CCommonLogic.GetMessageId(SoundHeader.Channel, _ActMode) && x.RecordLength > 0 && x.ViewColor == ProgramBase.DEFAULT_MESSAGE_VIEWCOLOR).Select(x => x.ViewColor = CDefines.DefaultColor).ToArray();
                             }
                         }
                         else
