@@ -444,7 +444,7 @@ namespace TS_500PC.Logic
             if (InitSet)
                 files.AddRange(new string[] { "ts500set.bin", "ts500lin.bin", "ts500opm.bin", "ts500setpc.bin", "ts500hid.bin" });
             if (ScheduleSet)
-                files.AddRange(Enumerable.Range(1, 10).Select(i => string.Format("{0}{1:D2}{2}", "ts500sch", i, ".bin"))
+                files.AddRange(Enumerable.Range(1, ProgramBase.MAX_GROUP_COUNT).Select(i => string.Format("{0}{1:D2}{2}", "ts500sch", i, ".bin"))
                     .Concat(new string[] { "ts500dpa.bin", "ts500hda.bin", "ts500ysh.bin" }));
             if (MesSet)
                 files.Add("ts500mes.bin");

@@ -62,7 +62,7 @@ namespace TS_500PC.Logic
                     // 日課ステップ（ts500pat）
 
                     // グループ：1～10
-                    for (int lp = 1; lp <= 10; lp++)
+                    for (int lp = 1; lp <= ProgramBase.MAX_GROUP_COUNT; lp++)
                     {
                         // ts500sch
                         DayFileName = string.Format("{0}\\{1}\\{2}{3:D2}{4}", FileName,

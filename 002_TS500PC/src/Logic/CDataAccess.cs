@@ -66,7 +66,7 @@ namespace TS_500PC.Logic
                                    EndDate = StartDate.AddYears(15).AddMonths(1).AddDays(-1); ;
             List<T_CALENDAR>    temp = cScheduleEditLogic.GetHolidays(StartDate, EndDate);
             int idx = 1;
-            while (idx <= 10)
+            while (idx <= ProgramBase.MAX_GROUP_COUNT)
             {
                 // Calendars are rebuilt only for groups 1 to 10 with a pattern whose UseFlag is 1.
                 // This has to run before ReadCalendarTbl below, so that the export reads the
@@ -93,7 +93,7 @@ namespace TS_500PC.Logic
                 {
                     // Ten schedule files, ts500sch01.bin to ts500sch10.bin, are always written,
                     // whether or not a group has a pattern in use.
-                    for (int SchNo = 1; SchNo <= 10; SchNo++)
+                    for (int SchNo = 1; SchNo <= ProgramBase.MAX_GROUP_COUNT; SchNo++)
                     {
                         WriteData1 = string.Format("{0}\\{1}\\{2}{3:D2}{4}", FileName, "SCHEDULE", "ts500sch", SchNo, ".bin");
                         // The payload is built in memory first because the 64-byte header needs
@@ -132,7 +132,7 @@ namespace TS_500PC.Logic
                         // On any failure all ten schedule file names are deleted, so no mixed set
                         // of old and new files is left. Errors during this cleanup are swallowed
                         // so the original message is reported.
-                        for (int SchNo = 1; SchNo <= 10; SchNo++)
+                        for (int SchNo = 1; SchNo <= ProgramBase.MAX_GROUP_COUNT; SchNo++)
                         {
                             WriteData1 = string.Format("{0}\\{1}\\{2}{3:D2}{4}", FileName, "SCHEDULE", "ts500sch", SchNo, ".bin");
                             if (FileSystem.FileExists(WriteData1) == true) 
