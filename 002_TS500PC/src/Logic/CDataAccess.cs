@@ -66,7 +66,7 @@ namespace TS_500PC.Logic
                                    EndDate = StartDate.AddYears(15).AddMonths(1).AddDays(-1); ;
             List<T_CALENDAR>    temp = cScheduleEditLogic.GetHolidays(StartDate, EndDate);
             int idx = 1;
-            while (idx <= 10)
+            while (idx <= ProgramBase.MAX_GROUP_COUNT)
             {
                 // Calendars are rebuilt only for groups 1 to 10 with a pattern whose UseFlag is 1.
                 // This has to run before ReadCalendarTbl below, so that the export reads the
@@ -93,7 +93,7 @@ namespace TS_500PC.Logic
                 {
                     // Ten schedule files, ts500sch01.bin to ts500sch10.bin, are always written,
                     // whether or not a group has a pattern in use.
-                    for (int SchNo = 1; SchNo <= 10; SchNo++)
+                    for (int SchNo = 1; SchNo <= ProgramBase.MAX_GROUP_COUNT; SchNo++)
                     {
                         WriteData1 = string.Format("{0}\\{1}\\{2}{3:D2}{4}", FileName, "SCHEDULE", "ts500sch", SchNo, ".bin");
                         // The payload is built in memory first because the 64-byte header needs
@@ -132,7 +132,7 @@ namespace TS_500PC.Logic
                         // On any failure all ten schedule file names are deleted, so no mixed set
                         // of old and new files is left. Errors during this cleanup are swallowed
                         // so the original message is reported.
-                        for (int SchNo = 1; SchNo <= 10; SchNo++)
+                        for (int SchNo = 1; SchNo <= ProgramBase.MAX_GROUP_COUNT; SchNo++)
                         {
                             WriteData1 = string.Format("{0}\\{1}\\{2}{3:D2}{4}", FileName, "SCHEDULE", "ts500sch", SchNo, ".bin");
                             if (FileSystem.FileExists(WriteData1) == true) 
@@ -400,7 +400,7 @@ namespace TS_500PC.Logic
             {
                 // LineGrpTbl gets 32 empty entries before parsing. The line, announcement and
                 // PC-side setters then fill these existing entries.
-                for (int idx = 0; idx < 32; idx++)
+                for (int idx = 0; idx < ProgramBase.MAX_LINE_COUNT; idx++)
                 {
                     LineGrpTbl.Add(new T_LINEGROUP());
                 }
@@ -466,7 +466,7 @@ namespace TS_500PC.Logic
                     }
                     // Exactly 24 key lines are required. Blank lines and the section and EOF
                     // markers are not counted.
-                    if (i != 24)
+                    if (i != ProgramBase.DATA_COUNT_INIT_SET)
                     {
                         this._ErrorMessage = "フォーマットエラー。（初期）";
                         return false;
@@ -525,7 +525,7 @@ namespace TS_500PC.Logic
                         }
                         // The line-group file must hold exactly 842 key lines, excluding its
                         // markers.
-                        if (i != 842)
+                        if (i != ProgramBase.DATA_COUNT_LINE_SET)
                         {
                             this._ErrorMessage = "フォーマットエラー。（回線）";
                             return false;
@@ -577,7 +577,7 @@ namespace TS_500PC.Logic
                             i++;
                         }
                         // The announcement file must hold exactly 10 key lines.
-                        if (i != 10)
+                        if (i != ProgramBase.DATA_COUNT_GUIDE_MES)
                         {
                             this._ErrorMessage = "フォーマットエラー。（案内）";
                             return false;
@@ -651,7 +651,7 @@ namespace TS_500PC.Logic
                         i++;
                     }
                     // All 66 key lines are counted, including any that are not applied.
-                    if (i != 66)
+                    if (i != ProgramBase.DATA_COUNT_INIT_INITLINEPC_SET)
                     {
                         this._ErrorMessage = "フォーマットエラー。（初期回線）";
                         return false;

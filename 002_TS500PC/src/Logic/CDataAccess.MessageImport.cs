@@ -14,7 +14,7 @@ namespace TS_500PC.Logic
 {
     partial class CDataAccess
     {
-        public bool MessageSetImport(string FileName, List<stExportMes> MesCheck, int MesCnt, bool DaUp, ref List<T_MESSAGE> MesTbl, bool AllCheck, bool AllMesCheck, bool ModeCheck)
+        public bool MessageSetImport(string FileName, List<stExportMes> MesCheck, int MesCnt, bool DbUp, ref List<T_MESSAGE> MesTbl, bool AllCheck, bool AllMesCheck, bool ModeCheck)
         {
             bool bRes = true;
             bool bFlg = true;
@@ -125,16 +125,16 @@ namespace TS_500PC.Logic
                             TmpMes.WaveFile = TmpMes.WaveFile.Replace("\0", "");
                             // メッセージリスト 存在確認
                             if (MesCnt == 0) { bFlg2 = true; }
-                            else if (TmpMes.MessageChannelId == 350) { bFlg2 = true; }
+                            else if (TmpMes.MessageChannelId == CDefines.ExternalSoundChannelId) { bFlg2 = true; }
                             else
                             {
                                 // A channel missing from MesCheck yields false through
                                 // FirstOrDefault, so its record is skipped.
                                 bFlg2 = MesCheck.Where(x => x.MesCh == TmpMes.MessageChannelId).Select(x => x.MesCheck).ToList().FirstOrDefault();
                             }
-                            // With DaUp, a selected record overwrites the existing entry with the
+                            // With DbUp, a selected record overwrites the existing entry with the
                             // same MessageId. If no entry has that ID, nothing is added.
-                            if (DaUp && bFlg2)
+                            if (DbUp && bFlg2)
                             {
                                 // DB書き換え
                                 MesTbl.Where(x => x.MessageId == TmpMes.MessageId).Select(y => y.MessageId = TmpMes.MessageId).ToArray();
@@ -149,7 +149,7 @@ namespace TS_500PC.Logic
                                 MesTbl.Where(x => x.MessageId == TmpMes.MessageId).Select(y => y.ExistFlag = TmpMes.ExistFlag).ToArray();
                                 MesTbl.Where(x => x.MessageId == TmpMes.MessageId).Select(y => y.Format = TmpMes.Format).ToArray();
                             }
-                            else if (!DaUp || bFlg2)
+                            else if (!DbUp || bFlg2)
                             {
                                 //DB読み込み
                                 MesTbl.Add(TmpMes);
@@ -177,7 +177,7 @@ namespace TS_500PC.Logic
                     return false;
                 }
 
-                if (DaUp)
+                if (DbUp)
                 {
                     // Sound files are kept under the per-user ApplicationData folder. Both import
                     // and delete work on this path.
@@ -204,7 +204,7 @@ namespace TS_500PC.Logic
                                 MesTbl.Where(x => x.MessageId == CCommonLogic.GetMessageId(SoundHeader.Channel, _ActMode)).Select(x => x.ExistFlag = 1).ToArray();
                                 MesTbl.Where(x => x.MessageId == CCommonLogic.GetMessageId(SoundHeader.Channel, _ActMode)).Select(x => x.Washa = SoundHeader.WashaFlag).ToArray();
                                 // 書き込み可能メッセージの表示色をサウンド到着に変更
-                                MesTbl.Where(x => x.MessageId == CCommonLogic.GetMessageId(SoundHeader.Channel, _ActMode) && x.RecordLength > 0 && x.ViewColor == 16777215).Select(x => x.ViewColor = 16711630).ToArray();
+                                MesTbl.Where(x => x.MessageId == CCommonLogic.GetMessageId(SoundHeader.Channel, _ActMode) && x.RecordLength > 0 && x.ViewColor == ProgramBase.DEFAULT_MESSAGE_VIEWCOLOR).Select(x => x.ViewColor = CDefines.DefaultColor).ToArray();
                             }
                         }
                         else
@@ -231,7 +231,7 @@ namespace TS_500PC.Logic
                         }
 
                     }
-                    // The database is written only on the DaUp path. A plain read returns the
+                    // The database is written only on the DbUp path. A plain read returns the
                     // parsed table without saving it.
                     if (!WriteDbMessage(MesTbl))
                     {
@@ -270,12 +270,12 @@ namespace TS_500PC.Logic
             if (EmerMode)
             {
                 // wavファイルを破棄
-                string FileMesWave = String.Format("{0}\\{1}", PathMessage, ChLogic.GetWaveFile(330));
+                string FileMesWave = String.Format("{0}\\{1}", PathMessage, ChLogic.GetWaveFile(CDefines.EmerMessageChannelId));
                 if (FileSystem.FileExists(FileMesWave))
                 {
                     FileSystem.DeleteFile(String.Format(FileMesWave));
                 }
-                FileMesWave = String.Format("{0}\\{1}", PathWorkMessage, ChLogic.GetWaveFile(330));
+                FileMesWave = String.Format("{0}\\{1}", PathWorkMessage, ChLogic.GetWaveFile(CDefines.EmerMessageChannelId));
                 if (FileSystem.FileExists(FileMesWave))
                 {
                     FileSystem.DeleteFile(String.Format(FileMesWave));
@@ -283,7 +283,7 @@ namespace TS_500PC.Logic
 
 
                 // メッセージDB情報初期化
-                ProgramBase.InitialMessageTbl(ref MesTbl, 330);
+                ProgramBase.InitialMessageTbl(ref MesTbl, CDefines.EmerMessageChannelId);
             }
             else
             {
