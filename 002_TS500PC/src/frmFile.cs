@@ -189,12 +189,12 @@ namespace TS_500PC
                     ProgramBase.UpdateLastCtrlTime();
                     // When iRetClose is neither 1 nor 2, NewSet is cleared before
                     // Application.Exit, so a later start does not re-enter the wizard flow.
-                    if (iRetClose == 2)
+                    if (iRetClose == ProgramBase.APP_EXIT_CODE_NEXT)
                     {
                         // 自身終了
                         base.NextForm = TabForm.FILE;
                     }
-                    else if (iRetClose == 1)
+                    else if (iRetClose == ProgramBase.APP_EXIT_CODE_RETURN)
                     {
                         // 小間番作成
                         base.NextForm = TabForm.SCHEDULE_EDIT;
@@ -218,12 +218,12 @@ namespace TS_500PC
                         , ProgramBase.MakeUserLoginArguments(true, ProgramBase._stInitSelect.ScheduleUse));
 
                     ProgramBase.UpdateLastCtrlTime();
-                    if (iRetClose == 2)
+                    if (iRetClose == ProgramBase.APP_EXIT_CODE_NEXT)
                     {
                         // 自身終了
                         base.NextForm = TabForm.FILE;
                     }
-                    else if (iRetClose == 1)
+                    else if (iRetClose == ProgramBase.APP_EXIT_CODE_RETURN)
                     {
                         // ベースライン登録
                         base.NextForm = TabForm.LINE_SETTING;
