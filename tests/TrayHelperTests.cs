@@ -156,7 +156,7 @@ namespace Tests
         {
             int before = TestData.ReadLog().Length;
             ProgramBase.WriteTextLog(LogType.CAUTION, 0x1234, 0, "テスト");
-            ProgramBase.WriteTextLog(LogType.Error, 1, 0, "エラー");
+            ProgramBase.WriteTextLog(LogType.ERROR, 1, 0, "エラー");
             string[] lines = TestData.ReadLog().Substring(before).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("注意,", lines[0]);

@@ -208,7 +208,7 @@ namespace SoundApp
             }
             catch (System.Exception ex)
             {
-                TS_500PC.Base.ProgramBase.WriteTextLog(TS_500PC.Base.LogType.Error, (int)TS_500PC.Base.ProgramBase.ErrorCode.ConfigFileCouldNotBeAccessed, 0, "user.configのアクセスに失敗しました。" + ex.Message);
+                TS_500PC.Base.ProgramBase.WriteTextLog(TS_500PC.Base.LogType.ERROR, (int)TS_500PC.Base.ProgramBase.ErrorCode.ConfigFileCouldNotBeAccessed, 0, "user.configのアクセスに失敗しました。" + ex.Message);
                 // The user is asked to restart after a corrupt config, so Main returns and no form
                 // is opened in this run.
                 bRet = false;
@@ -222,7 +222,7 @@ namespace SoundApp
                 }
                 catch (ConfigurationErrorsException ex_o)
                 {
-                    TS_500PC.Base.ProgramBase.WriteTextLog(TS_500PC.Base.LogType.Error, (int)TS_500PC.Base.ProgramBase.ErrorCode.ConfigFileCouldNotBeAccessed, 0, "user.configのパス取得に失敗しました。" + ex_o.Message);
+                    TS_500PC.Base.ProgramBase.WriteTextLog(TS_500PC.Base.LogType.ERROR, (int)TS_500PC.Base.ProgramBase.ErrorCode.ConfigFileCouldNotBeAccessed, 0, "user.configのパス取得に失敗しました。" + ex_o.Message);
                     CorruptedConfigFilePath = ex_o.Filename;
                 }
                 try

@@ -46,7 +46,7 @@ namespace SoundApp
             CSettingLogic setting = new CSettingLogic();
             if (!setting.ReadInitSelect(ref ProgramBase._stInitSelect))
             {
-                ProgramBase.WriteTextLog(LogType.Error, ProgramBase.LOG_CODE_WARNING, 0, "設定の読み込みに失敗しました。" + setting.ErrorMessage);
+                ProgramBase.WriteTextLog(LogType.ERROR, ProgramBase.LOG_CODE_WARNING, 0, "設定の読み込みに失敗しました。" + setting.ErrorMessage);
             }
             Mode = ProgramBase._stInitSelect.ActMode;
             _ChannelListTabVisible = Mode == ActionMode.TS500B_Basic || Mode == ActionMode.TS500B_Select;
@@ -184,7 +184,7 @@ namespace SoundApp
             CDbTable_Message db = new CDbTable_Message();
             if (!db.ReadMessageTbl(ref all))
             {
-                ProgramBase.WriteTextLog(LogType.Error, ProgramBase.LOG_CODE_WARNING, 0, "メッセージの読み込みに失敗しました。" + db.ErrorMessage);
+                ProgramBase.WriteTextLog(LogType.ERROR, ProgramBase.LOG_CODE_WARNING, 0, "メッセージの読み込みに失敗しました。" + db.ErrorMessage);
             }
             List<int> ids = GetMessageIds(Mode, out _Tab1Count);
             return ids.Select(id => all.FirstOrDefault(x => x.MessageId == id)).Where(x => x != null).ToList();
@@ -288,7 +288,7 @@ namespace SoundApp
             CDbTable_Message db = new CDbTable_Message();
             if (!db.WriteMessageTbl(ChLogic.MesTbl))
             {
-                ProgramBase.WriteTextLog(LogType.Error, ProgramBase.LOG_CODE_WARNING, 0, "メッセージの書き込みに失敗しました。" + db.ErrorMessage);
+                ProgramBase.WriteTextLog(LogType.ERROR, ProgramBase.LOG_CODE_WARNING, 0, "メッセージの書き込みに失敗しました。" + db.ErrorMessage);
             }
         }
 

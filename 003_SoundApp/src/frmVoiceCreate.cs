@@ -118,7 +118,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -146,7 +146,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                    this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
                 e.Result = false;
             }
@@ -208,7 +208,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
             finally
@@ -246,7 +246,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -356,7 +356,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -386,7 +386,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -418,7 +418,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -530,7 +530,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -580,7 +580,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -630,7 +630,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -675,7 +675,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -703,7 +703,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -723,7 +723,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -742,7 +742,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -762,7 +762,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -778,7 +778,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -862,7 +862,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -886,7 +886,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                      this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -920,7 +920,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -952,7 +952,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -1016,7 +1016,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -1049,7 +1049,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -1117,7 +1117,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0,
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0,
                     this.GetType().Namespace + "->" + this.GetType().Name + "->" + MethodBase.GetCurrentMethod().Name + "():" + ex.Message);
             }
         }
@@ -1337,7 +1337,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0, $"フォルダ指定に失敗しました。({ex.Message})");
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0, $"フォルダ指定に失敗しました。({ex.Message})");
                 return ret;
             }
             finally
@@ -1430,7 +1430,7 @@ namespace SoundApp
             }
             catch (Exception ex)
             {
-                ProgramBase.WriteTextLog(LogType.Error, 256, 0, $"音声合成詳細設定読込に失敗しました。({ex.Message})");
+                ProgramBase.WriteTextLog(LogType.ERROR, 256, 0, $"音声合成詳細設定読込に失敗しました。({ex.Message})");
                 return false;
             }
             finally

@@ -9,12 +9,10 @@ namespace TS_500PC.Base
     public enum LogType
     {
         INFO = 0,
-        INFORMATION = INFO,
         SYSTEM_LOG = INFO,
         CAUTION = 2,
         WARNING = 3,
         ERROR = WARNING,
-        Error = WARNING,
         Fatal = WARNING,
     }
 

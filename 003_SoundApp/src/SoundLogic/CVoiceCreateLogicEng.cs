@@ -259,7 +259,7 @@ namespace SoundApp.SoundLogic
 
                         return false;
                     }
-                    ProgramBase.WriteTextLog(LogType.INFORMATION, 1, 0, string.Format("VT_LOAD_USERDICT_ENG SUCCESS(File:{0} Index:{1})", dictionaryFilePath, dictionaryIndex));
+                    ProgramBase.WriteTextLog(LogType.INFO, 1, 0, string.Format("VT_LOAD_USERDICT_ENG SUCCESS(File:{0} Index:{1})", dictionaryFilePath, dictionaryIndex));
                 }
                 return true;
             }
