@@ -177,7 +177,7 @@ namespace TS_500PC_MAG
                     //日曜日の0時0分開始なら、前日（土曜＝6）で判定する
                     if (ProgramBase._stAutoAccount.AutoStartWeek == 0 && ProgramBase._stAutoAccount.AutoStartTimeHour == 0 && ProgramBase._stAutoAccount.AutoStartTimeMinute == 0)
                     {
-                        iWeek = 6;
+                        iWeek = (int)DayOfWeek.Saturday;
                     }
                     else 
                     {
